@@ -1,0 +1,16 @@
+#!/bin/bash
+# Builds the solution and runs every test project under Mono, against a throwaway MariaDB.
+# Prints the closing line "N passed, N failed, N skipped".
+cd "$(dirname "$0")"
+export LANG=zh_CN.UTF-8 MONO_IOMAP=all
+dotnet build PelroRen.sln -nologo -v q -clp:ErrorsOnly || exit 1
+D=$(mktemp -d /tmp/pelroren-test.XXXX); P=${TEST_DB_PORT:-3317}
+scripts/mariadb.sh start "$D" "$P" || { cat "$D"/*.log; exit 1; }
+export TEST_DB_CONN="Server=127.0.0.1;Port=$P;Database=light_store;Uid=root;Pwd=;CharSet=utf8mb4;SslMode=None"
+[ -x scripts/cups.sh ] && scripts/cups.sh
+xvfb-run -a dotnet test PelroRen.sln --no-build -nologo 2>&1 | tee "$D/test.log"
+rc=${PIPESTATUS[0]}
+scripts/mariadb.sh stop "$D"
+sed -n -E 's/.*Failed: +([0-9]+), Passed: +([0-9]+), Skipped: +([0-9]+).*/\2 \1 \3/p' "$D/test.log" |
+  awk '{p+=$1; f+=$2; s+=$3} END {printf "%d passed, %d failed, %d skipped\n", p, f, s}'
+exit $rc
