@@ -11,7 +11,7 @@ case "$cmd" in
 start)
   mkdir -p "$D"
   if [ ! -d "$D/data/mysql" ]; then
-    mariadb-install-db --no-defaults --user=root --datadir="$D/data" --skip-test-db >"$D/install.log" 2>&1
+    mariadb-install-db --no-defaults --user=root --datadir="$D/data" --skip-test-db --auth-root-authentication-method=normal >"$D/install.log" 2>&1
   fi
   mariadbd --no-defaults --user=root --datadir="$D/data" --socket="$D/mysqld.sock" --port="$P" \
     --bind-address=127.0.0.1 --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \

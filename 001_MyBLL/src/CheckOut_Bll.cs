@@ -93,7 +93,7 @@ namespace MyBLL
                     int creditsCount = 0;
                     decimal realGiftMoney = 0;
                     int realGiftCount = 0;
-                    MyCommon.EnumClass.returnType returnType = MyCommon.EnumClass.returnType.NormalOrder;
+                    MyCommon.EnumClass.returnType returnType = MyCommon.EnumClass.returnType.normal;
                     int showSeq = 1;
                     foreach (NorralinBillDishes billDishes in norralinBillDishesList)
                     {
@@ -171,7 +171,7 @@ namespace MyBLL
                         if (billDishes.dishSatus == 1)
                         {
                             returnAmount = returnAmount + billDishes.currentTotalCost;
-                            returnType = MyCommon.EnumClass.returnType.ReturnOrder;
+                            returnType = MyCommon.EnumClass.returnType.returnBill;
                         }
                         else
                         {
@@ -201,7 +201,7 @@ namespace MyBLL
                                 if (remarkDishes.dishSatus == 1)
                                 {
                                     returnAmount = returnAmount + remarkDishes.currentTotalCost;
-                                    returnType = MyCommon.EnumClass.returnType.ReturnOrder;
+                                    returnType = MyCommon.EnumClass.returnType.returnBill;
                                 }
                                 else
                                 {
@@ -212,12 +212,12 @@ namespace MyBLL
                         }
                     }
                     //退单类型 如果未退菜品金额大于0  那么设置订单类型为 退菜订单
-                    if (returnType == MyCommon.EnumClass.returnType.ReturnOrder && changeAmount > 0)
+                    if (returnType == MyCommon.EnumClass.returnType.returnBill && changeAmount > 0)
                     {
-                        returnType = MyCommon.EnumClass.returnType.ReturnDishOrder;
+                        returnType = MyCommon.EnumClass.returnType.returnDish;
                     }
                     //非退菜订单 未退菜品金额设置为0
-                    if (returnType != MyCommon.EnumClass.returnType.ReturnDishOrder)
+                    if (returnType != MyCommon.EnumClass.returnType.returnDish)
                     {
                         changeAmount = 0;
                     }

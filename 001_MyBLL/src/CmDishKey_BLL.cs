@@ -505,12 +505,12 @@ namespace MyBLL
                             else
                             {
                                 decimal oldVerifySpecialPrice = 0;
-                                if (activityType == (int)enumMarketActivityDiscountType.MarketDiscountType_Special)
+                                if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                                 {
                                     oldVerifySpecialPrice = specialPrice;
 
                                 }
-                                else if (activityType == (int)enumMarketActivityDiscountType.MarketDiscountType_Discount)
+                                else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                                 {
                                     decimal.TryParse(dr["base_unit_price"] + "", out oldVerifySpecialPrice);
                                     // Discount values are percentages: base 40.00 at 85 gives
@@ -584,12 +584,12 @@ namespace MyBLL
                             else
                             {
                                 decimal oldVerifySpecialPrice = 0;
-                                if (activityType == (int)enumMarketActivityDiscountType.MarketDiscountType_Special)
+                                if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                                 {
                                     oldVerifySpecialPrice = specialPrice;
 
                                 }
-                                else if (activityType == (int)enumMarketActivityDiscountType.MarketDiscountType_Discount)
+                                else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                                 {
                                     decimal.TryParse(dr["base_unit_price"] + "", out oldVerifySpecialPrice);
                                     oldVerifySpecialPrice = oldVerifySpecialPrice * discountValue / 100;

@@ -59,7 +59,20 @@ namespace MyBLL
             }
         }
 
-
-
+        /// <summary>
+        /// 查询本设备某时间段内的会员开卡/充值交易单
+        /// </summary>
+        public System.Data.DataTable GetRechargeTradeOrderTable(string chainId, string restId, string deviceNo, string startTime, string endTime)
+        {
+            try
+            {
+                return CmLocalTradeOrder_DAL.Instance().GetRechargeTradeOrderTable(chainId, restId, deviceNo, startTime, endTime);
+            }
+            catch (Exception ex)
+            {
+                Log.BugInfo("查询本地交易单失败！", ex.ToString());
+                return new System.Data.DataTable();
+            }
+        }
     }
 }

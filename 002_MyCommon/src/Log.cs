@@ -15,7 +15,7 @@ public class Log
     private static string Path = "";
 
     //记录异常情况时调用
-    public static void BugInfo(string PageName, string MessageInfo, string LineCount)
+    public static void BugInfo(string PageName, string MessageInfo, string LineCount = "")
     {
         ThreadInit();
         WriteLog("-----------------------------------------------------------------------------------------------------------------\r\n");
@@ -51,8 +51,8 @@ public class Log
         _Path = _Path.Replace("#APP_PATH#", System.AppDomain.CurrentDomain.BaseDirectory);
         _Path = _Path.Replace("#APP_NAME#", System.AppDomain.CurrentDomain.FriendlyName);
         _Path = _Path.Replace("#MY_APP#", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
-        string[] pathNode = _Path.Split('\\');
-        if (pathNode[0].IndexOf(":") < 0)
+        string[] pathNode = _Path.Split(System.IO.Path.DirectorySeparatorChar);
+        if (!System.IO.Path.IsPathRooted(_Path))
         {
             throw new Exception("无法识别的路径 [0]");
         }
@@ -67,7 +67,7 @@ public class Log
             strPath = pathNode[0];
             for (int i = 1; i < pathNode.Length - 1; i++)
             {
-                strPath = strPath + "\\" + pathNode[i];
+                strPath = strPath + System.IO.Path.DirectorySeparatorChar + pathNode[i];
                 if (!Directory.Exists(strPath))
                 {
                     Directory.CreateDirectory(strPath);
@@ -78,7 +78,7 @@ public class Log
 
     private static void ThreadInit()
     {
-        Log.Path = "#APP_PATH#\\#YYYY##MM#\\" + Log.FileName + "#DD#.Log";
+        Log.Path = System.IO.Path.Combine("#APP_PATH#", "#YYYY##MM#", Log.FileName + "#DD#.Log");
         Initialize();
     }
 

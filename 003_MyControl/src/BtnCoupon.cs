@@ -51,7 +51,7 @@ namespace MyControl
                 // Any type not listed here keeps whatever image and colours it already had.
                 switch (couponType)
                 {
-                    case EnumClass.CouponType.FullReduced:
+                    case EnumClass.CouponType.FullCoupon:
                         pnlMain.Image = ImageResources.Verification_FullCoupon;
                         var colorsFormReduced = Color.FromArgb(246, 105, 37);
                         lbCouponName.ForeColor = colorsFormReduced;
@@ -61,7 +61,7 @@ namespace MyControl
                         var colorDate = Color.FromArgb(250, 130, 75);
                         lbDate.ForeColor = colorDate;
                         break;
-                    case EnumClass.CouponType.Discount:
+                    case EnumClass.CouponType.DiscountCoupon:
                         pnlMain.Image = ImageResources.Verification_DiscountCoupon;
                         var colorsdiscount = Color.FromArgb(195, 16, 16);
                         lbCouponName.ForeColor = colorsdiscount;
@@ -73,7 +73,7 @@ namespace MyControl
                         break;
                     // lbMoney is not recoloured for Ordinary or Gift because SetInfo hides it for
                     // those types.
-                    case EnumClass.CouponType.Ordinary:
+                    case EnumClass.CouponType.OrdinaryCoupon:
                         pnlMain.Image = ImageResources.Verification_OrdinaryCoupon;
                         var color = Color.FromArgb(51, 51, 51);
                         lbCouponName.ForeColor = color;
@@ -82,7 +82,7 @@ namespace MyControl
                         lbCouponType.ForeColor = colorOrdinary;
                         lbMaxUsed.ForeColor = colorOrdinary;
                         break;
-                    case EnumClass.CouponType.Gift:
+                    case EnumClass.CouponType.GiftCoupon:
                         var colorGift = Color.FromArgb(200, 27, 88);
                         lbCouponName.ForeColor = colorGift;
                         lbMaxUsed.ForeColor = colorGift;
@@ -98,7 +98,7 @@ namespace MyControl
             else //无法使用
             {
                 //如果是普通券，背景图片和其他类型券图片不一样
-                if (couponType == EnumClass.CouponType.Ordinary)
+                if (couponType == EnumClass.CouponType.OrdinaryCoupon)
                     pnlMain.Image = ImageResources.Verification_OrdinaryCoupon_No_Use;
                 else
                     pnlMain.Image = ImageResources.Verification_Coupon_NoUse;
@@ -135,15 +135,15 @@ namespace MyControl
             // Ordinary keeps its current image, so only its text turns white.
             switch (couponType)
             {
-                case EnumClass.CouponType.FullReduced:
+                case EnumClass.CouponType.FullCoupon:
                     pnlMain.Image = ImageResources.Verification_FullCoupon_Selected;
                     break;
-                case EnumClass.CouponType.Discount:
+                case EnumClass.CouponType.DiscountCoupon:
                     pnlMain.Image = ImageResources.Verification_DiscountCoupon_Selected;
                     break;
-                case EnumClass.CouponType.Ordinary:
+                case EnumClass.CouponType.OrdinaryCoupon:
                     break;
-                case EnumClass.CouponType.Gift:
+                case EnumClass.CouponType.GiftCoupon:
                     pnlMain.Image = ImageResources.Verification_GiftCoupon_Selected;
                     break;
             }
@@ -169,7 +169,7 @@ namespace MyControl
 
             lbCouponName.Text = couponName;
             //满减券
-            if (couponType == EnumClass.CouponType.FullReduced)
+            if (couponType == EnumClass.CouponType.FullCoupon)
             {
                 // "0.##" drops trailing zeros: 100.00 shows as "100" and 12.50 as "12.5".
                 lbMoney.Text = couponMoney.ToString("0.##");
@@ -177,7 +177,7 @@ namespace MyControl
                 lbMaxUsed.Text = string.Format("消费满{0}元可用", applyMoney.ToString("0.##"));
                 lbDate.Location = new Point(52, 80);
             }
-            else if (couponType == EnumClass.CouponType.Discount) //折扣券
+            else if (couponType == EnumClass.CouponType.DiscountCoupon) //折扣券
             {
 
                 decimal discount = 0;
@@ -189,7 +189,7 @@ namespace MyControl
                 lbMaxUsed.Text = string.Format("消费满{0}元可用", applyMoney.ToString("0.##"));
                 lbDate.Location = new Point(52, 80);
             }
-            else if (couponType == EnumClass.CouponType.Ordinary) //普通券
+            else if (couponType == EnumClass.CouponType.OrdinaryCoupon) //普通券
             {
                 // These branches move, resize and hide labels, and no branch puts them back.
                 // Setting one instance to another type keeps this layout.
@@ -207,7 +207,7 @@ namespace MyControl
                 // For this type, lbMaxUsed shows the coupon code instead of a spending threshold.
                 lbMaxUsed.Text = string.Format("NO.{0}", couponCode);
             }
-            else if (couponType == EnumClass.CouponType.Gift)
+            else if (couponType == EnumClass.CouponType.GiftCoupon)
             {
                 lbMoney.Visible = false;
                 lbMaxUsed.Visible = true;

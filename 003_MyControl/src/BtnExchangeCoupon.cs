@@ -263,14 +263,14 @@ namespace MyControl
             switch (couponTypeValue)
             {
                 case "0":
-                    couponType = EnumClass.CouponType.DirectOff;
+                    couponType = EnumClass.CouponType.FullCoupon;
                     // "0.##" drops trailing zeros, so 100.00 shows "100" and 100.50 shows "100.5".
                     lbCouponMoney.Text = couponMoney.ToString("0.##");
                     lbCouponType.Text = "元券";
 
                     break;
                 case "1":
-                    couponType = EnumClass.CouponType.Discount;
+                    couponType = EnumClass.CouponType.DiscountCoupon;
                     decimal _discount = 0;
                     decimal.TryParse(couponDiscount, out _discount);
                     // The discount string is shown divided by ten, so "85" becomes "8.5" and "80"
@@ -280,7 +280,7 @@ namespace MyControl
 
                     break;
                 case "2":
-                    couponType = EnumClass.CouponType.Normal;
+                    couponType = EnumClass.CouponType.OrdinaryCoupon;
                     // Hiding lbInfo1 also makes the spending threshold step below skip its text.
                     lbInfo1.Visible = false;
                     lbCouponMoney.Visible = false;
@@ -292,7 +292,7 @@ namespace MyControl
 
                     break;
                 case "3":
-                    couponType = EnumClass.CouponType.Gift;
+                    couponType = EnumClass.CouponType.GiftCoupon;
                     lbInfo1.Visible = false;
                     lbCouponMoney.Visible = false;
                     lbCouponType.Location = new Point(10, 30);
@@ -365,7 +365,7 @@ namespace MyControl
             this.SuspendLayout();
             switch (couponType)
             {
-                case EnumClass.CouponType.DirectOff:
+                case EnumClass.CouponType.FullCoupon:
                     Color DirectOffColor = Color.FromArgb(246, 105, 37);
                     lbCouponName.ForeColor = DirectOffColor;
                     lbCouponMoney.ForeColor = DirectOffColor;
@@ -379,7 +379,7 @@ namespace MyControl
                     lbInfo4.ForeColor = OrangeColor;
                     picCoupon.Image = ImageResources.IntegralExchange_FullCoupon;
                     break;
-                case EnumClass.CouponType.Discount:
+                case EnumClass.CouponType.DiscountCoupon:
                     Color DiscountColor = Color.FromArgb(195, 16, 16);
                     lbCouponName.ForeColor = DiscountColor;
                     lbCouponMoney.ForeColor = DiscountColor;
@@ -393,7 +393,7 @@ namespace MyControl
                     lbInfo4.ForeColor = OtherRedColor;
                     picCoupon.Image = ImageResources.IntegralExchange_DiscountCoupon;
                     break;
-                case EnumClass.CouponType.Normal:
+                case EnumClass.CouponType.OrdinaryCoupon:
                     Color NormalColor = Color.FromArgb(207, 50, 50);
                     lbCouponName.ForeColor = NormalColor;
                     lbCouponMoney.ForeColor = NormalColor;
@@ -407,7 +407,7 @@ namespace MyControl
                     lbInfo4.ForeColor = NormalOrangeColor;
                     picCoupon.Image = ImageResources.IntegralExchange_OrdinaryCoupon;
                     break;
-                case EnumClass.CouponType.Gift:
+                case EnumClass.CouponType.GiftCoupon:
                     Color GiftColor = Color.FromArgb(200, 27, 88);
                     lbCouponName.ForeColor = GiftColor;
                     lbCouponMoney.ForeColor = GiftColor;
@@ -449,16 +449,16 @@ namespace MyControl
 
             switch (couponType)
             {
-                case EnumClass.CouponType.DirectOff:
+                case EnumClass.CouponType.FullCoupon:
                     picCoupon.Image = ImageResources.IntegralExchange_FullCoupon_selected;
                     break;
-                case EnumClass.CouponType.Discount:
+                case EnumClass.CouponType.DiscountCoupon:
                     picCoupon.Image = ImageResources.IntegralExchange_DiscountCoupon_selected;
                     break;
-                case EnumClass.CouponType.Normal:
+                case EnumClass.CouponType.OrdinaryCoupon:
                     picCoupon.Image = ImageResources.IntegralExchange_OrdinaryCoupon_selected;
                     break;
-                case EnumClass.CouponType.Gift:
+                case EnumClass.CouponType.GiftCoupon:
                     picCoupon.Image = ImageResources.IntegralExchange_GiftCoupon_selected;
                     break;
             }

@@ -348,11 +348,11 @@ namespace MyControl
         /// <param name="dishesType"></param>
         public void SetDishesType(EnumClass.DishesType dishesType)
         {
-            // Tags only accumulate: every type except DishesNormal shows one more tag, and only
-            // DishesNormal clears them, so call it first when rebinding a button.
+            // Tags only accumulate: every type except dishNone shows one more tag, and only
+            // dishNone clears them, so call it first when rebinding a button.
             switch (dishesType)
             {
-                case EnumClass.DishesType.DishesNormal:
+                case EnumClass.DishesType.dishNone:
                     // Y = -100 moves a 20-pixel tag above the client area, which hides it without
                     // changing Visible.
                     lbNew.Location = new Point(lbNew.Location.X, -100);
@@ -366,19 +366,19 @@ namespace MyControl
                     isEstimate = false;
                     cmDishKey = new CmDishKey();
                     break;
-                case EnumClass.DishesType.DishesNew:
+                case EnumClass.DishesType.dishNew:
                     lbNew.Location = new Point(lbNew.Location.X, 0);
                     break;
-                case EnumClass.DishesType.DishesPush:
+                case EnumClass.DishesType.dishPush:
                     lbPush.Location = new Point(lbPush.Location.X, 0);
                     break;
-                case EnumClass.DishesType.DishesDiscount:
+                case EnumClass.DishesType.dishDiscount:
                     lbDiscount.Location = new Point(lbDiscount.Location.X, 0);
                     break;
-                case EnumClass.DishesType.DishesPresent:
+                case EnumClass.DishesType.dishGive:
                     lbGive.Location = new Point(lbGive.Location.X, 0);
                     break;
-                case EnumClass.DishesType.DishesPromotion:
+                case EnumClass.DishesType.dishOnSale:
                     lbOnSale.Location = new Point(lbOnSale.Location.X, 0);
                     break;
             }

@@ -63,6 +63,24 @@ namespace MyDAL
             }
             return -1;
         }
+
+        /// <summary>
+        /// 查询本设备某时间段内的会员开卡/充值交易单
+        /// </summary>
+        public System.Data.DataTable GetRechargeTradeOrderTable(string chainId, string restId, string deviceNo, string startTime, string endTime)
+        {
+            string sql = "select lto_id,trade_no,trade_order_type,trade_order_status,mobile,money,create_time from cm_local_trade_order"
+                + " where chain_id=@chainId and rest_id=@restId and device_no=@deviceNo and create_time>=@startTime and create_time<@endTime"
+                + " and trade_order_type in ('TOT_001','TOT_002') order by create_time desc";
+            MySql.Data.MySqlClient.MySqlParameter[] parameters = {
+                new MySql.Data.MySqlClient.MySqlParameter("@chainId", chainId),
+                new MySql.Data.MySqlClient.MySqlParameter("@restId", restId),
+                new MySql.Data.MySqlClient.MySqlParameter("@deviceNo", deviceNo),
+                new MySql.Data.MySqlClient.MySqlParameter("@startTime", startTime),
+                new MySql.Data.MySqlClient.MySqlParameter("@endTime", endTime)
+            };
+            return DbHelperMySQL.Query(sql, parameters).Tables[0];
+        }
     }
 
 }

@@ -116,7 +116,8 @@ namespace MyDAL
             {
                 // The highest log id is captured before the deletes, so the later cleanup removes
                 // only log entries the deletes themselves added.
-                string maxid = DbHelperMySQL.GetSingle("select max(id) from cm_transaction") + "";
+                // An empty log table counts as 0, so the cleanup below still has a value after ">".
+                string maxid = (DbHelperMySQL.GetSingle("select max(id) from cm_transaction") ?? 0) + "";
                 List<string> s_sql = new List<string>();
                 string t_dateTime;
                 DateTime nowDateTime = DateTime.Now;
@@ -138,8 +139,6 @@ namespace MyDAL
                 s_sql.Add("delete from  cm_local_trade_order where create_time<'" + t_dateTime + "' ;");
 
 
-                // An empty table would make maxid empty and leave this statement without a value
-                // after ">", failing the whole transaction.
                 s_sql.Add("delete from cm_transaction where id>" + maxid + " and ntable in ('norralin_bill_dishes', 'norralin_bill_delivery','norralin_bill_payment','norralin_bill','norralin_rest_sys_log','norralin_shift_record','norralin_spare_cash','cm_local_trade_order') and nop='delete' ;");
                 DbHelperMySQL.ExecuteSqlTran(s_sql);
                 // Runs outside the transaction and removes only entries with status '1' that are

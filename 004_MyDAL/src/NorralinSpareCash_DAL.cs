@@ -5,6 +5,7 @@ using System;
 using Tormetec;
 using MyDBUtility;
 using MySql.Data.MySqlClient;
+using MySqlDbType = MySql.Data.MySqlClient.MySqlDbType;
 using MyModel;
 using MyCommon;
 namespace MyDAL

@@ -152,8 +152,8 @@ public class PrintCommand
         fStrFmt.Alignment = alignment;
         fStrFmt.LineAlignment = StringAlignment.Near;
         // Trailing spaces are measured so padded column text keeps its width under centre or right
-        // alignment.
-        fStrFmt.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
+        // alignment. NoClip：Mono 打印时行矩形的裁剪区域偏移，会把整行文字裁掉
+        fStrFmt.FormatFlags = StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoClip;
         for (int i = 0; i < rowCount; ++i)
         {
             //计算环绕文字绘图矩形
@@ -214,7 +214,7 @@ public class PrintCommand
         StringFormat fStrFmt = new StringFormat();
         fStrFmt.Alignment = alignment;
         fStrFmt.LineAlignment = StringAlignment.Near;
-        fStrFmt.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
+        fStrFmt.FormatFlags = StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoClip;
         for (int i = 0; i < rowCount; ++i)
         {
             //计算环绕文字绘图矩形

@@ -51,9 +51,9 @@ public class ULog
         _Path = _Path.Replace("#APP_PATH#", AppDomain.CurrentDomain.BaseDirectory);
         _Path = _Path.Replace("#APP_NAME#", AppDomain.CurrentDomain.FriendlyName);
         _Path = _Path.Replace("#MY_APP#", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));//C:\Documents and Settings\Administrator\Application Data
-        // The first segment must hold a drive colon, so paths without a drive letter are rejected.
-        string[] p = _Path.Split('\\');
-        if (p[0].IndexOf(":") < 0)
+        // Only a rooted path is accepted.
+        string[] p = _Path.Split(System.IO.Path.DirectorySeparatorChar);
+        if (!System.IO.Path.IsPathRooted(_Path))
         {
             throw new Exception("无法识别的路径 [0]");
         }
@@ -69,7 +69,7 @@ public class ULog
             // Every segment except the last, the file name, is created as a directory if missing.
             for (i = 1; i < p.Length - 1; i++)
             {
-                target += "\\" + p[i];
+                target += System.IO.Path.DirectorySeparatorChar + p[i];
                 if (!System.IO.Directory.Exists(target))
                 {
                     System.IO.Directory.CreateDirectory(target);
@@ -84,7 +84,7 @@ public class ULog
     {
         // In month 3 on day 5 with FileName "MyUpdate_", this gives the folder <year>03 under the
         // base directory and the file MyUpdate_05.Log.
-        Path = @"#APP_PATH#\#YYYY##MM#\" + FileName + @"#DD#.Log";
+        Path = System.IO.Path.Combine("#APP_PATH#", "#YYYY##MM#", FileName + "#DD#.Log");
         Initialize(); //初始化_Path值
     }
 

@@ -12,6 +12,7 @@ using System.IO.Ports;
 using GarbeFen;
 using System.IO;
 using System.Windows.Forms;
+using static MyCommon.EnumClass;
 
 
 namespace PelroRen
@@ -53,8 +54,8 @@ namespace PelroRen
         public string waimaiApiUrl = "";//外卖端口
         public string onLineBillUrl = "order/bill/login?pageType=7&chainId={0}&restId={1}&deviceNo={2}&userId={3}";
         public bool openRecCheck = true;
-        public MolingMode molingMode = MolingMode.不抹零;
-        public CalTypeEnum calTypeEnum = CalTypeEnum.角分;
+        public MolingMode molingMode = MolingMode.NOTDEAL;
+        public CalTypeEnum calTypeEnum = CalTypeEnum.CAL_JIAO;
         public List<CmRestDishGroup> cmRestDishGroupList = new List<CmRestDishGroup>();
         public List<CmDishRemark> cmDishRemarkList = new List<CmDishRemark>();
         public List<CmDishRemarkClass> cmDishRemarkClassList = new List<CmDishRemarkClass>();
@@ -135,8 +136,8 @@ namespace PelroRen
             #region 小票图片保存
             //窗体打印图片保存
             ticketImagePath = Application.StartupPath;
-            ticketImagePath = ticketImagePath.Substring(0, ticketImagePath.LastIndexOf("\\"));
-            ticketImagePath = ticketImagePath.Substring(0, ticketImagePath.LastIndexOf("\\") + 1) + "ticketImage";
+            ticketImagePath = ticketImagePath.Substring(0, ticketImagePath.LastIndexOf(Path.DirectorySeparatorChar));
+            ticketImagePath = ticketImagePath.Substring(0, ticketImagePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "ticketImage";
      
             if (!Directory.Exists(ticketImagePath))
             {
@@ -334,47 +335,47 @@ namespace PelroRen
 
             foreach (NorralinCallNoSetting modelInfo in callNoSettingList)
             {
-                if (modelInfo.setType == ((int)CallNoSettingType.流水号).ToString())
+                if (modelInfo.setType == ((int)MainOtherSetType.CALLNO).ToString())
                 {
                     callNoSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.自取号).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.NUMBER).ToString())
                 {
                     numberSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.客显电话).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.SECOND_SCREEN).ToString())
                 {
                     secondScreenSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.屏显电话).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.DISPLAY_TEL).ToString())
                 {
                     displayTelSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.退单号).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.RETURN_BILL_PRINT_KICHEN).ToString())
                 {
                     returnBillPrintKichenSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.打印电话).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.CALL_TEL).ToString())
                 {
                     callTelSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.预估金额).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.ESTIMATE_AMOUNT).ToString())
                 {
                     estimateAmountSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.厨打菜名显示).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.KICHEN_PRINT_DISHSET_NAME).ToString())
                 {
                     kichenPrintDishNameSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.厨打单号显示).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.KICHEN_TICKET_SEQ).ToString())
                 {
                     kichenTicketSeqSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.快速结账).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.FAST_CHECK).ToString())
                 {
                     fastCheckSetting = modelInfo;
                 }
-                else if (modelInfo.setType == ((int)CallNoSettingType.获取线上订单).ToString())
+                else if (modelInfo.setType == ((int)MainOtherSetType.ON_LINE_BILL).ToString())
                 {
                     onLineBillSetting = modelInfo;
                 }
@@ -422,7 +423,7 @@ namespace PelroRen
             }
 
             string sendResult = "";
-            CustomerDisplay.Instance().DispiayType = CustomerDispiayType.显示总额;
+            CustomerDisplay.Instance().DispiayType = CustomerDispiayType.Total;
             CustomerDisplay.Instance().DisplayData(DisplayMoney.ToString("0.##"),ref sendResult);
         }
         #endregion
@@ -483,7 +484,7 @@ namespace PelroRen
         #region 获取挂单数量
         public void GetGuanDanCount()
         {
-            guanDanCount = NorralinBill_BLL.Instance().GetGuanDanCount(((int)BillStatus.挂单).ToString(), basicInfo.restId, basicInfo.chainId, basicInfo.deviceNo);
+            guanDanCount = NorralinBill_BLL.Instance().GetGuanDanCount(((int)BillStatus.guadan).ToString(), basicInfo.restId, basicInfo.chainId, basicInfo.deviceNo);
         }
         #endregion
         #region 获取结算时间
@@ -763,7 +764,7 @@ namespace PelroRen
                 else
                 {
                     //网口
-                    if (printerSetting.noDrivePortType == ((int)PortType.网口).ToString())
+                    if (printerSetting.noDrivePortType == ((int)NoDrivePortType.netPort).ToString())
                     {
                         if(!portList.Contains(printerSetting.printerIp))
                         {
@@ -771,7 +772,7 @@ namespace PelroRen
                             CashDrawer.OpenDrawer(printerSetting.printerIp, 0);
                         }
                     }
-                    else if (printerSetting.noDrivePortType == ((int)PortType.COM).ToString())
+                    else if (printerSetting.noDrivePortType == ((int)NoDrivePortType.comPort).ToString())
                     {
                         if (!portList.Contains(printerSetting.noDrivePortName))
                         {
@@ -806,39 +807,39 @@ namespace PelroRen
             string realTotalMoney = realTotalCost.ToString("F2");
             switch (Instance().molingMode)
             {
-                case MolingMode.不抹零:
+                case MolingMode.NOTDEAL:
                     moLingPrice = 0;
                     break;
-                case MolingMode.四舍五入到角:
-                    if (calTypeEnum == CalTypeEnum.圆)
+                case MolingMode.SI_SHE_WU_RU:
+                    if (calTypeEnum == CalTypeEnum.CAL_YUAN)
                     {
                         moLingPrice = realTotalCost - Convert.ToDecimal(realTotalCost.ToString("F0"));
                     }
-                    else if (calTypeEnum == CalTypeEnum.角分)
+                    else if (calTypeEnum == CalTypeEnum.CAL_JIAO)
                     {
                         moLingPrice = realTotalCost - Convert.ToDecimal(realTotalCost.ToString("F1")); 
                     }
                     break;
-                case MolingMode.抹小数除以个位:
-                    if (calTypeEnum == CalTypeEnum.圆)
+                case MolingMode.QUAN_SHE:
+                    if (calTypeEnum == CalTypeEnum.CAL_YUAN)
                     {
                          moLingPrice= (realTotalCost - (int)realTotalCost);
                     }
-                    else if (calTypeEnum == CalTypeEnum.角分)
+                    else if (calTypeEnum == CalTypeEnum.CAL_JIAO)
                     {
 
                         moLingPrice = realTotalCost - Convert.ToDecimal(realTotalMoney.Substring(0, realTotalMoney.Length - 1)); 
                     }
                     break;
-                case MolingMode.进位法:
-                    if (calTypeEnum == CalTypeEnum.圆)
+                case MolingMode.QUAN_RU:
+                    if (calTypeEnum == CalTypeEnum.CAL_YUAN)
                     {
                         if ((realTotalCost - (int)realTotalCost) > 0)
                         {
                             moLingPrice= (realTotalCost - ((int)realTotalCost + 1));
                         }
                     }
-                    else if (calTypeEnum == CalTypeEnum.角分)
+                    else if (calTypeEnum == CalTypeEnum.CAL_JIAO)
                     {
 
                         //以分位为个位

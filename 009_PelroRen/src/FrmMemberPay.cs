@@ -174,9 +174,9 @@ namespace PelroRen
                 localTradeOrderModel.createBy = BasicClass.Instance().basicInfo.userId;
                 localTradeOrderModel.updateTime = System.DateTime.Now.ToString();
                 localTradeOrderModel.updateBy = BasicClass.Instance().basicInfo.userId;
-                localTradeOrderModel.onLinePaymentType = EnumClass.OnLinePaymentTypeEnum.会员.ToString();
-                localTradeOrderModel.tradeOrderType = EnumClass.TradeOrderTypeEnum.线下.ToString();
-                localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.订单已创建.ToString();
+                localTradeOrderModel.onLinePaymentType = EnumClass.OnLinePaymentTypeEnum.OPT_100.ToString();
+                localTradeOrderModel.tradeOrderType = EnumClass.TradeOrderTypeEnum.TOT_003.ToString();
+                localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_001.ToString();
                 localTradeOrderModel.money = 0;
                 CmLocalTradeOrder_BLL.Instance().AddLocalTradeOrder(localTradeOrderModel);
                 #endregion
@@ -253,7 +253,7 @@ namespace PelroRen
                     // kept in its notes.
                     localTradeOrderModel.updateTime = System.DateTime.Now.ToString();
                     localTradeOrderModel.notes = err;
-                    localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.订单创建失败.ToString();
+                    localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_003.ToString();
                     CmLocalTradeOrder_BLL.Instance().AlterLocalTradeOrder(localTradeOrderModel);
                     Log.BugInfo("会员卡/礼品卡结账失败!", err, "");
                     timer1.Stop();
@@ -268,7 +268,7 @@ namespace PelroRen
                 {
                     localTradeOrderModel.updateTime = System.DateTime.Now.ToString();
                     localTradeOrderModel.notes = checkOutResult.resultDesc ?? "";
-                    localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.订单创建失败.ToString();
+                    localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_003.ToString();
                     CmLocalTradeOrder_BLL.Instance().AlterLocalTradeOrder(localTradeOrderModel);
                     Log.BugInfo("会员卡/礼品卡结账失败!", err, "");
                     timer1.Stop();
@@ -288,7 +288,7 @@ namespace PelroRen
                 Decimal.TryParse(checkOutResult.ccCurrentBalance, out ccCurrentBalance);
                 Decimal.TryParse(checkOutResult.currentBalance, out mbCurrentBalance);
                 Int32.TryParse(checkOutResult.currentIntegral, out currentIntegral);
-                localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.订单已完成.ToString();
+                localTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_002.ToString();
                 localTradeOrderModel.ccCurrentBalance = ccCurrentBalance;
                 localTradeOrderModel.currentBalance = mbCurrentBalance;
                 localTradeOrderModel.currentIntegral = currentIntegral;
@@ -304,15 +304,15 @@ namespace PelroRen
                 {
                     foreach (var item in norralinBillPaymentList)
                     {
-                        if (item.paymentType == ((int)EnumClass.PaymentTypeEnum.会员卡).ToString()
-                            || item.paymentType == ((int)EnumClass.PaymentTypeEnum.消费卡).ToString())
+                        if (item.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString()
+                            || item.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString())
                         {
                             // When the server reports yocard consumption, member card rows are
                             // relabelled as the yocard payment and get no balance split. This
                             // relies on yocardPayment being non-null, which is also the only case
                             // where isCanUseYocardConsume is sent as "1".
                             if ((checkOutResult.isUsedYocardConsume ?? "") == "1" 
-                                && item.paymentType == ((int)EnumClass.PaymentTypeEnum.会员卡).ToString())
+                                && item.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString())
                             {
                                 item.cptId = this.yocardPayment.cptId;
                                 item.cptName = this.yocardPayment.paymentName;

@@ -140,6 +140,7 @@ namespace PelroRen
             this.btnGroupPage.Text = ">>";
             this.btnGroupPage.TextAlignment = 1;
             this.btnGroupPage.Visible = false;
+            this.btnGroupPage.Click += new System.EventHandler(this.btnGroupPage_Click);
             // 
             // pnlGroup
             // 

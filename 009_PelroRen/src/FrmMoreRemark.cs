@@ -114,6 +114,7 @@ namespace PelroRen
                 sumPage++;
             }
             currentPage = 1;
+            btnGroupPage.Visible = sumPage > 1;
             DisplayDishGroup();
         }
         int sumRecord = 0;

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using PelroRen.main;
 
 namespace PelroRen
 {
@@ -249,7 +248,7 @@ namespace PelroRen
             InitializeComponent();
             this.paymentName = paymentName;
             this.paymentType = paymentType;
-            if (paymentType == ((int)MyEnum.PaymentUse.Alipay).ToString())
+            if (paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString())
             {
                 this.label3.Text = "支付宝条码：";
                 SetTitle(paymentName + "支付");
@@ -297,17 +296,17 @@ namespace PelroRen
                     item.price = (Convert.ToDecimal(item.price) / Convert.ToDecimal(item.quantity)).ToString("0.##");
                 }
             }
-            else if (paymentType == ((int)MyEnum.PaymentUse.WX).ToString())
+            else if (paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString())
             {
                 this.label3.Text = "微信刷卡：";
                 SetTitle(paymentName + "支付");
             }
-            else if (paymentType == ((int)MyEnum.PaymentUse.UnionPay).ToString())
+            else if (paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString())
             {
                 this.label3.Text = "刷卡：";
                 SetTitle(paymentName);
             }
-            else if (paymentType == ((int)MyEnum.PaymentUse.ile).ToString())//腾讯乐刷
+            else if (paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())//腾讯乐刷
             {
                 this.label3.Text = "刷卡：";
                 SetTitle(paymentName);

@@ -75,13 +75,13 @@ namespace PelroRen
                 Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
                 //更新升级程序
-                if (File.Exists(Application.StartupPath + "\\MyUpdate_new.exe"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "MyUpdate_new.exe")))
                 {
                     try
                     {
-                        File.Delete(Application.StartupPath + "\\MyUpdate.exe");
-                        var filein = new FileInfo(Application.StartupPath + "\\MyUpdate_new.exe");
-                        filein.MoveTo(Application.StartupPath + "\\MyUpdate.exe");
+                        File.Delete(Path.Combine(Application.StartupPath, "MyUpdate.exe"));
+                        var filein = new FileInfo(Path.Combine(Application.StartupPath, "MyUpdate_new.exe"));
+                        filein.MoveTo(Path.Combine(Application.StartupPath, "MyUpdate.exe"));
                     }
                     catch (Exception ex)
                     {
@@ -231,7 +231,7 @@ namespace PelroRen
             {
                 // Creating a WebRequest makes the runtime read its configuration. A broken
                 // machine.config throws here, before any real network use.
-                string path = Application.StartupPath + "\\CS.html";
+                string path = Path.Combine(Application.StartupPath, "CS.html");
                 if (!File.Exists(path))
                 {
                     FileStream fs1 = new FileStream(path, FileMode.CreateNew); fs1.Close();
@@ -249,7 +249,7 @@ namespace PelroRen
                     && ex.ToString().IndexOf("无法识别的配置节 system.serviceModel。 (") > -1)
                 {
                     string path = ex.ToString().Substring(0, ex.ToString().IndexOf(@"v2.0.50727\Config\machine.config")).Substring(ex.ToString().IndexOf("无法识别的配置节 system.serviceModel。 (") + 31) + "\\v2.0.50727\\Config";
-                    string path2 = Application.StartupPath + "\\machine.config";
+                    string path2 = Path.Combine(Application.StartupPath, "machine.config");
                     if (Directory.Exists(path) && File.Exists(path2))
                     {
                         File.Copy(path2, path + "\\machine.config", true);
@@ -264,7 +264,7 @@ namespace PelroRen
                     // 8 is the length of the marker "缺少根元素。 (". The path is rebuilt the same way
                     // as above.
                     string path = ex.ToString().Substring(0, ex.ToString().IndexOf(@"v2.0.50727\Config\machine.config")).Substring(ex.ToString().IndexOf("缺少根元素。 (") + 8) + "\\v2.0.50727\\Config";
-                    string path2 = Application.StartupPath + "\\machine.config";
+                    string path2 = Path.Combine(Application.StartupPath, "machine.config");
                     if (Directory.Exists(path) && File.Exists(path2))
                     {
                         File.Copy(path2, path + "\\machine.config", true);

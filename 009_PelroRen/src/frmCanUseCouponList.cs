@@ -22,7 +22,7 @@ namespace PelroRen
         public List<MemberCoupon> selFullCouponList = new List<MemberCoupon>();
         public Hashtable selGiftCoupon = new Hashtable();
 
-        public EnumClass.CouponType SelectedCouponType = EnumClass.CouponType.全部;//优惠券类型
+        public EnumClass.CouponType SelectedCouponType = EnumClass.CouponType.FullCoupon;//优惠券类型
         public BtnCoupon selDiscountCoupon = new BtnCoupon();//选中的折扣券
         int sumPage = 0;//总共页数
         int pageSize = 6;//总共一页6个
@@ -175,7 +175,7 @@ namespace PelroRen
         {
             switch (SelectedCouponType)
             {
-                case EnumClass.CouponType.全部:
+                case EnumClass.CouponType.FullCoupon:
                     btnFullCoupon.SelectedStatus();
                     btnDiscountCoupon.DefaultStatus();
                     btnGiftCoupon.DefaultStatus();
@@ -183,13 +183,13 @@ namespace PelroRen
                     break;
 
 
-                case EnumClass.CouponType.折扣券:
+                case EnumClass.CouponType.DiscountCoupon:
                     btnFullCoupon.DefaultStatus();
                     btnDiscountCoupon.SelectedStatus();
                     btnGiftCoupon.DefaultStatus();
                     break;
 
-                case EnumClass.CouponType.赠品券:
+                case EnumClass.CouponType.GiftCoupon:
                     btnFullCoupon.DefaultStatus();
                     btnDiscountCoupon.DefaultStatus();
                     btnGiftCoupon.SelectedStatus();
@@ -208,7 +208,7 @@ namespace PelroRen
             // The amount-off tab shows the selected-coupon strip above the grid, so it fits 2 rows
             // of 3 coupons. The other tabs hide the strip and use a taller grid with 3 rows, so
             // pageSize is 9.
-            if (SelectedCouponType == EnumClass.CouponType.全部)
+            if (SelectedCouponType == EnumClass.CouponType.FullCoupon)
             {//全部满减券
                 pageSize = 6;
                 copuonList = memberCopuonList;
@@ -224,7 +224,7 @@ namespace PelroRen
                 this.plMain.Size = new System.Drawing.Size(946, 252);
                 this.plMain.Location = new System.Drawing.Point(35, 330);
             }
-            else if (SelectedCouponType == EnumClass.CouponType.折扣券)
+            else if (SelectedCouponType == EnumClass.CouponType.DiscountCoupon)
             {//折扣券
                 pageSize = 9;
                 lbLine5.Visible = false;
@@ -242,7 +242,7 @@ namespace PelroRen
 
                 plMain.BringToFront();
             }
-            else if (SelectedCouponType == EnumClass.CouponType.赠品券)
+            else if (SelectedCouponType == EnumClass.CouponType.GiftCoupon)
             {//赠品券
                 pageSize = 9;
                 lbLine5.Visible = false;
@@ -376,7 +376,7 @@ namespace PelroRen
 
                 btn.memberCoupon = item;
                 //判断是否已经选中
-                if (SelectedCouponType == EnumClass.CouponType.全部)
+                if (SelectedCouponType == EnumClass.CouponType.FullCoupon)
                 {
                     if (ContainsKey(item.mcoId))
                     {
@@ -387,7 +387,7 @@ namespace PelroRen
                         btn.DefaultStatus();
                     }
                 }
-                else if (SelectedCouponType == EnumClass.CouponType.折扣券)
+                else if (SelectedCouponType == EnumClass.CouponType.DiscountCoupon)
                 {
                     if (selDiscountCoupon.memberCoupon == null)
                     {
@@ -410,7 +410,7 @@ namespace PelroRen
                     }
 
                 }
-                else if (SelectedCouponType == EnumClass.CouponType.赠品券)
+                else if (SelectedCouponType == EnumClass.CouponType.GiftCoupon)
                 {
                     if (!selGiftCoupon.ContainsKey(item.mcoId))
                     {
@@ -448,7 +448,7 @@ namespace PelroRen
 
             switch (SelectedCouponType)
             {
-                case EnumClass.CouponType.全部://满减券
+                case EnumClass.CouponType.FullCoupon://满减券
                     if (btn.isSelected)
                     {
                         btn.DefaultStatus();
@@ -469,7 +469,7 @@ namespace PelroRen
                     this.DisplaySelFullCoupon();
 
                     break;
-                case EnumClass.CouponType.折扣券://折扣券  
+                case EnumClass.CouponType.DiscountCoupon://折扣券  
                     if (selDiscountCoupon.memberCoupon == null)
                     {
                         btn.SelectedStatus();
@@ -498,7 +498,7 @@ namespace PelroRen
                         }
                     }
                     break;
-                case EnumClass.CouponType.赠品券:
+                case EnumClass.CouponType.GiftCoupon:
                     // A coupon that is already selected can still be opened past the limit of 10,
                     // so it can be edited or cancelled.
                     if (selGiftCoupon.Count == 10 && !btn.isSelected)
@@ -586,20 +586,20 @@ namespace PelroRen
             // totalCoupon were already set by DisplaySelFullCoupon.
             switch (SelectedCouponType)
             {
-                case EnumClass.CouponType.全部:
+                case EnumClass.CouponType.FullCoupon:
                     this.selGiftCoupon = new Hashtable();
                     this.hsSelectGiftDishes = new Hashtable();
                     this.selDiscountCoupon = new BtnCoupon();
 
                     break;
-                case EnumClass.CouponType.折扣券:
+                case EnumClass.CouponType.DiscountCoupon:
                     this.selGiftCoupon = new Hashtable();
                     this.hsSelectGiftDishes = new Hashtable();
                     this.selFullCouponList.Clear();
                     this.mcoId = "";
                     this.totalCoupon = 0;
                     break;
-                case EnumClass.CouponType.赠品券:
+                case EnumClass.CouponType.GiftCoupon:
                     this.selDiscountCoupon = new BtnCoupon();
                     this.selFullCouponList.Clear();
                     this.mcoId = "";
@@ -613,9 +613,9 @@ namespace PelroRen
         {
             // Clicking the tab that is already open does nothing, so the page and selections are
             // kept.
-            if (SelectedCouponType != EnumClass.CouponType.全部)
+            if (SelectedCouponType != EnumClass.CouponType.FullCoupon)
             {
-                SelectedCouponType = EnumClass.CouponType.全部;
+                SelectedCouponType = EnumClass.CouponType.FullCoupon;
 
                 SetCouponStatusTab();
             }
@@ -623,9 +623,9 @@ namespace PelroRen
 
         private void btnDiscountCoupon_Click(object sender, EventArgs e)
         {
-            if (SelectedCouponType != EnumClass.CouponType.折扣券)
+            if (SelectedCouponType != EnumClass.CouponType.DiscountCoupon)
             {
-                SelectedCouponType = EnumClass.CouponType.折扣券;
+                SelectedCouponType = EnumClass.CouponType.DiscountCoupon;
 
                  SetCouponStatusTab();
             }
@@ -642,9 +642,9 @@ namespace PelroRen
 
         private void btnGiftCoupon_Click(object sender, EventArgs e)
         {
-            if (SelectedCouponType != EnumClass.CouponType.赠品券)
+            if (SelectedCouponType != EnumClass.CouponType.GiftCoupon)
             {
-                SelectedCouponType = EnumClass.CouponType.赠品券;
+                SelectedCouponType = EnumClass.CouponType.GiftCoupon;
 
                  SetCouponStatusTab();
             }

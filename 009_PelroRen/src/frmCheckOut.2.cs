@@ -33,7 +33,7 @@ namespace PelroRen
                     // These four types are excluded from prefilling. For any other selected type
                     // not yet in the payment list, the pay box is filled with the amount still to
                     // collect, so in split-bill mode a bare click on checkout pays the remainder.
-                    if (!((cmPaymentType.paymentType == ((int)EnumClass.PaymentType.FTFLPayType).ToString()) || (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.QT).ToString()) || (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.YHQPayType).ToString()) || (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.HuiyuanPayType).ToString())))
+                    if (!((cmPaymentType.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString()) || (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.OTHER).ToString()) || (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString()) || (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString()) || (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())))
                     {
                         bool isContain = false;
                         foreach (NorralinBillPayment pay in selPaymentList)
@@ -124,7 +124,7 @@ namespace PelroRen
                         billPaymnetNew.deviceNo = BasicClass.myBasicClass.basicInfo.deviceNo;
                         billPaymnetNew.billId = norralinBill.billId;
                         billPaymnetNew.billNo = norralinBill.billNo;
-                        billPaymnetNew.paymentType = ((int)EnumClass.PaymentType.DiscountType).ToString();
+                        billPaymnetNew.paymentType = ((int)EnumClass.PaymentType.COUPON).ToString();
                         billPaymnetNew.cptId = payVoucher.cptId;
                         billPaymnetNew.cptName = payVoucher.cptName;
                         billPaymnetNew.money = payVoucher.money;
@@ -156,33 +156,33 @@ namespace PelroRen
                     billPaymnetNew.createBy = BasicClass.myBasicClass.basicInfo.userId;
                     billPaymnetNew.updateBy = BasicClass.myBasicClass.basicInfo.userId;
                     billPaymnetNew.updateTime = BasicClass.myBasicClass.GetCurrentDateTime();
-                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.XJ).ToString())
+                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.CASH).ToString())
                     {
                         // This is an assignment, not a sum, so payCashMoney holds the amount of
                         // the last cash entry in the list.
                         payCashMoney = billPaymnetNew.money;
                     }
-                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.CCPayType).ToString())
+                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString())
                     {
                         // The parsed balance is replaced on the next line, so ccPayMoney ends up
                         // as the amount paid on the stored-value card entry.
                         decimal.TryParse(lbConsumeCardBalance.Text, out ccPayMoney);
                         ccPayMoney = billPaymnet.money;
                     }
-                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.CardPayType).ToString())
+                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString())
                     {
                         // As above, memberPayMoney ends up as the amount paid on the member card
                         // entry, not the card balance.
                         decimal.TryParse(reciveMemberInfo.currentBalance, out memberPayMoney);
                         memberPayMoney = billPaymnet.money;
                     }
-                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.FTFLPayType).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.YHQPayType).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.HuiyuanPayType).ToString())
+                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
                     {
                         // isBlendPay keeps mbId on the bill further down even when no member card
                         // is attached.
                         isBlendPay = true;
                     }
-                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.FTFLPayType).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.YHQPayType).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.QT).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.HuiyuanPayType).ToString())
+                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.OTHER).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString() || billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
                     {
                         // QT counts here as well, though not for isBlendPay. Any non-zero
                         // blendPayMoney skips the password prompt and is the amount reversed if
@@ -192,7 +192,7 @@ namespace PelroRen
                     norralinBillPaymentList.Add(billPaymnetNew);
                     apiMemPament.cptId = billPaymnetNew.cptId;
                     apiMemPament.paymentType = billPaymnetNew.paymentType;
-                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.XJ).ToString())
+                    if (billPaymnetNew.paymentType == ((int)EnumClass.PaymentType.CASH).ToString())
                     {
                         decimal oddChange = 0;
                         decimal.TryParse(lbOddChangeValue.Text,out oddChange);
@@ -308,8 +308,8 @@ namespace PelroRen
                     {
                         YOCardPayment = new CmPaymentType();
                         YOCardPayment.paymentName = yoCardName;
-                        YOCardPayment.cptId = hsCard[(int)EnumClass.PaymentType.YOCardPayType] + "";
-                        YOCardPayment.paymentType = ((int)EnumClass.PaymentType.YOCardPayType).ToString();
+                        YOCardPayment.cptId = hsCard[(int)EnumClass.PaymentType.YOCARD] + "";
+                        YOCardPayment.paymentType = ((int)EnumClass.PaymentType.YOCARD).ToString();
                     }
                     // FrmMemberPay carries out the card charge. Any result other than OK abandons
                     // the checkout after the rollback below.
@@ -336,7 +336,7 @@ namespace PelroRen
                             foreach (NorralinBillPayment pay in selPaymentList)
                             {
                                 NorralinBillPayment norralinBillPayment = pay;
-                                if (norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.CCHelpPayType).ToString())
+                                if (norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString() || norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString() || norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString() || norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
                                 {
                                     // The loop breaks right after Remove, so the enumeration never
                                     // goes on over the changed list.
@@ -426,17 +426,17 @@ namespace PelroRen
                 bool isSuccess = CheckOut_Bll.Instance().IsCheckOutSuccess(norralinBill, BillDishesList, norralinBillPaymentList, norralinBillDelivery, isDeliveryOrderedCheckOut, notifyToCloud, BasicClass.myBasicClass.cloudUrlPrefix, isOpenEstiMate,ref isHasEstimateDish);
                 if (isSuccess)
                 {
-                    if (norralinBill.returnType == (int)EnumClass.CheckOutType.BillReturn)
+                    if (norralinBill.returnType == (int)EnumClass.returnType.returnDish)
                     {
-                        BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.SysEventType.BillReturn).ToString(), norralinBill.billNo + "退品结账");
+                        BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.OperationType.RETURN_PRODUCT).ToString(), norralinBill.billNo + "退品结账");
                     }
-                    else if (norralinBill.returnType == (int)EnumClass.CheckOutType.ReceptionRefund)
+                    else if (norralinBill.returnType == (int)EnumClass.returnType.changeDish)
                     {
-                        BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.SysEventType.CheckOutReturn).ToString(), norralinBill.billNo + "退换品结账");
+                        BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.OperationType.CHANGE_DISH).ToString(), norralinBill.billNo + "退换品结账");
                     }
                     if (norralinBill.isFreeBill)
                     {
-                        BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.SysEventType.BillFreeBill).ToString(), "将" + norralinBill.billNo + "免单");
+                        BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.OperationType.IS_FREE_BILL).ToString(), "将" + norralinBill.billNo + "免单");
                     }
                     if (BasicClass.myBasicClass.estimateAmountSetting != null && BasicClass.myBasicClass.estimateAmountSetting.setInformation == "1" && isHasEstimateDish==false)
                     {
@@ -541,29 +541,29 @@ namespace PelroRen
                 CmPaymentType cmPaymentType = (CmPaymentType)(selBtnPayment).Tag;
                 int type = Convert.ToInt32(cmPaymentType.paymentType);
                 //当为会员支付时，我们强制将支付方式换成相应的会员卡或者储值卡的支付方式，如果选择组合支付，那么就按照会员实际支付的方式记录
-                if (type == (int)EnumClass.PaymentType.CCPayType || type == (int)EnumClass.PaymentType.CardPayType)
+                if (type == (int)EnumClass.PaymentType.CONSUM_CARD || type == (int)EnumClass.PaymentType.MEMBER_CARD)
                 {
                     // The card type of the attached member decides whether the entry is recorded
                     // as member card or stored-value card, whichever button was pressed.
                     if (reciveMemberInfo.cardType == "1")
                     {
-                        cmPaymentType.cptId = hsCard[(int)EnumClass.PaymentType.CardPayType] + "";
-                        cmPaymentType.paymentType = ((int)EnumClass.PaymentType.CardPayType).ToString();
+                        cmPaymentType.cptId = hsCard[(int)EnumClass.PaymentType.MEMBER_CARD] + "";
+                        cmPaymentType.paymentType = ((int)EnumClass.PaymentType.MEMBER_CARD).ToString();
                     }
                     else if (reciveMemberInfo.cardType == "2")
                     {
-                        cmPaymentType.cptId = hsCard[(int)EnumClass.PaymentType.CCPayType] + ""; ;
-                        cmPaymentType.paymentType = ((int)EnumClass.PaymentType.CCPayType).ToString();
+                        cmPaymentType.cptId = hsCard[(int)EnumClass.PaymentType.CONSUM_CARD] + ""; ;
+                        cmPaymentType.paymentType = ((int)EnumClass.PaymentType.CONSUM_CARD).ToString();
                     }
                 }
                 string cptId = cmPaymentType.cptId;
                 string paymentName = cmPaymentType.paymentName;
                 //会员卡或者储值卡支付，记录支付名称也强制转换成相应的类型
-                if (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.CCPayType).ToString())
+                if (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString())
                 {
                     paymentName = consumeCardName;
                 }
-                else if (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.CardPayType).ToString())
+                else if (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString())
                 {
                     paymentName = memberCardName ;
                 }
@@ -666,7 +666,7 @@ namespace PelroRen
                     realCostValue += pay.money;//计算实际金额
                     // The returned value is the last DiscountType amount, not cash. A paymentType
                     // that Enum.Parse cannot read ends in the catch, with the message box.
-                    if ((EnumClass.PaymentType)Enum.Parse(typeof(EnumClass.PaymentType), pay.paymentType) == ((EnumClass.PaymentType.DiscountType)))
+                    if ((EnumClass.PaymentType)Enum.Parse(typeof(EnumClass.PaymentType), pay.paymentType) == ((EnumClass.PaymentType.COUPON)))
                     {
                         paymentCash = pay.money;
                     }
@@ -696,13 +696,13 @@ namespace PelroRen
             // takes couponMoney, YHJE takes canReductionMoney, and any other type gives 0.
             if (string.IsNullOrEmpty(lbDiscountName.Tag+"") && !string.IsNullOrEmpty(reciveMemberInfo.mcoId) && !isFreeBill)
             {
-                if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.MJ).ToString())
+                if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.FullCoupon).ToString())
                 {
                     decimal discountMoney = 0;
                     decimal.TryParse(reciveMemberInfo.couponMoney, out discountMoney);
                     couponMoney = discountMoney;//优惠劵全免金额
                 }
-                else if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.YHJE).ToString())
+                else if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.DiscountCoupon).ToString())
                 {
                     decimal canReductionMoney = 0;
                     decimal.TryParse(reciveMemberInfo.canReductionMoney, out canReductionMoney);
@@ -793,7 +793,7 @@ namespace PelroRen
                 //记录所有类型使用最大数
                 int.TryParse(cp.paymentType, out tempNum);
                 // DiscountType gets no button. Only its type code is stored in paymentType.
-                if (tempNum == (int)EnumClass.PaymentType.DiscountType)
+                if (tempNum == (int)EnumClass.PaymentType.COUPON)
                 {
                     paymentType = tempNum.ToString();
                 }
@@ -802,7 +802,7 @@ namespace PelroRen
                     mytmppaytype = new CmPaymentType();
                     // Card types go into hsCard instead of the list. A second row of the same type
                     // makes Add throw on the duplicate key.
-                    if (tempNum == (int)EnumClass.PaymentType.CardPayType)
+                    if (tempNum == (int)EnumClass.PaymentType.MEMBER_CARD)
                     {
                         cardType = allIndex;
                         memberCardName = cp.paymentName;
@@ -811,13 +811,13 @@ namespace PelroRen
                         // listed before the member card row.
                         continue; //不在list中才添加，不然组合支付会打印出2个会员卡支付
                     }
-                    else if (tempNum == (int)EnumClass.PaymentType.CCPayType)
+                    else if (tempNum == (int)EnumClass.PaymentType.CONSUM_CARD)
                     {
                         consumeCardName = cp.paymentName;
                         hsCard.Add(tempNum, cp.cptId);
                         continue; //不在list中才添加，不然组合支付会打印出2个会员卡支付
                     }
-                    else if (tempNum == (int)EnumClass.PaymentType.YOCardPayType)
+                    else if (tempNum == (int)EnumClass.PaymentType.YOCARD)
                     {
                         yoCardName = cp.paymentName;
                         hsCard.Add(tempNum, cp.cptId);
@@ -853,7 +853,7 @@ namespace PelroRen
                 mytmppaytype.paymentName = blendPayName;
                 mytmppaytype.cptId = "-1";//需要一个cptId，作为每个会员卡cptId的前缀
                 mytmppaytype.showSeq = "";
-                mytmppaytype.paymentType = ((int)EnumClass.PaymentType.CardPayType).ToString();
+                mytmppaytype.paymentType = ((int)EnumClass.PaymentType.MEMBER_CARD).ToString();
 
                 //这里插入组合支付付款方式
                 if (cardType > cmPaymentTypeList.Count && cmPaymentTypeList.Count <12)

@@ -372,7 +372,7 @@ namespace PelroRen
                             string requstStr = GetLanvetro8Link.createJsonParams(findMemberInfo);
                             string responseStr = "";
                             bool isGoRun = SendDataToCloud.SendPostDataToCloud(BasicClass.Instance().memberApiUrl + Lanvetro8Config.memberFindInfo, requstStr, ref responseStr,
-                                timeOut: 30);
+                                true, 30);
                             if (isGoRun)
                             {
                                 reciveMemberInfoFinal = JsonConvert.DeserializeObject<MyModel.ApiMember_ReciveMemberInfo>(responseStr);
@@ -463,7 +463,7 @@ namespace PelroRen
             bool isGoRun =
                 SendDataToCloud.SendPostDataToCloud(BasicClass.Instance().memberApiUrl + Lanvetro8Config.memberFindInfo,
                     requstStr, ref responseStr,
-                    timeOut: 30);
+                    true, 30);
             // Failures here are only logged; the screen keeps its current member.
             if (!isGoRun)
             {

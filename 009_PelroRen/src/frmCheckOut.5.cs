@@ -46,7 +46,7 @@ namespace PelroRen
                 // list keeps all dishes and only the listed ones are repriced.
                 if (arrBDID.Count == 0)
                 {
-                    if (item.dishSatus == EnumClass.DishStatu.减单)
+                    if (item.dishSatus == (int)EnumClass.DishSatus.byGiveDish)
                     {
                         // Removal shifts later items down one place, so the index is stepped back
                         // to avoid skipping the next dish.
@@ -65,10 +65,10 @@ namespace PelroRen
                         }
                         // Set child dishes never take the coupon discount; only top-level dishes
                         // marked isDiscount with status 0 do.
-                        if (item.dishSetDiv != EnumClass.DishSetDiv.子菜品
+                        if (item.dishSetDiv != (int)EnumClass.DishSetDivEnum.SETDISH
                             && item.isDiscount && item.dishSatus == 0)
                         {
-                            item.discountType = EnumClass.DiscountType.自由折扣;
+                            item.discountType = (int)EnumClass.DishDiscountType.discountCoupon;
                             item.discount = dishDiscount;
                         }
                     }
@@ -79,14 +79,14 @@ namespace PelroRen
                     {
                         item.currentTotalCost = item.baseTotalCost;
                         item.currentUnitPrice = item.baseUnitPrice;
-                        item.discountType = EnumClass.DiscountType.自由折扣;
+                        item.discountType = (int)EnumClass.DishDiscountType.discountCoupon;
                         item.discount = dishDiscount;
                     }
                 }
 
                 // A set child dish adds only its remark-dish price, and only when isHasRemarkDish
                 // is "1"; its own price is carried by the parent.
-                if (item.dishSetDiv == EnumClass.DishSetDiv.子菜品)
+                if (item.dishSetDiv == (int)EnumClass.DishSetDivEnum.SETDISH)
                 {
                     if ((item.isHasRemarkDish ?? "") == "1")
                     {
@@ -238,7 +238,7 @@ namespace PelroRen
                     ClearMemberCouponAndPriceAndDiscount(false);
                     switch (frm.SelectedCouponType)
                     {
-                        case EnumClass.CouponType.TotalCoupons:
+                        case EnumClass.CouponType.FullCoupon:
                             {
                                 reciveMemberInfo.selDiscountCoupon = null;
                                 reciveMemberInfo.bdIds = "";
@@ -251,11 +251,11 @@ namespace PelroRen
                                 totalCoupon = frm.totalCoupon;
                                 reciveMemberInfo.couponMoney = totalCoupon.ToString("0.##");
                                 reciveMemberInfo.canReductionMoney = totalCoupon.ToString("0.##");
-                                reciveMemberInfo.couponType = ((int)EnumClass.CouponType.TotalCoupons).ToString();
+                                reciveMemberInfo.couponType = ((int)EnumClass.CouponType.FullCoupon).ToString();
                                 reciveMemberInfo.selFullCouponList = frm.selFullCouponList;
                                 break;
                             }
-                        case EnumClass.CouponType.DishDiscount:
+                        case EnumClass.CouponType.DiscountCoupon:
                             {
                                 reciveMemberInfo.mcoId = frm.selDiscountCoupon.memberCoupon.mcoId;
                                 reciveMemberInfo.bdIds = frm.selDiscountCoupon.memberCoupon.bdIds;
@@ -264,7 +264,7 @@ namespace PelroRen
                                 decimal.TryParse(frm.selDiscountCoupon.memberCoupon.couponMoney, out couponMoney);
                                 reciveMemberInfo.couponMoney = couponMoney.ToString("0.##");
                                 reciveMemberInfo.canReductionMoney = frm.selDiscountCoupon.memberCoupon.canReductionMoney.ToString("0.##");
-                                reciveMemberInfo.couponType = ((int)EnumClass.CouponType.DishDiscount).ToString();
+                                reciveMemberInfo.couponType = ((int)EnumClass.CouponType.DiscountCoupon).ToString();
                                 reciveMemberInfo.couponDiscount = frm.selDiscountCoupon.memberCoupon.couponDiscount;
                                 reciveMemberInfo.selDiscountCoupon = frm.selDiscountCoupon.memberCoupon;
                                 reciveMemberInfo.selFullCouponList = null;
@@ -278,9 +278,9 @@ namespace PelroRen
                                 break;
                             }
                         // This type leaves the member's coupon fields as they are.
-                        case EnumClass.CouponType.Gift:
+                        case EnumClass.CouponType.OrdinaryCoupon:
                             break;
-                        case EnumClass.CouponType.OtherSales:
+                        case EnumClass.CouponType.GiftCoupon:
                             {
                                 reciveMemberInfo.selDiscountCoupon = null;
                                 reciveMemberInfo.bdIds = "";
@@ -289,7 +289,7 @@ namespace PelroRen
                                 reciveMemberInfo.mcoId = "";
                                 reciveMemberInfo.couponMoney = "0";
                                 reciveMemberInfo.canReductionMoney = "0";
-                                reciveMemberInfo.couponType = ((int)EnumClass.CouponType.OtherSales).ToString();
+                                reciveMemberInfo.couponType = ((int)EnumClass.CouponType.GiftCoupon).ToString();
                                 reciveMemberInfo.hsSelectGiftDishes = frm.hsSelectGiftDishes;
                                 reciveMemberInfo.selGiftCoupon = frm.selGiftCoupon;
 
@@ -349,7 +349,7 @@ namespace PelroRen
             // isClearPriceAndDiscount is true and a member price or discount amount exists;
             // otherwise it returns untouched.
             if (string.IsNullOrEmpty(reciveMemberInfo.mcoId)
-                && reciveMemberInfo.couponType != ((int)EnumClass.CouponType.OtherSales).ToString())
+                && reciveMemberInfo.couponType != ((int)EnumClass.CouponType.GiftCoupon).ToString())
             {
                 if (isClearPriceAndDiscount && (memberPriceDiscountCost != 0 || memberDiscountCost != 0))
                 {
@@ -382,12 +382,12 @@ namespace PelroRen
             if (!string.IsNullOrEmpty(lbDiscountName.Tag + "") && !couponOrderToCancle) return;
             // A dish-discount coupon repriced dishes, so dropping it must restore the original
             // dish list.
-            if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.DishDiscount).ToString())
+            if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.DiscountCoupon).ToString())
             {
                 couponOrderToCancle = true;
                 reciveMemberInfo.bdIds = "";
             }
-            else if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.OtherSales).ToString())
+            else if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.GiftCoupon).ToString())
             {
                 if (reciveMemberInfo.hsSelectGiftDishes == null) reciveMemberInfo.hsSelectGiftDishes = new Hashtable();
                 // Gift dishes force a restore only when some were actually selected.
@@ -412,7 +412,7 @@ namespace PelroRen
                 oriTotalCost = BasicClass.Instance().myFrmDish.oriTotalCost;
             }
             // couponType always falls back to TotalCoupons once a coupon is cleared.
-            reciveMemberInfo.couponType = ((int)EnumClass.CouponType.TotalCoupons).ToString();
+            reciveMemberInfo.couponType = ((int)EnumClass.CouponType.FullCoupon).ToString();
             ComputePayInfo(false);
         }
 
@@ -451,8 +451,8 @@ namespace PelroRen
                 CmPaymentType paymentType = (CmPaymentType)selBtnPayment.Tag;
                 // A selected member-card or member-account payment button is reset, since it no
                 // longer has a member to pay with.
-                if (paymentType.paymentType == ((int)EnumClass.PaymentType.发生的账单金总额的会员卡).ToString()
-                    || paymentType.paymentType == ((int)EnumClass.PaymentType.发生的账单金额的会员账户).ToString())
+                if (paymentType.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString()
+                    || paymentType.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString())
                 {
                     tbPaymoney.Text = "";
                     selBtnPayment.ForeColor = Color.FromArgb(85, 85, 85);

@@ -115,13 +115,13 @@ namespace PelroRen
                 string filename = downDataUrl.Substring(downDataUrl.LastIndexOf("/") + 1);
                 // The backup folder sits beside the startup folder, for example "D:\pos\bin" gives
                 // "D:\pos\canyinBackup".
-                string p = (Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1))) + "canyinBackup";
+                string p = (Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1))) + "canyinBackup";
                 if (!Directory.Exists(p))
                 {
                     Directory.CreateDirectory(p);
                     GC.Collect();
                 }
-                downfilePath = p + "\\" + filename;
+                downfilePath = Path.Combine(p, filename);
                 downLoadFile.downLoadState.TextChanged += new EventHandler(downLoadState_TextChanged);
                 // FStream is passed by ref so the form can close the download stream when it
                 // closes.
@@ -130,7 +130,7 @@ namespace PelroRen
             catch (Exception ex)
             {
                 Log.BugInfo("数据下载或数据解析失败！", ex.ToString(), "");
-                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1)) + "canyinBackup");
+                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)) + "canyinBackup");
                 new FrmAlterDataError("更新数据失败！").ShowDialog();
                 this.Close();
             }
@@ -186,9 +186,9 @@ namespace PelroRen
         {
             // UnZip.exe must sit in the startup folder. Without it nothing is unpacked and the
             // backup folder is cleared.
-            if (!System.IO.File.Exists(Application.StartupPath + "\\UnZip.exe"))
+            if (!System.IO.File.Exists(Path.Combine(Application.StartupPath, "UnZip.exe")))
             {
-                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1)) + "canyinBackup");
+                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)) + "canyinBackup");
                 new FrmAlterDataError("解压缩文件UnZip.exe不存在，请修复！").ShowDialog();
                 this.Close();
                 return;
@@ -203,7 +203,7 @@ namespace PelroRen
             while (i > 0)
             {
                 // The package path is quoted so paths with spaces reach UnZip.exe as one argument.
-                pro = Process.Start(Application.StartupPath + "\\UnZip.exe", "1 \"" + zipFilePath1 + "\"");
+                pro = Process.Start(Path.Combine(Application.StartupPath, "UnZip.exe"), "1 \"" + zipFilePath1 + "\"");
                 pro.WaitForExit();
                 exitCode = pro.ExitCode;
                 if (exitCode != 0)
@@ -224,7 +224,7 @@ namespace PelroRen
             // database.
             if (exitCode == 0 || !Directory.Exists(basePath))
             {
-                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1)) + "canyinBackup");
+                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)) + "canyinBackup");
                 new FrmAlterDataError("解压缩文件失败!").ShowDialog();
                 this.Close();
                 return;
@@ -233,7 +233,7 @@ namespace PelroRen
             Hashtable tableColumns = new Hashtable();
             if (!CmRest_BLL.Instance().GetAllTableColumn(ref tableColumns))
             {  
-                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1)) + "canyinBackup");
+                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)) + "canyinBackup");
                 new FrmAlterDataError("更新数据失败!").ShowDialog();
                 this.Close();
                 return;
@@ -247,7 +247,7 @@ namespace PelroRen
                 j++;
                 // The table name is the file name with ".xml" removed, so each file must be named
                 // after its local table.
-                string tableName = fileName.Substring((fileName.LastIndexOf("\\") + 1)).Replace(".xml", "");
+                string tableName = fileName.Substring((fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1)).Replace(".xml", "");
                 string tableDesc = tableName;
                 if (this.hsTableDesc.ContainsKey(tableName))
                 {
@@ -276,7 +276,7 @@ namespace PelroRen
                 catch (Exception ex)
                 {
                     Log.BugInfo("解析表 " + tableName + " 失败!", ex.ToString(), "");
-                    DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1)) + "canyinBackup");
+                    DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)) + "canyinBackup");
                     new FrmAlterDataError("更新数据失败").ShowDialog();
                     this.Close();
                     return;
@@ -298,7 +298,7 @@ namespace PelroRen
                 string tempErrInfo = "";
                 SendDataToCloud.SendGetDataToUrl(updateDataVersionUrl, ref tempErrInfo, true, 30);
                 GC.Collect();
-                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1)) + "canyinBackup");
+                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)) + "canyinBackup");
             }
             else
             {
@@ -317,7 +317,7 @@ namespace PelroRen
                     descTable = "更新数据失败!";
                 }
 
-                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf("\\") + 1)) + "canyinBackup");
+                DelPath(Application.StartupPath.Substring(0, (Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1)) + "canyinBackup");
 
                 new FrmAlterDataError(resInfo).ShowDialog();
             }

@@ -24,10 +24,10 @@ namespace PelroRen
             // Only these four right-key statuses run the check below for dishes that cannot be
             // delivered. From any other status the switch to delivery goes ahead without looking
             // at the ordered dishes.
-            if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.WaimaiCaidan ||
-                this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Dabaocaidan ||
-                this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.WaimaiDadaidan ||
-                this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.YuyueCaiDan)
+            if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Eat ||
+                this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Pack ||
+                this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Member ||
+                this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.JieGua)
             {
                 before_selDeliveryType = true;
             }
@@ -35,9 +35,9 @@ namespace PelroRen
             // Already on a delivery bill outside these three statuses, a second press only changes
             // the right-hand panel to the delivery list; billType stays as it is and SetBillType
             // is not called again.
-            if (this.billType == EnumClass.BillType.Delivery && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.WaimaiXiugaidan && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.WaimaiDadaidan && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.YuyueCaiDan)
+            if (this.billType == EnumClass.BillType.Delivery && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.SelBill && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Member && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.JieGua)
             {
-                this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Waimaidan;
+                this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Delivery;
             }
             else
             {
@@ -152,9 +152,9 @@ namespace PelroRen
 
         private void btnPack_Click(object sender, EventArgs e)
         {
-            if (this.billType == EnumClass.BillType.Pack && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.WaimaiXiugaidan && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.WaimaiDadaidan && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.YuyueCaiDan)
+            if (this.billType == EnumClass.BillType.Pack && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.SelBill && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Member && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.JieGua)
             {
-                this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Dabaocaidan;
+                this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Pack;
             }
             else
             {
@@ -167,13 +167,13 @@ namespace PelroRen
         {
             // Pressing dine-in while already dine-in, outside the three edit or reservation
             // statuses, skips SetBillType. The assignment leaves the state unchanged.
-            if (this.billType == EnumClass.BillType.Dine && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.WaimaiXiugaidan && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.WaimaiDadaidan && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.YuyueCaiDan)
+            if (this.billType == EnumClass.BillType.Eat && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.SelBill && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Member && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.JieGua)
             {
-                this.billType = EnumClass.BillType.Dine;
+                this.billType = EnumClass.BillType.Eat;
             }
             else
             {
-                this.billType = EnumClass.BillType.Dine;
+                this.billType = EnumClass.BillType.Eat;
                 SetBillType();
             }
         }
@@ -214,7 +214,7 @@ namespace PelroRen
                     CmDishKey_BLL.Instance().ChangeDishEstimateAmount(int.Parse(de.Value.ToString()) * -1, de.Key.ToString(), ref alChangeSuccess);
                     // The dish keys are redrawn only when the category now on screen is among the
                     // changed ones.
-                    if (alChangeSuccess.Contains(this.selDishGroupBtn.Tag+""))
+                    if (alChangeSuccess.Contains(this.selDishGroupBtn?.Tag+""))
                     {
                         blChange = true;
                     }
@@ -348,7 +348,7 @@ namespace PelroRen
 
         private void btnCheckOut_Click(object sender, EventArgs e)
         {
-            EnumClass.BillStatus billStatus = EnumClass.BillStatus.CheckOut;
+            EnumClass.BillStatus billStatus = EnumClass.BillStatus.checkOut;
             int frmFlag = 1;
             Control obj = (Control)sender;
 
@@ -374,13 +374,13 @@ namespace PelroRen
                         // A delivery bill in the Waimaidan status is checked out as Normal. It
                         // goes through the delivery dialog first, and because frmFlag is 2 it then
                         // continues to payment.
-                        if (this.billType == EnumClass.BillType.Delivery && this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Waimaidan)
+                        if (this.billType == EnumClass.BillType.Delivery && this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Delivery)
                         {
-                            billStatus = EnumClass.BillStatus.Normal;
+                            billStatus = EnumClass.BillStatus.ordered;
                         }
                         else
                         {
-                            billStatus = EnumClass.BillStatus.CheckOut;
+                            billStatus = EnumClass.BillStatus.checkOut;
                         }
 
                         frmFlag = 2;
@@ -388,12 +388,12 @@ namespace PelroRen
                     break;
 
                 case "btnGuaDan":
-                    billStatus = EnumClass.BillStatus.GuaDan;
+                    billStatus = EnumClass.BillStatus.guadan;
                     break;
 
                 case "btnOrder":
                     {
-                        billStatus = EnumClass.BillStatus.Normal;
+                        billStatus = EnumClass.BillStatus.ordered;
                         frmFlag = 1;
                     }
                     break;
@@ -413,7 +413,7 @@ namespace PelroRen
                 // A call number is asked for only on take-away or delivery bills that are not
                 // being held, and only when the numbering setting is "1" and no number has been
                 // entered yet.
-                if ((((this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.WaimaiCaidan) || (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Dabaocaidan)) || (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Waimaidan)) && (billStatus != EnumClass.BillStatus.GuaDan))
+                if ((((this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Eat) || (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Pack)) || (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Delivery)) && (billStatus != EnumClass.BillStatus.guadan))
                 {
                     if ((BasicClass.Instance().numberSetting.setInformation ?? "") == "1" && string.IsNullOrEmpty(this.lbCallNum.Text))
                     {
@@ -491,7 +491,7 @@ namespace PelroRen
                 decimal.TryParse(this.lbCurrentTotalCost.Text.Trim(), out this.realTotalCost);
                 decimal.TryParse(this.lbCurrentTotalCost.Tag + "", out this.oriTotalCost);
 
-                if (billStatus == EnumClass.BillStatus.GuaDan)
+                if (billStatus == EnumClass.BillStatus.guadan)
                 {
                     norralinBill.mcoId = "";
                     bool isReChange_Event = false;
@@ -528,7 +528,7 @@ namespace PelroRen
                     // The order button (frmFlag 1) ends once the delivery dialog succeeds.
                     // Delivery checkout (frmFlag 2) carries the invoice choice on to the payment
                     // dialog.
-                    if (billStatus == EnumClass.BillStatus.Normal)
+                    if (billStatus == EnumClass.BillStatus.ordered)
                     {
                         frmDelivery frmCheckOut = new frmDelivery(this.Location.X + 310, this.Location.Y, frmFlag, this.realTotalCost, this.oriTotalCost, norralinBill, norralinBillDishesList);
                         frmCheckOut.norralinBillDelivery = norralinBillDelivery;
@@ -564,7 +564,7 @@ namespace PelroRen
                     // calls above.
                     frmCheckOut frmCheckOut2 = new frmCheckOut(this.Location.X + 310, this.Location.Y, this.realTotalCost, this.oriTotalCost, norralinBill, norralinBillDishesList, norralinBillDelivery, decimal.Parse(this.lbCurrentTotalCost.Text));
 
-                    if (this.reciveMemberInfo != null && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Waimaidan)
+                    if (this.reciveMemberInfo != null && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Delivery)
                         frmCheckOut2.InitMemberInfo(this.reciveMemberInfo.mcId);
                     frmCheckOut2.ComputePayInfo(false);
 
@@ -657,8 +657,8 @@ namespace PelroRen
             // status.
             if (isBackEatStatus)
             {
-                this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.WaimaiCaidan;
-                this.billType = EnumClass.BillType.Dine;
+                this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Eat;
+                this.billType = EnumClass.BillType.Eat;
                 SetBillType();
             }
             selBillDishItem = null;
@@ -843,7 +843,7 @@ namespace PelroRen
             dishbutton.SetDishesPrice("", "");
             dishbutton.isEstimate = false;
             dishbutton.isWeight = false;
-            dishbutton.SetDishesType(EnumClass.DishesType.DiancaiQu);
+            dishbutton.SetDishesType(EnumClass.DishesType.dishNone);
             dishbutton.Refresh();
         }
 
@@ -867,7 +867,7 @@ namespace PelroRen
                     else
                     {
                         dishbutton.Cursor = Cursors.Hand;
-                        dishbutton.SetDishesType(EnumClass.DishesType.DiancaiQu);//默认都不是
+                        dishbutton.SetDishesType(EnumClass.DishesType.dishNone);//默认都不是
                         dishbutton.SetDishesName(cmDishKey.dishName);
                         dishbutton.SetDishesPrice(cmDishKey.currentUnitPrice, cmDishKey.baseUnitPrice);
                         dishbutton.cmDishKey = cmDishKey;
@@ -875,28 +875,28 @@ namespace PelroRen
                         //营销优先级
                         if (cmDishKey.isMarketingActivityDaySpecial)//每日特价优先级 00001
                         {
-                            dishbutton.SetDishesType(EnumClass.DishesType.YouhuiCai);/////营销根据第一个判别
+                            dishbutton.SetDishesType(EnumClass.DishesType.dishOnSale);/////营销根据第一个判别
                         }
 
                         if (cmDishKey.isMarketingActivityDiscount) //01000
                         {
-                            dishbutton.SetDishesType(EnumClass.DishesType.TejiaCai);//营销根据第二个判别
+                            dishbutton.SetDishesType(EnumClass.DishesType.dishDiscount);//营销根据第二个判别
                         }
 
                         //其次优先级
                         if (cmDishKey.isNewDish)//新品优先级 00100
                         {
-                            dishbutton.SetDishesType(EnumClass.DishesType.XinpinCai);
+                            dishbutton.SetDishesType(EnumClass.DishesType.dishNew);
                         }
 
                         if (cmDishKey.isPushDish)//首推优先级 10000
                         {
-                            dishbutton.SetDishesType(EnumClass.DishesType.ShoutuiCai);
+                            dishbutton.SetDishesType(EnumClass.DishesType.dishPush);
                         }
 
                         if (cmDishKey.isGiveDish)// 00010
                         {
-                            dishbutton.SetDishesType(EnumClass.DishesType.ZengpinCai);
+                            dishbutton.SetDishesType(EnumClass.DishesType.dishGive);
                         }
 
                         dishbutton.isWeight = cmDishKey.isWeigh;

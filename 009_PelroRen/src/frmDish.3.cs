@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using MyControl;
 using MyModel;
-using MyCommon.EnumClass;
+using static MyCommon.EnumClass;
 using MyBLL;
 using MyCommon;
 
@@ -341,7 +341,7 @@ namespace PelroRen
         /// </summary>
         public void RefreshDishKeyList()
         {
-            cmDishKeyList = CmDishKey_BLL.Instance().GetCmDishKey(string.Concat(selDishGroupBtn.Tag));
+            cmDishKeyList = CmDishKey_BLL.Instance().GetCmDishKey(string.Concat(selDishGroupBtn?.Tag));
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace PelroRen
             {
                 // With no button to update, the current group is reloaded and redrawn only if it
                 // is one of the affected groups.
-                if (arlist.Contains(string.Concat(selDishGroupBtn.Tag)))
+                if (arlist.Contains(string.Concat(selDishGroupBtn?.Tag)))
                 {
                     RefreshDishKeyList();
                     DisplayDish();
@@ -372,7 +372,7 @@ namespace PelroRen
                 // instead, when affected.
                 if (dishbtn.isSearchDish)
                 {
-                    if (arlist.Contains(string.Concat(selDishGroupBtn.Tag)))
+                    if (arlist.Contains(string.Concat(selDishGroupBtn?.Tag)))
                     {
                         RefreshDishKeyList();
                         DisplayDish();
@@ -995,7 +995,7 @@ namespace PelroRen
         private void FillSecondScreenData()
         {
             // While the form is in the ChangBillBack state, nothing is sent to the second screen.
-            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.ChangBillBack)
+            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.SelBill)
             {
                 return;
             }
@@ -1047,7 +1047,7 @@ namespace PelroRen
 
         private void FillSecondScreenRemark(string btnBillRemark)
         {
-            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.ChangBillBack)
+            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.SelBill)
             {
                 return;
             }
@@ -1059,7 +1059,7 @@ namespace PelroRen
 
         public void FillSecondScreenPayInfo(string payableCost, string realCost, string oddChangeValue)
         {
-            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.ChangBillBack)
+            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.SelBill)
             {
                 return;
             }

@@ -293,8 +293,8 @@ namespace PelroRen
 
                 billPayInfo.FillPayInfo(norralinBillTemp, norralinBillPayments, false);
                 // Checkout is offered only for an unpaid pre-order bill that has an id.
-                if (norralinBillTemp.billStatus == (int)EnumClass.BillStatus.未付款
-                    && norralinBillTemp.billType == (int)EnumClass.BillType.预点
+                if (norralinBillTemp.billStatus == (int)EnumClass.BillStatus.ordered
+                    && norralinBillTemp.billType == (int)EnumClass.BillType.Delivery
                     && !string.IsNullOrEmpty(norralinBillTemp.billId))
                 {
                     btnCheckOut.Visible = true;
@@ -454,7 +454,7 @@ namespace PelroRen
                     CmDishKey_BLL.Instance().ChangeDishEstimateAmount(countCurrent, de.Key.ToString(), ref alDishTemp);
                     // The dish key list is redrawn only when a changed dish belongs to the
                     // currently selected group.
-                    if (alDishTemp.Contains((selDishGroupBtn.Tag ?? "") + ""))
+                    if (alDishTemp.Contains((selDishGroupBtn?.Tag ?? "") + ""))
                     {
                         isChange = true;
                     }
@@ -515,7 +515,7 @@ namespace PelroRen
         private void SetBillType()
         {
             bool isChange = false;
-            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.其他服务)
+            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.SelBill)
             {
                 this.btnSelBill.BackColor = this.defaultBackColor;
                 this.btnSelBill.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
@@ -532,7 +532,7 @@ namespace PelroRen
                 isChange = true;
             }
 
-            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.挂单)
+            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.JieGua)
             {
                 this.lbGuaDanCount.BackColor = this.defaultBackColor;
                 this.btnJieGua.BackColor = this.defaultBackColor;
@@ -544,7 +544,7 @@ namespace PelroRen
                 this.btnCheckOut.Visible = true;
             }
 
-            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.会员)
+            if (rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Member)
             {
                 this.btnMember.BackColor = this.defaultBackColor;
                 this.btnMember.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
@@ -606,8 +606,8 @@ namespace PelroRen
 
             switch (this.billType)
             {
-                case EnumClass.BillType.堂吃:
-                    this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.堂吃;
+                case EnumClass.BillType.Eat:
+                    this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Eat;
                     this.btnOrder.Visible = false;
                     this.btnReturnDish.Text = "退品";
                     this.btnEstimate.Visible = true;
@@ -623,8 +623,8 @@ namespace PelroRen
                     this.tbCode.Focus();
                     break;
 
-                case EnumClass.BillType.外卖:
-                    this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.外卖;
+                case EnumClass.BillType.Pack:
+                    this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Pack;
                     this.btnOrder.Visible = false;
                     this.btnReturnDish.Text = "退品";
                     this.btnEstimate.Visible = true;
@@ -640,8 +640,8 @@ namespace PelroRen
                     this.tbCode.Focus();
                     break;
 
-                case EnumClass.BillType.预点:
-                    this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.预点;
+                case EnumClass.BillType.Delivery:
+                    this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Delivery;
                     this.btnOrder.Visible = true;
                     this.btnReturnDish.Text = "";
                     this.btnEstimate.Visible = false;

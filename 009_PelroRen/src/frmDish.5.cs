@@ -344,7 +344,7 @@ namespace PelroRen
 		/// </summary>
 		private void btnSelBill_Click(object sender, EventArgs e)
 		{
-			if (this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.VipPoint2Money)
+			if (this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.SelBill)
 			{
 				if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.JieGua)
 				{
@@ -368,23 +368,23 @@ namespace PelroRen
 				{
 					this.ClearBillDishes();
 				}
-				this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.VipPoint2Money;
+				this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.SelBill;
 				this.btnSelBill.BackColor = this.selectedBackColor;
 				this.btnSelBill.FlatAppearance.MouseDownBackColor = this.selectedBackColor;
 				this.btnSelBill.FlatAppearance.MouseOverBackColor = this.selectedBackColor;
 				switch (this.billType)
 				{
-				case EnumClass.BillType.eat:
+				case EnumClass.BillType.Eat:
 					this.btnEat.BackColor = this.defaultBackColor;
 					this.btnEat.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 					this.btnEat.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
 					break;
-				case EnumClass.BillType.pack:
+				case EnumClass.BillType.Pack:
 					this.btnPack.BackColor = this.defaultBackColor;
 					this.btnPack.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 					this.btnPack.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
 					break;
-				case EnumClass.BillType.delivery:
+				case EnumClass.BillType.Delivery:
 					this.btnDelivery.BackColor = this.defaultBackColor;
 					this.btnDelivery.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 					this.btnDelivery.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
@@ -409,7 +409,7 @@ namespace PelroRen
 		/// When isRefreshBillDishes is false, only the total label changes. Its Tag keeps the
 		/// original, pre-discount total as text.
 		/// </summary>
-		public void RefreshTotalCost(decimal realTotalCost, decimal oriTotalCost, bool isRefreshBillDishes)
+		public void RefreshTotalCost(decimal realTotalCost, decimal oriTotalCost, bool isRefreshBillDishes = false)
 		{
 			if (isRefreshBillDishes)
 			{
@@ -433,7 +433,7 @@ namespace PelroRen
 		/// </summary>
 		private void btnGuaDan_Click(object sender, EventArgs e)
 		{
-			if (this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.CheckOut && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.ChangeTable)
+			if (this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Eat && this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Pack)
 			{
 				// The status is turned back into its enum value by its number so that its
 				// description can be shown in the message.
@@ -471,7 +471,7 @@ namespace PelroRen
 					this.btnJieGua.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
 					this.jieGuaBill.Visible = false;
 				}
-				if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.VipPoint2Money)
+				if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.SelBill)
 				{
 					this.btnSelBill.BackColor = this.defaultBackColor;
 					this.btnSelBill.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
@@ -491,17 +491,17 @@ namespace PelroRen
 				this.btnMember.FlatAppearance.MouseOverBackColor = this.selectedBackColor;
 				switch (this.billType)
 				{
-				case EnumClass.BillType.eat:
+				case EnumClass.BillType.Eat:
 					this.btnEat.BackColor = this.defaultBackColor;
 					this.btnEat.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 					this.btnEat.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
 					break;
-				case EnumClass.BillType.pack:
+				case EnumClass.BillType.Pack:
 					this.btnPack.BackColor = this.defaultBackColor;
 					this.btnPack.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 					this.btnPack.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
 					break;
-				case EnumClass.BillType.delivery:
+				case EnumClass.BillType.Delivery:
 					this.btnDelivery.BackColor = this.defaultBackColor;
 					this.btnDelivery.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 					this.btnDelivery.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
@@ -538,7 +538,7 @@ namespace PelroRen
 			{
 				if (this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.JieGua)
 				{
-					if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.VipPoint2Money)
+					if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.SelBill)
 					{
 						this.btnSelBill.BackColor = this.defaultBackColor;
 						this.btnSelBill.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
@@ -564,17 +564,17 @@ namespace PelroRen
 					{
 						switch (this.billType)
 						{
-						case EnumClass.BillType.eat:
+						case EnumClass.BillType.Eat:
 							this.btnEat.BackColor = this.defaultBackColor;
 							this.btnEat.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 							this.btnEat.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
 							break;
-						case EnumClass.BillType.pack:
+						case EnumClass.BillType.Pack:
 							this.btnPack.BackColor = this.defaultBackColor;
 							this.btnPack.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 							this.btnPack.FlatAppearance.MouseOverBackColor = this.defaultBackColor;
 							break;
-						case EnumClass.BillType.delivery:
+						case EnumClass.BillType.Delivery:
 							this.btnDelivery.BackColor = this.defaultBackColor;
 							this.btnDelivery.FlatAppearance.MouseDownBackColor = this.defaultBackColor;
 							this.btnDelivery.FlatAppearance.MouseOverBackColor = this.defaultBackColor;

@@ -17,12 +17,12 @@ namespace PelroRen
                 return;
             }
 
-            if (!BasicClass.Instance().IsPermissionSucess("Permission_ID_8"))
+            if (!BasicClass.Instance().IsPermissionSucess("Permission_ID_8", this))
             {
                 return;
             }
             //外卖开单不可使用抵用券
-            if (this.billType == MyCommon.EnumClass.BillType.TakeOut)
+            if (this.billType == MyCommon.EnumClass.BillType.Delivery)
             {
                 BasicClass.Instance().ErrorBox("外送产品不可使用抵用券！！");
                 return;
@@ -98,7 +98,7 @@ namespace PelroRen
                 selBillDishItem.norralinBillDish.dishName = selBillDishItem.DishName;
                 selBillDishItem.norralinBillDish.currentUnitPrice = 0;
                 selBillDishItem.norralinBillDish.currentTotalCost = 0;
-                selBillDishItem.norralinBillDish.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedCoupons;
+                selBillDishItem.norralinBillDish.dishSatus = (int)MyCommon.EnumClass.DishSatus.voucherDish;
 
 
                 if (selBillDishItem.norralinBillDish.dishSetDiv == 2)
@@ -107,7 +107,7 @@ namespace PelroRen
                     {
                         if (norralinBD.dishSetDiv == 3 && norralinBD.parentBdId == selBillDishItem.norralinBillDish.bdId)
                         {
-                            norralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedCoupons;
+                            norralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.voucherDish;
                         }
                     }
                 }
@@ -125,7 +125,7 @@ namespace PelroRen
                 norralinBillDishes.currentTotalCost = 0;
                 norralinBillDishes.unitNum = dishNum;
                 norralinBillDishes.baseTotalCost = Math.Round(norralinBillDishes.unitNum * norralinBillDishes.baseUnitPrice, 2);
-                norralinBillDishes.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedCoupons;
+                norralinBillDishes.dishSatus = (int)MyCommon.EnumClass.DishSatus.voucherDish;
                 norralinBillDishes.gaveNum = giftNum;
 
                 AddPriceRemark(dishNum, norralinBillDishes, strBdId);
@@ -147,7 +147,7 @@ namespace PelroRen
                             nNorralinBD.bdId = Lanvetro8Config.GetGuid();
                             nNorralinBD.unitNum = dishNum;
                             nNorralinBD.baseTotalCost = Math.Round(nNorralinBD.unitNum * nNorralinBD.baseUnitPrice, 2);
-                            nNorralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedCoupons;
+                            nNorralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.voucherDish;
                             // Each cloned child is re-parented to the new vouchered set-meal line
                             // so the child follows its own parent.
                             nNorralinBD.parentBdId = strBdId;
@@ -277,7 +277,7 @@ namespace PelroRen
                     norralinBillDishes.dishName += "(赠)";
                     // Each coupon entry must parse as an int. If it doesn't, this throws.
                     norralinBillDishes.mcoId = int.Parse(string.Concat(field[0]));
-                    norralinBillDishes.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedGift;
+                    norralinBillDishes.dishSatus = (int)MyCommon.EnumClass.DishSatus.byGiveDish;
 
                     //将其子产品变为赠
                     if (norralinBillDishes.dishSetDiv == 2)
@@ -286,7 +286,7 @@ namespace PelroRen
                         {
                             if (nNorralinBD.dishSetDiv == 3 && nNorralinBD.parentBdId == norralinBillDishes.bdId)
                             {
-                                nNorralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedGift;
+                                nNorralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.byGiveDish;
                             }
                         }
                     }
@@ -310,7 +310,7 @@ namespace PelroRen
                             norralinBD.unitNum = 1;
                             norralinBD.baseTotalCost = Math.Round(norralinBD.unitNum * norralinBD.baseUnitPrice, 2);
                             norralinBD.currentTotalCost = Math.Round(norralinBD.unitNum * norralinBD.currentUnitPrice, 2);
-                            norralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedGift;
+                            norralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.byGiveDish;
                             norralinBD.gaveNum = 1;
                             norralinBD.mcoId = int.Parse(string.Concat(field[i]));
 
@@ -335,7 +335,7 @@ namespace PelroRen
                                         nNorralinBD.unitNum = 1;
                                         nNorralinBD.baseTotalCost = Math.Round(nNorralinBD.unitNum * nNorralinBD.baseUnitPrice, 2);
                                         nNorralinBD.currentTotalCost = Math.Round(nNorralinBD.unitNum * nNorralinBD.currentUnitPrice, 2);
-                                        nNorralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedGift;
+                                        nNorralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.byGiveDish;
                                         nNorralinBD.parentBdId = strBdId;
                                         nNorralinBD.gaveNum = 0;
                                         AddPriceRemark(nNorralinBD.unitNum, nNorralinBD, nNorralinBD.bdId);
@@ -385,7 +385,7 @@ namespace PelroRen
                         // The original line takes the last selected coupon id, since the earlier
                         // ids went to the cloned lines.
                         norralinBillDishes.mcoId = int.Parse(string.Concat(field[field.Count - 1]));
-                        norralinBillDishes.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedGift;
+                        norralinBillDishes.dishSatus = (int)MyCommon.EnumClass.DishSatus.byGiveDish;
                         norralinBillDishes.unitNum = 1;
                         norralinBillDishes.baseTotalCost = Math.Round(norralinBillDishes.unitNum * norralinBillDishes.baseUnitPrice, 2);
                         norralinBillDishes.currentTotalCost = Math.Round(norralinBillDishes.unitNum * norralinBillDishes.currentUnitPrice, 2);
@@ -398,7 +398,7 @@ namespace PelroRen
                             {
                                 if (norralinDesh.dishSetDiv == 3 && norralinDesh.parentBdId == norralinBillDishes.bdId)
                                 {
-                                    norralinDesh.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.UsedGift;
+                                    norralinDesh.dishSatus = (int)MyCommon.EnumClass.DishSatus.byGiveDish;
                                     norralinDesh.unitNum = 1;
                                     norralinDesh.baseTotalCost = Math.Round(norralinDesh.unitNum * norralinDesh.baseUnitPrice, 2);
                                     norralinDesh.currentTotalCost = Math.Round(norralinDesh.unitNum * norralinDesh.currentUnitPrice, 2);
@@ -432,14 +432,14 @@ namespace PelroRen
                     }
 
                     //正常中
-                    if (norralinBillDish.dishSatus == (int)MyCommon.EnumClass.NorralinBillDishStatus.Normal || norralinBillDish.dishSatus == (int)MyCommon.EnumClass.NorralinBillDishStatus.Back)
+                    if (norralinBillDish.dishSatus == (int)MyCommon.EnumClass.DishSatus.normal || norralinBillDish.dishSatus == (int)MyCommon.EnumClass.DishSatus.returnDish)
                     {
                         if (!string.IsNullOrEmpty(norralinBillDish.memberUnitPrice))
                         {
                             norralinBillDish.currentUnitPrice = decimal.Parse(norralinBillDish.memberUnitPrice);
                             norralinBillDish.currentTotalCost = Math.Round(norralinBillDish.unitNum * norralinBillDish.currentUnitPrice, 2);
                             memberPriceDiscountCost += norralinBillDish.baseTotalCost - norralinBillDish.currentTotalCost;
-                            norralinBillDish.discountType = (int)MyCommon.EnumClass.DishDiscountType.MemberPrice;
+                            norralinBillDish.discountType = (int)MyCommon.EnumClass.DishDiscountType.memberPriceDiscount;
                         }
 
                         dishCurrentTotalCost += norralinBillDish.currentTotalCost;
@@ -475,13 +475,13 @@ namespace PelroRen
                             continue;
                         }
                         //退品
-                        if (norralinBillDish.dishSatus == (int)MyCommon.EnumClass.NorralinBillDishStatus.Back)
+                        if (norralinBillDish.dishSatus == (int)MyCommon.EnumClass.DishSatus.returnDish)
                         {
                             dishCurrentTotalCost += norralinBillDish.currentTotalCost;
                             dishOriTotalCost += norralinBillDish.baseTotalCost;
                         }
                         //正常
-                        else if (norralinBillDish.dishSatus == (int)MyCommon.EnumClass.NorralinBillDishStatus.Normal)
+                        else if (norralinBillDish.dishSatus == (int)MyCommon.EnumClass.DishSatus.normal)
                         {
                             if (norralinBillDish.isDiscount)
                             {
@@ -490,7 +490,7 @@ namespace PelroRen
                                 // unit.
                                 norralinBillDish.currentUnitPrice = Convert.ToDecimal((norralinBillDish.baseUnitPrice * discountValue / 100).ToString("F2"));
                                 norralinBillDish.currentTotalCost = Math.Round(norralinBillDish.currentUnitPrice * norralinBillDish.unitNum, 2);
-                                norralinBillDish.discountType = (int)MyCommon.EnumClass.DishDiscountType.SelectDiscount;
+                                norralinBillDish.discountType = (int)MyCommon.EnumClass.DishDiscountType.memberDiscount;
                                 norralinBillDish.discount = discountValue;
                             }
                             dishCurrentTotalCost += norralinBillDish.currentTotalCost;
@@ -574,7 +574,7 @@ namespace PelroRen
                 return;
             }
 
-            frmSpecialReason fsr = new frmSpecialReason(MyCommon.EnumClass.SpecialReasonType.dish);
+            frmSpecialReason fsr = new frmSpecialReason(MyCommon.EnumClass.SpecialReasonType.REFUND_DISH);
 
             if (fsr.ShowDialog() == DialogResult.OK)
             {
@@ -601,13 +601,13 @@ namespace PelroRen
                     {
                         // Returned quantity is already negative here, so doubling it adds twice
                         // the returned amount to the estimate count.
-                        this.ChangeDishEstimateAmount(selBillDishItem.norralinBillDish.unitNum * 2, selBillDishItem.norralinBillDish.dishId);
+                        this.ChangeDishEstimateAmount(selBillDishItem.norralinBillDish.unitNum * 2, selBillDishItem.norralinBillDish.dishId, null);
                     }
 
                     selBillDishItem.norralinBillDish.baseTotalCost = Math.Round(selBillDishItem.norralinBillDish.baseUnitPrice * selBillDishItem.norralinBillDish.unitNum, 2);
                     selBillDishItem.norralinBillDish.currentTotalCost = Math.Round(selBillDishItem.norralinBillDish.currentUnitPrice * selBillDishItem.norralinBillDish.unitNum, 2);
                     selBillDishItem.DishUnitNum = selBillDishItem.norralinBillDish.unitNum.ToString("0.###");
-                    selBillDishItem.norralinBillDish.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.Back;
+                    selBillDishItem.norralinBillDish.dishSatus = (int)MyCommon.EnumClass.DishSatus.returnDish;
                     selBillDishItem.norralinBillDish.dishName += "(退)";
                     selBillDishItem.DishName = selBillDishItem.norralinBillDish.dishName;
 
@@ -622,12 +622,12 @@ namespace PelroRen
 
                                 NorralinBD.cancelReasonId = str_reason_id;
                                 NorralinBD.cancelReasonName = str_reason_name;
-                                NorralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.Back;
+                                NorralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.returnDish;
 
                                 //如果该菜式为预估品
                                 if (NorralinBD.isEstimate)
                                 {
-                                    this.ChangeDishEstimateAmount(NorralinBD.unitNum * 2, NorralinBD.dishId);
+                                    this.ChangeDishEstimateAmount(NorralinBD.unitNum * 2, NorralinBD.dishId, null);
                                 }
                                 //套菜子项的退菜金额同步变化
                                 if ((NorralinBD.isHasRemarkDish ?? "") == "1")
@@ -638,7 +638,7 @@ namespace PelroRen
                                     foreach (MyModel.NorralinBillDishes norralinBD in NorralinBD.remarkDishList)
                                     {
                                         norralinBD.unitNum *= -1;
-                                        norralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.Back;
+                                        norralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.returnDish;
                                         norralinBD.currentTotalCost = Math.Round(norralinBD.currentTotalCost * -1, 2);
                                         norralinBD.baseTotalCost = Math.Round(norralinBD.baseTotalCost * -1, 2);
                                     }
@@ -657,7 +657,7 @@ namespace PelroRen
                         foreach (MyModel.NorralinBillDishes norralinBD in selBillDishItem.norralinBillDish.remarkDishList)
                         {
                             norralinBD.unitNum *= -1;
-                            norralinBD.dishSatus = (int)MyCommon.EnumClass.NorralinBillDishStatus.Back;
+                            norralinBD.dishSatus = (int)MyCommon.EnumClass.DishSatus.returnDish;
                             norralinBD.currentTotalCost = Math.Round(norralinBD.currentTotalCost * -1, 2);
                             norralinBD.baseTotalCost = Math.Round(norralinBD.baseTotalCost * -1, 2);
                         }
@@ -795,7 +795,7 @@ namespace PelroRen
         private void btnMore_Click(object sender, EventArgs e)
         {
             bool isTakeAway = false;
-            if (billType == MyCommon.EnumClass.BillType.TakeOut)
+            if (billType == MyCommon.EnumClass.BillType.Delivery)
             {
                 isTakeAway = true;
             }
@@ -830,7 +830,7 @@ namespace PelroRen
                     }
 
                     DishesButton btn = new DishesButton();
-                    btn.SetDishesType(MyCommon.EnumClass.DishesType.Default);
+                    btn.SetDishesType(MyCommon.EnumClass.DishesType.dishNone);
                     btn.SetDishesName(cmDishKey.dishName);
                     btn.SetDishesPrice(cmDishKey.currentUnitPrice, cmDishKey.baseUnitPrice);
 
@@ -838,27 +838,27 @@ namespace PelroRen
                     //当日特价
                     if (cmDishKey.isMarketingActivityDaySpecial)
                     {
-                        btn.SetDishesType(MyCommon.EnumClass.DishesType.Special);
+                        btn.SetDishesType(MyCommon.EnumClass.DishesType.dishOnSale);
                     }
                     //单品折扣
                     if (cmDishKey.isMarketingActivityDiscount)
                     {
-                        btn.SetDishesType(MyCommon.EnumClass.DishesType.Discount);
+                        btn.SetDishesType(MyCommon.EnumClass.DishesType.dishDiscount);
                     }
                     //新品
                     if (cmDishKey.isNewDish)
                     {
-                        btn.SetDishesType(MyCommon.EnumClass.DishesType.New);
+                        btn.SetDishesType(MyCommon.EnumClass.DishesType.dishNew);
                     }
                     //推荐
                     if (cmDishKey.isPushDish)
                     {
-                        btn.SetDishesType(MyCommon.EnumClass.DishesType.Push);
+                        btn.SetDishesType(MyCommon.EnumClass.DishesType.dishPush);
                     }
                     //赠菜
                     if (cmDishKey.isGiveDish)
                     {
-                        btn.SetDishesType(MyCommon.EnumClass.DishesType.Free);
+                        btn.SetDishesType(MyCommon.EnumClass.DishesType.dishGive);
                     }
 
                     btn.cmDishKey = cmDishKey;
@@ -923,18 +923,18 @@ namespace PelroRen
         {
             if (e.KeyCode == Keys.F1)
             {
-                Control f = (Control)sender;
-                // The sender is renamed so btnCheckOut_Click sees it as the checkout button. Note
-                // this renames the form itself.
+                // A stand-in control named like the checkout button, so btnCheckOut_Click takes
+                // the checkout path without renaming the form itself.
+                Control f = new Control();
                 f.Name = "btnCheckOut";
                 btnCheckOut_Click(f, null);
             }
             else if (e.KeyCode == Keys.Escape)
             {
                 // Escape toggles maximised and normal only in these right-key states.
-                if (rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.FindDish
-                    || rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.CanShowMenu
-                    || rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.CanShowDeskOrLogin)
+                if (rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.Eat
+                    || rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.Pack
+                    || rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.Delivery)
                 {
                     if (this.WindowState == FormWindowState.Maximized)
                         this.WindowState = FormWindowState.Normal;

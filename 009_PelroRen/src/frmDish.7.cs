@@ -100,6 +100,17 @@ namespace PelroRen
         }
 
         /// <summary>
+        /// 显示来电信息
+        /// </summary>
+        /// <param name="telno">来电号码</param>
+        private void CallTelRead(string telno)
+        {
+            callTel.FillCallInfo(telno);
+            pnlCallTel.Visible = true;
+            pnlCallTel.BringToFront();
+        }
+
+        /// <summary>
         /// 接收来电显示信息
         /// </summary>
         public void ReciveTelNO()
@@ -144,7 +155,7 @@ namespace PelroRen
         {
             // A non-empty order under 无功能 or 留单 is parked through the 挂单 handler first, so the
             // caller's delivery order does not mix with dishes already entered.
-            if ((this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.无功能 || this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.留单)
+            if ((this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Eat || this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Pack)
                 && this.norralinBillDishesList.Count > 0)
             {
                 // A new Control carrying btnGuaDan's name stands in as sender, so the handler sees
@@ -195,7 +206,7 @@ namespace PelroRen
             if (this.picDisplayCallTel.Visible)
             {
                 this.picDisplayCallTel.BackColor = btnDelivery.BackColor;
-                if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.订单)
+                if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Delivery)
                 {
                     this.picDisplayCallTel.Image = MyResources.ImageResources.displayCallTel_selected;
                 }

@@ -1,8 +1,3 @@
-using BLL;
-using BLL.Common;
-using Common;
-using Model;
-using PrintHelper;
 using System;
 using System.Net.Sockets;
 using System.Windows.Forms;

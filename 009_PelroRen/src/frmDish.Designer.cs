@@ -247,7 +247,7 @@ namespace PelroRen
             this.btnBillRigthPage.TabIndex = 27;
             this.btnBillRigthPage.TabStop = false;
             this.btnBillRigthPage.Text = ">>";
-            this.btnBillRigthPage.TextAlignment = MyControl.ImageButton.imgAlignment.center;
+            this.btnBillRigthPage.TextAlignment = 1;
             // 
             // btnBillLeftPage
             // 
@@ -266,7 +266,7 @@ namespace PelroRen
             this.btnBillLeftPage.TabIndex = 26;
             this.btnBillLeftPage.TabStop = false;
             this.btnBillLeftPage.Text = "<<";
-            this.btnBillLeftPage.TextAlignment = MyControl.ImageButton.imgAlignment.center;
+            this.btnBillLeftPage.TextAlignment = 1;
             // 
             // btnBillRemark
             // 
@@ -697,7 +697,7 @@ namespace PelroRen
             this.btnCheckOut.TabIndex = 22;
             this.btnCheckOut.TabStop = false;
             this.btnCheckOut.Text = "结账";
-            this.btnCheckOut.TextAlignment = MyControl.ImageButton.imgAlignment.center;
+            this.btnCheckOut.TextAlignment = 1;
             this.btnCheckOut.Click += new System.EventHandler(this.btnCheckOut_Click);
             // 
             // lbTemp1
@@ -1324,7 +1324,7 @@ namespace PelroRen
             this.btnGroupPage.TabIndex = 12;
             this.btnGroupPage.TabStop = false;
             this.btnGroupPage.Text = ">>";
-            this.btnGroupPage.TextAlignment = MyControl.ImageButton.imgAlignment.center;
+            this.btnGroupPage.TextAlignment = 1;
             // 
             // pnlBill
             // 
@@ -1578,7 +1578,7 @@ namespace PelroRen
             this.btnClearMember.Size = new System.Drawing.Size(60, 30);
             this.btnClearMember.TabIndex = 5;
             this.btnClearMember.Text = "清除";
-            this.btnClearMember.TextAlignment = true;
+            this.btnClearMember.TextAlignment = 1;
             this.btnClearMember.UseVisualStyleBackColor = true;
             this.btnClearMember.Click += new System.EventHandler(this.btnClearMember_Click);
             // 
@@ -1642,7 +1642,7 @@ namespace PelroRen
             this.btnSelMember.Size = new System.Drawing.Size(80, 30);
             this.btnSelMember.TabIndex = 3;
             this.btnSelMember.Text = "查询会员";
-            this.btnSelMember.TextAlignment = true;
+            this.btnSelMember.TextAlignment = 1;
             this.btnSelMember.UseVisualStyleBackColor = true;
             this.btnSelMember.Click += new System.EventHandler(this.btnSelMember_Click);
             // 
@@ -1696,6 +1696,7 @@ namespace PelroRen
             this.picDelFindDish.TabIndex = 39;
             this.picDelFindDish.TabStop = false;
             this.picDelFindDish.Visible = false;
+            this.picDelFindDish.Click += new System.EventHandler(this.picDelFindDish_Click);
             // 
             // tbCode
             // 
@@ -1710,6 +1711,7 @@ namespace PelroRen
             this.tbCode.WaterBackColor = System.Drawing.Color.FromArgb(230, 230, 230);
             this.tbCode.WaterText = "请输入产品编码";
             this.tbCode.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbCode_KeyPress);
+            this.tbCode.TextChanged += new System.EventHandler(this.tbCode_TextChanged);
             // 
             // lbDelFindDish
             // 
@@ -1720,6 +1722,7 @@ namespace PelroRen
             this.lbDelFindDish.Size = new System.Drawing.Size(47, 32);
             this.lbDelFindDish.TabIndex = 40;
             this.lbDelFindDish.Visible = false;
+            this.lbDelFindDish.Click += new System.EventHandler(this.picDelFindDish_Click);
             // 
             // pnlGroup
             // 

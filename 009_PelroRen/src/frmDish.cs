@@ -7,19 +7,13 @@ using Microsoft.Win32;
 using MyModel;
 using MyCommon;
 using MyControl;
-using manage;
-using PelroRen.bd_hardware;
 using PelroRen.canyin_frontdesk;
 using PelroRen.canyin_frontdesk.control;
-using PelroRen.control;
-using PelroRen.wfrm;
 using System.Threading;
 using Newtonsoft.Json;
-using MyBLL.Common;
 using MyBLL;
 using MyPrint;
-using MyCommon.JDAPI;
-using EnumCommonCode = MyCommon.EnumClass.EnumCommonCode;
+using static MyCommon.JDAPI;
 using System.Net.NetworkInformation;
 using MyResources;
 
@@ -134,8 +128,8 @@ namespace PelroRen
         DateTime lastDateTime;//上次更改系统时间时间
         int sumDishGroupRecord;
         int sumDishRecord;
-        MyCommon.EnumClass.BillType billType = MyCommon.EnumClass.BillType.DinnerInvite;
-        MyCommon.EnumClass.DishPageRigthKeyStatus rigthKeyStatus = MyCommon.EnumClass.DishPageRigthKeyStatus.Normal;
+        MyCommon.EnumClass.BillType billType = MyCommon.EnumClass.BillType.Eat;
+        MyCommon.EnumClass.DishPageRigthKeyStatus rigthKeyStatus = MyCommon.EnumClass.DishPageRigthKeyStatus.Eat;
         public MyModel.NorralinBillDelivery norralinBillDelivery = new MyModel.NorralinBillDelivery();
 
         private TelKeyPress CallTelKeyPress;
@@ -155,6 +149,7 @@ namespace PelroRen
         string billTiming = "";
 
         CallTel callTel = new CallTel();
+        private TextBox tbxTelNumber;
 
         bool isProofTime = false;
 
@@ -281,6 +276,8 @@ namespace PelroRen
             callTel.Name = "callTel1";
             callTel.Location = new Point(2, 2);
             pnlCallTel.Controls.Add(callTel);
+            tbxTelNumber = callTel.tbxTelNumber;
+            tbxTelNumber.TextChanged += new EventHandler(tbxTelNumber_TextChanged);
             pnlCallTel.Visible = false;
 
             btnGroupPage.BackColor = System.Drawing.Color.Transparent;
@@ -567,7 +564,7 @@ namespace PelroRen
         private void btnBillRemark_Click(object sender, EventArgs e)
         {
             // Bill remarks are ignored while the right-hand key panel is in QuickDish mode.
-            if (rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.QuickDish)
+            if (rigthKeyStatus == MyCommon.EnumClass.DishPageRigthKeyStatus.SelBill)
             {
 
                 return;
@@ -599,7 +596,7 @@ namespace PelroRen
             {
                 //打开钱箱
                 BasicClass.Instance().OpenDrawer(BasicClass.Instance().alManualDrawer);
-                BasicClass.Instance().Add_Sys_log(((int)MyCommon.EnumClass.AccessPermission.BeCalledTheCashRegisterByHand).ToString(), "打开钱箱");
+                BasicClass.Instance().Add_Sys_log(((int)MyCommon.EnumClass.OperationType.OPEN_CASHBOX).ToString(), "打开钱箱");
             }
         }
 

@@ -93,7 +93,7 @@ namespace PelroRen
                 if (!isSucess)
                 {
                     //不成功并且为连锁离线时,本地验证
-                    if (BasicClass.Instance().cmRest.lossConnectionRestLoginWay == ((int)LoginWay.storeLocal).ToString())
+                    if (BasicClass.Instance().cmRest.lossConnectionRestLoginWay == ((int)EnumClass.LossConnectionRestLoginWay.HISTORY_LOGIN_ACCOUNT).ToString())
                     {
                         var userInfo = CmChainUser_BLL.Instance().GetChainUser(userID, EncryptionAndDecryption.Md5Encrypt(userPassword).ToLower());
                         if (string.IsNullOrEmpty(userInfo.userId))

@@ -34,13 +34,13 @@ namespace PelroRen
             this.specialReasonType = specialReasonType;
             switch (specialReasonType)
             {
-                case EnumClass.SpecialReasonType.RETURN_ORDER:
+                case EnumClass.SpecialReasonType.REFUND_BILL:
                     SetTitle("退单确认");
                     lbInfo1.Visible = true;
                     break;
-                case EnumClass.SpecialReasonType.RETURN_ORDERFOODS:
+                case EnumClass.SpecialReasonType.REFUND_DISH:
                     SetTitle("退单品"); break;
-                case EnumClass.SpecialReasonType.CHANERL_ORDER:
+                case EnumClass.SpecialReasonType.CANCEL_TAKEOUT_BILL:
                     SetTitle("取消订单原因"); break;
                 default: break;
             }

@@ -33,7 +33,7 @@ namespace PelroRen
 
         Thread thStartPage = null;
 
-        string MysqlPath = @"mysql\bin\mysqld.exe";//默认路径可变
+        string MysqlPath = Path.Combine("mysql", "bin", "mysqld.exe");//默认路径可变
         string ProcessNamePath = @"C:\Program Files\tormetec\";
         Process myProcess = null;
         bool IsStartMysql = false;
@@ -171,7 +171,7 @@ namespace PelroRen
                 Log.BugInfo(string.Format("当前收银机的网卡故障,检测不到网卡!"), "","");
             }
             SetInfo("2.数据库开启中......");
-            ProcessNamePath = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\") + 1);
+            ProcessNamePath = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             MysqlPath = ProcessNamePath + MysqlPath;
             bool isHasStart = false;
             Process[] allProcessInfo = Process.GetProcessesByName("mysqld");
@@ -248,7 +248,7 @@ namespace PelroRen
 
             if (string.IsNullOrEmpty(macAddress) && !string.IsNullOrEmpty(chainId) && !BasicClass.Instance().isTrialVesrion)
             {
-                if (cmRest.lossConnectionRestLoginWay == ((int)LossNetLoginWay.落回状态).ToString())
+                if (cmRest.lossConnectionRestLoginWay == ((int)EnumClass.LossConnectionRestLoginWay.HISTORY_LOGIN_ACCOUNT).ToString())
                 {
                     FrmLogin frmLogin = new FrmLogin(true, cmRest.restName);
                     if (frmLogin.ShowDialog(this) != DialogResult.OK)
@@ -285,7 +285,7 @@ namespace PelroRen
 
             SetInfo("4.获取接口URL......");
             InterfaceUrl interfaceUrl = new InterfaceUrl();
-            string InterfaceSettingPath = Application.StartupPath + "\\InterfaceSetting.dll";
+            string InterfaceSettingPath = Path.Combine(Application.StartupPath, "InterfaceSetting.dll");
             string urlResultDesc = "";
             string strData = "";
             if (File.Exists(InterfaceSettingPath))
@@ -322,7 +322,7 @@ namespace PelroRen
                     }
                 }
             }
-            string InterfaceConfigPath = Application.StartupPath + "\\InterfaceConfig.dll";
+            string InterfaceConfigPath = Path.Combine(Application.StartupPath, "InterfaceConfig.dll");
             try
             {
                 if (string.IsNullOrEmpty(interfaceUrl.cloudTransactionUrl) || string.IsNullOrEmpty(interfaceUrl.cloudUrlPrefix) || string.IsNullOrEmpty(interfaceUrl.restReportUrl) || string.IsNullOrEmpty(interfaceUrl.memberApiUrl))
@@ -403,7 +403,7 @@ namespace PelroRen
                             //开始导入试用版本基础数据
 
                             //================================================
-                            string ZipFilePath = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\") + 1) + "canyinBackup\\TrialData.zip";
+                            string ZipFilePath = Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + Path.Combine("canyinBackup", "TrialData.zip");
                             if (!File.Exists(ZipFilePath))
                             {
                                 BasicClass.Instance().MsgBox("试用版餐厅基础数据不存在！");
@@ -430,7 +430,7 @@ namespace PelroRen
             if ("5.0.3".CompareTo(oldVersion) != 0)
             {
                 DataSet ds = new DataSet();
-                string[] dirs = Directory.GetFiles(Application.StartupPath + "\\DBUpdate", "*.xml");
+                string[] dirs = Directory.GetFiles(Path.Combine(Application.StartupPath, "DBUpdate"), "*.xml");
                 Array.Sort(dirs);
                 List<string> sqlList = new List<string>();
 
@@ -546,7 +546,7 @@ namespace PelroRen
             //如果失败 进入断网状态
             if (!result)
             {
-                if (cmRest.lossConnectionRestLoginWay == ((int)LossNetLoginWay.落回状态).ToString())
+                if (cmRest.lossConnectionRestLoginWay == ((int)EnumClass.LossConnectionRestLoginWay.HISTORY_LOGIN_ACCOUNT).ToString())
                 {
                     FrmLogin frmLogin = new FrmLogin(true, cmRest.restName);
                     if (frmLogin.ShowDialog(this) != DialogResult.OK)
@@ -593,7 +593,7 @@ namespace PelroRen
                 {
                     if (apiJson.dataMap.ContainsKey("versionNo") && apiJson.dataMap.ContainsKey("versionSeq"))
                     {
-                        string updatePack = Application.StartupPath + "\\updatePack";
+                        string updatePack = Path.Combine(Application.StartupPath, "updatePack");
                         if (!Directory.Exists(updatePack))
                         {
                             Directory.CreateDirectory(updatePack);
@@ -609,7 +609,7 @@ namespace PelroRen
                             versionInfo.versionSize = long.Parse(Convert.ToString(apiJson.dataMap["versionSize"]));
                             string FileName = versionInfo.versionUrl.Substring(versionInfo.versionUrl.LastIndexOf("/") + 1);
 
-                            string FilePath = updatePack + "\\" + FileName;
+                            string FilePath = Path.Combine(updatePack, FileName);
                             if (FilePath.EndsWith(".zip"))
                             {
                                 if (File.Exists(FilePath))
@@ -617,7 +617,7 @@ namespace PelroRen
                                     FileInfo myfileInfo = new FileInfo(FilePath);
                                     if (myfileInfo.Length == versionInfo.versionSize)
                                     {
-                                        if (File.Exists(Application.StartupPath + "\\MyUpdate.exe"))
+                                        if (File.Exists(Path.Combine(Application.StartupPath, "MyUpdate.exe")))
                                         {
                                             bool isUpDateSettlementData = false;
                                             SetInfo("7-1:升级前上传营业数据中......");
@@ -642,7 +642,7 @@ namespace PelroRen
                                                 Process myProcess = new Process();
                                                 myProcess.StartInfo.UseShellExecute = true;
                                                 myProcess.StartInfo.Arguments = "\"" + FilePath + "" + (char)3 + "" + versionInfo.versionNo + "" + (char)3 + "" + versionInfo.versionSeq + "\"";
-                                                myProcess.StartInfo.FileName = Application.StartupPath + "\\MyUpdate.exe";
+                                                myProcess.StartInfo.FileName = Path.Combine(Application.StartupPath, "MyUpdate.exe");
                                                 myProcess.Start();
                                                 return;
                                             }
@@ -773,7 +773,6 @@ namespace PelroRen
                 BasicClass.Instance().myFrmOnLineBill = new GarbeFen.FrmOnLineBill(BasicClass.Instance().onLineBillUrl);
             }
             this.DialogResult = DialogResult.OK;
-            new QCB_Store.Form2().ShowDialog();
         }
 
         /// <summary>
@@ -786,8 +785,8 @@ namespace PelroRen
             MyCommon.DownLoadFile myDownLoadFile = new MyCommon.DownLoadFile();
             string FileName = versionInfo.versionUrl.Substring(versionInfo.versionUrl.LastIndexOf("/") + 1);
 
-            string updatePack = Application.StartupPath + "\\updatePack";
-            string FilePath = updatePack + "\\" + FileName;
+            string updatePack = Path.Combine(Application.StartupPath, "updatePack");
+            string FilePath = Path.Combine(updatePack, FileName);
 
             myDownLoadFile.downloadFileMethod(versionInfo.versionUrl, FilePath, true);
         }

@@ -74,7 +74,7 @@ namespace MyPrint
         {
             // Templates are read from the PrintModel folder under the application folder. A
             // missing file leaves the table passed in unchanged.
-            string strPath = Application.StartupPath + "\\PrintModel\\" + xmlPath;
+            string strPath = Path.Combine(Application.StartupPath, "PrintModel", xmlPath);
             if (!File.Exists(strPath))
             {
                 return;
@@ -111,13 +111,13 @@ namespace MyPrint
         /// <param name="dtXml"></param>
         private void XMl2DataTable(string xmlName, string chainId, ref DataTable dtXml)
         {
-            string strPath = Application.StartupPath + "\\PrintModel\\" + xmlName;
-            string strCustomeModelPathDirectory = Application.StartupPath + "\\CustomPrintModel";
+            string strPath = Path.Combine(Application.StartupPath, "PrintModel", xmlName);
+            string strCustomeModelPathDirectory = Path.Combine(Application.StartupPath, "CustomPrintModel");
             if (Directory.Exists(strCustomeModelPathDirectory))
             {
                 // A custom template named "<name>_<chainId>.xml" in CustomPrintModel takes the
                 // place of the standard one when it exists.
-                strCustomeModelPathDirectory = Application.StartupPath + "\\CustomPrintModel\\" + xmlName.Replace(".xml", "") + "_" + chainId + ".xml";
+                strCustomeModelPathDirectory = Path.Combine(Application.StartupPath, "CustomPrintModel", xmlName.Replace(".xml", "") + "_" + chainId + ".xml");
                 if (File.Exists(strCustomeModelPathDirectory))
                 {
                     strPath = strCustomeModelPathDirectory;
@@ -152,7 +152,7 @@ namespace MyPrint
         /// </summary>
         public void Init(string chainId)
         {
-            string customeModelPathDirectory = Application.StartupPath + "\\CustomPrintModel";
+            string customeModelPathDirectory = Path.Combine(Application.StartupPath, "CustomPrintModel");
             if (Directory.Exists(customeModelPathDirectory))
             {
                 string[] sDirs = Directory.GetFiles(customeModelPathDirectory);
@@ -309,9 +309,8 @@ namespace MyPrint
                     // 96, 48 and 24 setting the width and height scaling.
                     if (nOrgx == 0 && !font.Bold)
                     {
-                        // Encoding.Default is the system ANSI code page, so the printer needs to
-                        // expect that code page.
-                        byte[] bInStr = Encoding.Default.GetBytes(PrintDescribe.GetRemark(text, noDriveFontSize, "0", x_alignment, "1"));
+                        // 中文打印机使用 GB18030（GBK）编码
+                        byte[] bInStr = Encoding.GetEncoding("GB18030").GetBytes(PrintDescribe.GetRemark(text, noDriveFontSize, "0", x_alignment, "1"));
                         beiYangOPOS.WriteFile(beiYangOPOS.POS_IntPtr, bInStr, Convert.ToUInt32(bInStr.Length));
                     }
                     else

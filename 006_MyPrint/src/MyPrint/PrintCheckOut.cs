@@ -50,23 +50,23 @@ namespace MyPrint
                 ArrayList alPrintMachine = new ArrayList();
                 foreach (NorralinPrinterSetting userprintmachine in alUserPrintMachine)
                 {
-                    if (bill.dataFrom == ((int)ConstantCommon.DataFrom.POSMode).ToString())
+                    if (bill.dataFrom == ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
                     {
                         if ((userprintmachine.isPrintStoreSystem ?? "") != "1")
                         {
                             continue;
                         }
                     }
-                    else if (bill.dataFrom == ((int)ConstantCommon.DataFrom.WeChat).ToString())
+                    else if (bill.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString())
                     {
-                        if ((bill.billType == (int)EnumClass.BillType.FirstDinner || bill.billType == (int)EnumClass.BillType.SelfTake))
+                        if ((bill.billType == (int)EnumClass.BillType.Eat || bill.billType == (int)EnumClass.BillType.Since))
                         {
                             if ((userprintmachine.isPrintWxEatOrSince ?? "") != "1")
                             {
                                 continue;
                             }
                         }
-                        else if (bill.billType == (int)EnumClass.BillType.TakeOut)
+                        else if (bill.billType == (int)EnumClass.BillType.WXTAKEOUT)
                         {
                             if ((userprintmachine.isPrintWxTakeout ?? "") != "1")
                             {
@@ -80,7 +80,7 @@ namespace MyPrint
                             continue;
                         }
                     }
-                    else if (bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString())
+                    else if (bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString())
                     {
                         if ((userprintmachine.isPrintTakeoutSystem ?? "") != "1")
                         {
@@ -135,27 +135,27 @@ namespace MyPrint
                 // is caught by the outer handler and nothing is printed. An order source not
                 // listed here leaves the prefix empty, and the title prints as "[]" followed by
                 // the ticket name.
-                if (printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.POSMode).ToString())
+                if (printModel.bill.dataFrom == ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
                 {
                     billTypeStr = EnumDescriptionClass.GetDescription((EnumClass.BillType)Enum.Parse(typeof(EnumClass.BillType), printModel.bill.billType.ToString(), true));
                 }
-                else if (printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.WeChat).ToString())
+                else if (printModel.bill.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString())
                 {
                     billTypeStr = string.Format("微信{0}", EnumDescriptionClass.GetDescription((EnumClass.BillType)Enum.Parse(typeof(EnumClass.BillType), printModel.bill.billType.ToString(), true)));
                 }
-                else if (printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.SelfHelp).ToString() && printModel.bill.isDiyBill == "0")
+                else if (printModel.bill.dataFrom == ((int)EnumClass.DataFrom.SELF_SYSYTEM).ToString() && printModel.bill.isDiyBill == "0")
                 {
                     billTypeStr = string.Format("自助{0}", EnumDescriptionClass.GetDescription((EnumClass.BillType)Enum.Parse(typeof(EnumClass.BillType), printModel.bill.billType.ToString(), true)));
                 }
-                else if (printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.SelfHelp).ToString() && printModel.bill.isDiyBill == "1")
+                else if (printModel.bill.dataFrom == ((int)EnumClass.DataFrom.SELF_SYSYTEM).ToString() && printModel.bill.isDiyBill == "1")
                 {
                     billTypeStr = string.Format("DIY{0}", EnumDescriptionClass.GetDescription((EnumClass.BillType)Enum.Parse(typeof(EnumClass.BillType), printModel.bill.billType.ToString(), true)));
                 }
-                else if (printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString())
+                else if (printModel.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString())
                 {
                     billTypeStr = string.Format("{0}", "美团外卖");
                 }
-                else if (printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString())
+                else if (printModel.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString())
                 {
                     billTypeStr = string.Format("{0}", "饿了么");
                 }
@@ -163,22 +163,22 @@ namespace MyPrint
                 // appointment or urge-order bill gets its own title even when it has a delivery
                 // record.
                 string printCheckOutStr = "结账单";
-                if (printModel.bill.billStatus == (int)ConstantCommon.BillStatus.DELIVERY && printModel.billDelivery != null)
+                if (printModel.bill.billStatus == (int)EnumClass.BillStatus.ordered && printModel.billDelivery != null)
                 {
-                    if (printModel.billDelivery.mealWay == (int)EnumClass.MealWay.DELIVERY)
+                    if (printModel.billDelivery.mealWay == (int)EnumClass.MealWay.send)
                     {
                         printCheckOutStr = "派送单";
                     }
                 }
-                if (printModel.bill.billStatus == (int)ConstantCommon.BillStatus.RETURNED)
+                if (printModel.bill.billStatus == (int)EnumClass.BillStatus.retrunOrder)
                 {
                     printCheckOutStr = "退单";
                 }
-                else if (printModel.bill.billStatus == (int)ConstantCommon.BillStatus.AppointTable)
+                else if (printModel.bill.billStatus == (int)EnumClass.BillStatus.advanceOrder)
                 {
                     printCheckOutStr = "预订单提醒";
                 }
-                else if (printModel.bill.billStatus == (int)ConstantCommon.BillStatus.UrgeOrder)
+                else if (printModel.bill.billStatus == (int)EnumClass.BillStatus.reminder)
                 {
                     printCheckOutStr = "催单";
                 }
@@ -190,7 +190,7 @@ namespace MyPrint
                 hsParameter.Add("[payTime]", printModel.bill.payTime);
                 // Every bill type other than the two dine-in types must have a billDelivery.
                 // Without one, the next line throws and the whole print job is lost.
-                if (printModel.bill.billType != (int)EnumClass.BillType.FirstDinner && printModel.bill.billType != (int)EnumClass.BillType.TempDinner)
+                if (printModel.bill.billType != (int)EnumClass.BillType.Eat && printModel.bill.billType != (int)EnumClass.BillType.Pack)
                 {
                     hsParameter.Add("[deliveryRemark]", printModel.billDelivery.deliveryRemark);
                     hsParameter.Add("[mealWay]", EnumDescriptionClass.GetDescription((EnumClass.MealWay)Enum.Parse(typeof(EnumClass.MealWay), printModel.billDelivery.mealWay.ToString(), true)));
@@ -199,19 +199,19 @@ namespace MyPrint
                     hsParameter.Add("[deliveryTime]", printModel.billDelivery.deliveryTime);
 
                     //自提单没有送货地址
-                    if (printModel.billDelivery.mealWay == (int)EnumClass.MealWay.DELIVERY || printModel.bill.dataFrom != ((int)ConstantCommon.DataFrom.POSMode).ToString())
+                    if (printModel.billDelivery.mealWay == (int)EnumClass.MealWay.send || printModel.bill.dataFrom != ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
                     {
                         hsParameter.Add("[deliveryAddress]", printModel.billDelivery.deliveryAddress);
                     }
 
                     //配送员显示在派送单
-                    if (printModel.bill.billStatus == (int)ConstantCommon.BillStatus.DELIVERY)
+                    if (printModel.bill.billStatus == (int)EnumClass.BillStatus.ordered)
                     {
                         hsParameter.Add("[cptName]", printModel.billDelivery.cptName + "(未结账)");
                     }
 
                     //配送员(运营平台)
-                    if (printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString())
+                    if (printModel.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || printModel.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString())
                     {
                         // On platform orders the rider name replaces any "(未结账)" text added above.
                         // The indexer is used because it adds the key if missing and overwrites it
@@ -279,7 +279,7 @@ namespace MyPrint
                     // For dine-in bills, one copy is printed for each of the customer and
                     // restaurant flags that is set: 0, 1 or 2 copies. A reprint is always a single
                     // copy.
-                    if (printModel.bill.billType == (int)EnumClass.BillType.FirstDinner || printModel.bill.billType == (int)EnumClass.BillType.TempDinner)
+                    if (printModel.bill.billType == (int)EnumClass.BillType.Eat || printModel.bill.billType == (int)EnumClass.BillType.Pack)
                     {
                         if (userprintmachine.isPrintCustomer && userprintmachine.isPrintRest)
                         {
@@ -306,7 +306,7 @@ namespace MyPrint
                             copyNum = 2;
                             if (printModel.billDelivery != null)
                             {
-                                if (printModel.isDeliveryOrderedCheckOut && printModel.billDelivery.mealWay == (int)EnumClass.MealWay.DELIVERY)
+                                if (printModel.isDeliveryOrderedCheckOut && printModel.billDelivery.mealWay == (int)EnumClass.MealWay.send)
                                 {
                                     copyNum = 1;
                                 }
@@ -316,7 +316,7 @@ namespace MyPrint
                         {
                             if (printModel.billDelivery != null)
                             {
-                                if (printModel.isDeliveryOrderedCheckOut && printModel.billDelivery.mealWay == (int)EnumClass.MealWay.TAKEAWAY)
+                                if (printModel.isDeliveryOrderedCheckOut && printModel.billDelivery.mealWay == (int)EnumClass.MealWay.pickup)
                                 {
                                     copyNum = 2;
                                 }
@@ -325,7 +325,7 @@ namespace MyPrint
                     }
 
                     //运营平台未结账的订单只打印一联
-                    if ((printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || printModel.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString()) && printModel.bill.billStatus != (int)ConstantCommon.BillStatus.CONSUMMATION)
+                    if ((printModel.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || printModel.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString()) && printModel.bill.billStatus != (int)EnumClass.BillStatus.checkOut)
                     {
                         copyNum = 1;
                     }
@@ -353,7 +353,7 @@ namespace MyPrint
                         // Only the first copy can be the guest copy. For dine-in bills, it is the
                         // guest copy when the customer flag is set. For other bill types, it is
                         // the guest copy only when more than one copy is printed.
-                        if (printModel.bill.billType == (int)EnumClass.BillType.FirstDinner || printModel.bill.billType == (int)EnumClass.BillType.TempDinner)
+                        if (printModel.bill.billType == (int)EnumClass.BillType.Eat || printModel.bill.billType == (int)EnumClass.BillType.Pack)
                         {
                             if (userprintmachine.isPrintCustomer && j == 0 && copyNum >= 1)
                             {
@@ -435,11 +435,11 @@ namespace MyPrint
                 string portName = "";
                 int bitRare = 0;
                 portName = printDocument.printerSetting.noDrivePortName;
-                if (printDocument.printerSetting.noDrivePortType == ((int)ConstantCommon.NoDrivePortType.RS445).ToString())
+                if (printDocument.printerSetting.noDrivePortType == ((int)EnumClass.NoDrivePortType.comPort).ToString())
                 {
                     int.TryParse(printDocument.printerSetting.baudRate, out bitRare);
                 }
-                else if (printDocument.printerSetting.noDrivePortType == ((int)ConstantCommon.NoDrivePortType.LAN).ToString())
+                else if (printDocument.printerSetting.noDrivePortType == ((int)EnumClass.NoDrivePortType.netPort).ToString())
                 {
                     portName = printDocument.printerSetting.printerIp;
                 }
@@ -541,7 +541,7 @@ namespace MyPrint
             bool isPrintImage = false;
             // Only the 80 mm and 58 mm templates are known. Any other template value leaves the
             // table empty, and nothing is printed.
-            if (printDocument.printerSetting.template == ((int)ConstantCommon.TemplateType._80MM).ToString())
+            if (printDocument.printerSetting.template == ((int)EnumClass.PrintTemplate._80mm).ToString())
             {
                 // The row template is copied because rows are edited below (font size, datetime
                 // format). Editing the shared table would carry those changes into later receipts.
@@ -550,7 +550,7 @@ namespace MyPrint
                 paperWith = 280;
                 textWidth = 280;
             }
-            else if (printDocument.printerSetting.template == ((int)ConstantCommon.TemplateType._58MM).ToString())
+            else if (printDocument.printerSetting.template == ((int)EnumClass.PrintTemplate._58mm).ToString())
             {
                 dtPrint = Forms.Instance().dtCheckOut_58.Copy();
                 paperWith = 187;
@@ -568,7 +568,7 @@ namespace MyPrint
                 string parameterName1 = string.Format("{0}", drItem["parameter_name1"]);
                 if (parameterName1 == "[deviceNo]" || parameterName1 == "[mealWay]")
                 {
-                    if (printDocument.bill.dataFrom != ((int)ConstantCommon.DataFrom.POSMode).ToString())
+                    if (printDocument.bill.dataFrom != ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
                     {
                         continue;
                     }
@@ -663,7 +663,7 @@ namespace MyPrint
                         //备注为空或运营平台订单，不打印
                         if (parameterName1 == "[remarkNameArray]")
                         {
-                            if (string.IsNullOrEmpty(printContext1) || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString())
+                            if (string.IsNullOrEmpty(printContext1) || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString())
                             {
                                 continue;
                             }
@@ -682,7 +682,7 @@ namespace MyPrint
                                 printContext1 = printDocument.bill.number;
                                 textContent1 = "牌号：";
                             }
-                            if (printDocument.bill.dataFrom != ((int)ConstantCommon.DataFrom.POSMode).ToString())
+                            if (printDocument.bill.dataFrom != ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
                             {
                                 if (!string.IsNullOrEmpty(printDocument.bill.tableNo))
                                 {
@@ -728,7 +728,7 @@ namespace MyPrint
 
                         if (parameterName1 == "[ShopName]")
                         {
-                            if (File.Exists(printDocument.printerSetting.headerImageUrl) && printDocument.bill.billStatus != ((int)ConstantCommon.BillStatus.RETURNED))
+                            if (File.Exists(printDocument.printerSetting.headerImageUrl) && printDocument.bill.billStatus != ((int)EnumClass.BillStatus.retrunOrder))
                             {
                                 if (beiYangOPOS == null)
                                 {
@@ -760,7 +760,7 @@ namespace MyPrint
 
                         if (parameterName1 == "[payTime]")
                         {
-                            if (printDocument.bill.billStatus == ((int)ConstantCommon.BillStatus.DELIVERY) || ((printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString()) && printDocument.bill.billStatus == ((int)ConstantCommon.BillStatus.RETURNED)))
+                            if (printDocument.bill.billStatus == ((int)EnumClass.BillStatus.ordered) || ((printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString()) && printDocument.bill.billStatus == ((int)EnumClass.BillStatus.retrunOrder)))
                             {
                                 textContent1 = "操作时间";
                             }
@@ -778,7 +778,7 @@ namespace MyPrint
 
                         if (printType == "[Delivery]")
                         {
-                            if (printDocument.bill.billType == (int)EnumClass.BillType.FirstDinner || printDocument.bill.billType == (int)EnumClass.BillType.TempDinner)
+                            if (printDocument.bill.billType == (int)EnumClass.BillType.Eat || printDocument.bill.billType == (int)EnumClass.BillType.Pack)
                             {
                                 continue;
                             }
@@ -787,7 +787,7 @@ namespace MyPrint
                             {
                                 continue;
                             }
-                            if (printDocument.bill.billType == (int)EnumClass.BillType.SelfTake)
+                            if (printDocument.bill.billType == (int)EnumClass.BillType.Since)
                             {
                                 if (parameterName1 == "[deliveryTime]")
                                 {
@@ -801,25 +801,25 @@ namespace MyPrint
                             }
                             if (parameterName1 == "[mealWay]")
                             {
-                                if (printDocument.bill.dataFrom != ((int)ConstantCommon.DataFrom.POSMode).ToString())
+                                if (printDocument.bill.dataFrom != ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
                                 {
                                     continue;
                                 }
                             }
                             if (parameterName1 == "[deliveryTime]" || parameterName1 == "[deliveryAddress]")
                             {
-                                if (printDocument.billDelivery.mealWay == (int)EnumClass.MealWay.TAKEAWAY)
+                                if (printDocument.billDelivery.mealWay == (int)EnumClass.MealWay.pickup)
                                 {
                                     textContent1 = textContent1.Replace("送", "取");
                                 }
                             }
-                            if (parameterName1 == "[deliveryAddress]" && printDocument.billDelivery.mealWay == (int)EnumClass.MealWay.TAKEAWAY && printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.POSMode).ToString())
+                            if (parameterName1 == "[deliveryAddress]" && printDocument.billDelivery.mealWay == (int)EnumClass.MealWay.pickup && printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
                             {
                                 continue;
                             }
                             if (parameterName1 == "[cptName]")
                             {
-                                if (!(printDocument.bill.billStatus == ((int)ConstantCommon.BillStatus.DELIVERY) || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString()))
+                                if (!(printDocument.bill.billStatus == ((int)EnumClass.BillStatus.ordered) || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString()))
                                 {
                                     continue;
                                 }
@@ -827,12 +827,12 @@ namespace MyPrint
                             // Platform delivery times and "立即送达" text are not dates, so the date
                             // formatting is cleared. Otherwise Convert.ToDateTime below would
                             // throw.
-                            if (parameterName1 == "[deliveryTime]" && (printDocument.bill.dataFrom != ((int)ConstantCommon.DataFrom.POSMode).ToString() || printContext1.IndexOf("立即送达") > -1))
+                            if (parameterName1 == "[deliveryTime]" && (printDocument.bill.dataFrom != ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString() || printContext1.IndexOf("立即送达") > -1))
                             {
                                 drItem["datetime_format"] = "";
                             }
                         }
-                        if ((printDocument.bill.billStatus == ((int)ConstantCommon.BillStatus.DELIVERY) || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString()) && printType == "[PayMent]")
+                        if ((printDocument.bill.billStatus == ((int)EnumClass.BillStatus.ordered) || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString()) && printType == "[PayMent]")
                         {
                             continue;
                         }
@@ -854,16 +854,16 @@ namespace MyPrint
                         // member-balance row that comes later.
                         if (parameterName1 == "[payName]" && printDocument.billPayment != null)
                         {
-                            if (printDocument.bill.billStatus == ((int)ConstantCommon.BillStatus.CONSUMMATION) || printDocument.bill.billStatus == ((int)ConstantCommon.BillStatus.RETURNED))
+                            if (printDocument.bill.billStatus == ((int)EnumClass.BillStatus.checkOut) || printDocument.bill.billStatus == ((int)EnumClass.BillStatus.retrunOrder))
                             {
                                 decimal couponMoney = 0;
                                 foreach (NorralinBillPayment billPaymentItem in printDocument.billPayment)
                                 {
-                                    if (billPaymentItem.paymentType == ((int)ConstantCommon.PayType.YOCARD).ToString())
+                                    if (billPaymentItem.paymentType == ((int)EnumClass.PaymentType.YOCARD).ToString())
                                     {
                                         isHasMemberMoney = true;
                                     }
-                                    if (billPaymentItem.paymentType != ((int)ConstantCommon.PayType.Coupon).ToString())
+                                    if (billPaymentItem.paymentType != ((int)EnumClass.PaymentType.COUPON).ToString())
                                     {
                                         topLocation = Forms.Instance().PrintLine(beiYangOPOS, graphic, textFont, billPaymentItem.cptName + "：" + billPaymentItem.money.ToString("0.##"), new Rectangle(location1, topLocation, textWidth, 1000), printStringFormat, false, 1, 0, spaceLine, true, noDriveFontSize);
                                     }
@@ -909,7 +909,7 @@ namespace MyPrint
                                 printContext1 = printDocument.bill.yocardBalance.ToString("0.##");                    //会员卡余额
                             }
 
-                            if (printDocument.bill.billStatus != ((int)ConstantCommon.BillStatus.RETURNED) && printType == "[ReturnBill]")
+                            if (printDocument.bill.billStatus != ((int)EnumClass.BillStatus.retrunOrder) && printType == "[ReturnBill]")
                             {
                                 continue;
                             }
@@ -926,7 +926,7 @@ namespace MyPrint
                                 if (!printDocument.isReprint && printDocument.isGiveTicketToGuest)
                                 {
                                     textContent1 = "顾客留存";   
-                                    if (File.Exists(printDocument.printerSetting.footImageUrl) && printDocument.bill.billStatus != ((int)ConstantCommon.BillStatus.RETURNED))
+                                    if (File.Exists(printDocument.printerSetting.footImageUrl) && printDocument.bill.billStatus != ((int)EnumClass.BillStatus.retrunOrder))
                                     {
                                         if (beiYangOPOS == null)
                                         {
@@ -960,11 +960,11 @@ namespace MyPrint
 
                             if (parameterName1 == "[payableCost]")
                             {
-                                if (printDocument.bill.billStatus == ((int)ConstantCommon.BillStatus.DELIVERY))
+                                if (printDocument.bill.billStatus == ((int)EnumClass.BillStatus.ordered))
                                 {
                                     printContext1 += "(未结账)";
                                 }
-                                if (printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.MeiTuan).ToString() || printDocument.bill.dataFrom == ((int)ConstantCommon.DataFrom.ELeMe).ToString())
+                                if (printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.MEITUAN_SYSTEM).ToString() || printDocument.bill.dataFrom == ((int)EnumClass.DataFrom.ELEME_SYSTEM).ToString())
                                 {
                                     textContent1 = "支付金额：";
                                 }
@@ -978,7 +978,7 @@ namespace MyPrint
                         foreach (NorralinBillDishes dishesItem in printDocument.dishesList)
                         {
                             //退菜不统计
-                            if (dishesItem.dishSatus != (int)ConstantCommon.DishSatus.退菜)
+                            if (dishesItem.dishSatus != (int)EnumClass.DishSatus.returnDish)
                             {
                                 if (dishesItem.isWeigh)
                                 {
@@ -986,22 +986,22 @@ namespace MyPrint
                                 }
                                 else
                                 {
-                                    if (dishesItem.dishSetDiv != (int)ConstantCommon.DishSetDiv.Single)
+                                    if (dishesItem.dishSetDiv != (int)EnumClass.DishSetDivEnum.SETDISH)
                                     {
-                                        dishNum += int.Parse(dishesItem.unitNum.ToString("0.##"));
+                                        dishNum += int.Parse(dishesItem.unitNum.ToString("F0"));
                                     }
                                 }
                             }
 
                             string dishSale = dishesItem.baseUnitPrice.ToString("0.##");
-                            if (dishesItem.dishSatus == (int)ConstantCommon.DishSatus.赠送)
+                            if (dishesItem.dishSatus == (int)EnumClass.DishSatus.giveDish)
                             {
                                 dishSale = "0";
                             }
                             string dishName = dishesItem.dishName.Trim();
                             // Single-type dishes print as indented name-only lines without price
                             // columns. Their remarks are indented further to match.
-                            if(dishesItem.dishSetDiv == (int)ConstantCommon.DishSetDiv.Single)
+                            if(dishesItem.dishSetDiv == (int)EnumClass.DishSetDivEnum.SETDISH)
                             {
                                 dishName = "   - " + dishName;
                                 topLocation = Forms.Instance().PrintLine(beiYangOPOS, graphic, textFont, dishName, new Rectangle(location1, topLocation, textWidth, 1000), printStringFormat, false, 1, 0, spaceLine, true, noDriveFontSize);
@@ -1009,7 +1009,7 @@ namespace MyPrint
                             else
                             {
                                 string discountFlag = "";
-                                if(dishesItem.discountType == (int)ConstantCommon.DiscountType.进店享受优惠)
+                                if(dishesItem.discountType == (int)EnumClass.DishDiscountType.marketingActivityDaySpecial)
                                 {
                                     discountFlag = "※";
                                 }
@@ -1020,7 +1020,7 @@ namespace MyPrint
                                 foreach(NorralinBillDishes remarkDish in dishesItem.remarkDishList)
                                 {
                                     string space = "  ";
-                                    if (dishesItem.dishSetDiv == (int)ConstantCommon.DishSetDiv.Single)
+                                    if (dishesItem.dishSetDiv == (int)EnumClass.DishSetDivEnum.SETDISH)
                                     {
                                         space = "     ";
                                     }
@@ -1030,7 +1030,7 @@ namespace MyPrint
                             if (!string.IsNullOrEmpty(dishesItem.rdcNameArray))
                             {
                                 string space = "  ";
-                                if (dishesItem.dishSetDiv == (int)ConstantCommon.DishSetDiv.Single)
+                                if (dishesItem.dishSetDiv == (int)EnumClass.DishSetDivEnum.SETDISH)
                                 {
                                     space = "     ";
                                 }
@@ -1109,7 +1109,7 @@ namespace MyPrint
                 }
                 ArrayList alTemp2 = PrintCommand.Get88Str(textHead2 + textContext2, textNum2 * 2, 0);
                 ArrayList alTemp3 = PrintCommand.Get88Str(textHead3 + textContext3, textNum3 * 2, dishIndex);
-                ArrayList al = PrintCommand.GetRowData(alTemp1, alTemp2, alTemp3, textNum1, textNum2, textNum3);
+                ArrayList al = PrintCommand.GetRowData(alTemp1, alTemp2, alTemp3, textNum1 * 2, textNum2 * 2, textNum3 * 2);
                 foreach (string printStr in al)
                 {
                     topLocation = Forms.Instance().PrintLine(beiYangOPOS, graphic, textFont, printStr, new Rectangle(location_x1, topLocation, paperWith, 1000), strAlign, false, 1, 0, nlines, true, noDriveFontSize);

@@ -243,7 +243,7 @@ namespace MyPrint
             int printWithLocationX3 = 0;//TXT容器位置
             // Only the 80 mm and 58 mm templates are handled. Any other value leaves an empty
             // table and widths of 0, so nothing is printed.
-            if (printDocument.printerSetting.template == ((int)PrintTemplate.TheMillimeter80).ToString())
+            if (printDocument.printerSetting.template == ((int)EnumClass.PrintTemplate._80mm).ToString())
             {
                 dtTemplate = Forms.Instance().dtDaySalesSummary_80;
                 // 271 is the drawing width used for 80 mm paper, and 185 is the width used for 58
@@ -251,7 +251,7 @@ namespace MyPrint
                 printWithLocationX2 = 271;
                 printWithLocationX3 = 271;//TXT容器位置
             }
-            else if (printDocument.printerSetting.template == ((int)PrintTemplate.TheMillimeter58).ToString())
+            else if (printDocument.printerSetting.template == ((int)EnumClass.PrintTemplate._58mm).ToString())
             {
                 dtTemplate = Forms.Instance().dtDaySalesSummary_58;
                 printWithLocationX2 = 185;
@@ -422,7 +422,7 @@ namespace MyPrint
                 ArrayList alContext1 = PrintCommand.Get88Str(strPName1 + textContext1, intMostChar1 * 2, 0);
                 ArrayList alContext2 = PrintCommand.Get88Str(strPName2 + textContext2, intMostChar2 * 2, 0);
                 ArrayList alContext3 = PrintCommand.Get88Str(strPName3 + textContext3, intMostChar3 * 2, 0);
-                ArrayList rowDataList = PrintCommand.GetRowData(alContext1, alContext2, alContext3, intMostChar1, intMostChar2, intMostChar3);
+                ArrayList rowDataList = PrintCommand.GetRowData(alContext1, alContext2, alContext3, intMostChar1 * 2, intMostChar2 * 2, intMostChar3 * 2);
                 foreach (string item in rowDataList)
                 {
                     topLocation = Forms.Instance().PrintLine(beiYangOPOS,graphic, textFont, item, new System.Drawing.Rectangle(location_x1, topLocation, paperWith, 1000), strAlign, false, 1, 0, nlines, true, noDriveFontSize);

@@ -53,7 +53,7 @@ namespace MyPrint
             }
             // This clears the remark on the caller's own bill object, before the clone further
             // down, so the caller sees the cleared remark as well.
-            if (bill.dataFrom == ((int)DataFromEnum.ELM).ToString() || bill.dataFrom == ((int)DataFromEnum.MeiTuan).ToString())
+            if (bill.dataFrom == ((int)DataFrom.ELEME_SYSTEM).ToString() || bill.dataFrom == ((int)DataFrom.MEITUAN_SYSTEM).ToString())
             {//外卖平台订单时无备注
                 bill.remarkNameArray = "";
             }
@@ -62,7 +62,7 @@ namespace MyPrint
             // Sources that none of the branches below test keep every printer.
             foreach (NorralinPrinterSetting printerSetting in alUserPrintMachine)
             {
-                if (bill.dataFrom == ((int)DataFromEnum.POS).ToString())
+                if (bill.dataFrom == ((int)DataFrom.STORE_SYSYTEM).ToString())
                 {
                     // Type 3 is a label printer. Each POS bill type 0, 1 and 2 has its own label
                     // switch. Any other bill type keeps the label printer.
@@ -111,7 +111,7 @@ namespace MyPrint
                         }
                     }
                 }
-                else if (bill.dataFrom == ((int)DataFromEnum.WXXCX).ToString())
+                else if (bill.dataFrom == ((int)DataFrom.WX_SYSTEM).ToString())
                 {
                     // For mini-program orders, bill types 0 and 5 share one switch and type 3 has
                     // another. Any other bill type drops the printer.
@@ -139,7 +139,7 @@ namespace MyPrint
                     { continue; }
 
                 }
-                else if (bill.dataFrom == ((int)DataFromEnum.MeiTuan).ToString() || bill.dataFrom == ((int)DataFromEnum.ELM).ToString())
+                else if (bill.dataFrom == ((int)DataFrom.MEITUAN_SYSTEM).ToString() || bill.dataFrom == ((int)DataFrom.ELEME_SYSTEM).ToString())
                 {
                     // Takeout platform orders only go to printers that have the takeout switch on.
                     if (printerSetting.isPrintTakeoutSystem == "1")
@@ -218,7 +218,7 @@ namespace MyPrint
                                 // with dishSatus 1 are not counted.
                                 if ((printerSetting.disheCategory + ",").IndexOf(obj1.categoryId + ",") > -1 && obj1.dishSetDiv != 2 && obj1.dishSatus != 1)//赠送菜品不打印
                                 {
-                                    if (printerSetting.printMode == ((int)PrintModeEnum.Horizontal).ToString())
+                                    if (printerSetting.printMode == ((int)PrintMode.OneConfirm).ToString())
                                     {
                                         sumOfFoodAndMachine += 1;
                                     }
@@ -272,7 +272,7 @@ namespace MyPrint
                             {
                                 continue;
                             }
-                            if (printerSetting.labelPrintEatType == ((int)LabelTemplateTypeEnum.One).ToString())
+                            if (printerSetting.labelPrintEatType == ((int)LabelPrintType.PackagPrint).ToString())
                             {
                                 isLabelTemplateOne = true;
                             }
@@ -286,7 +286,7 @@ namespace MyPrint
                             {
                                 continue;
                             }
-                            if (printerSetting.labelPrintPackType == ((int)LabelTemplateTypeEnum.One).ToString())
+                            if (printerSetting.labelPrintPackType == ((int)LabelPrintType.PackagPrint).ToString())
                             {
                                 isLabelTemplateOne = true;
                             }
@@ -300,7 +300,7 @@ namespace MyPrint
                             {
                                 continue;
                             }
-                            if (printerSetting.labelPrintDeliveryType == ((int)LabelTemplateTypeEnum.One).ToString())
+                            if (printerSetting.labelPrintDeliveryType == ((int)LabelPrintType.PackagPrint).ToString())
                             {
                                 isLabelTemplateOne = true;
                             }
@@ -443,7 +443,7 @@ namespace MyPrint
                             {
                                 number1 = printDocument.bill.number;
                             }
-                            if (printDocument.bill.dataFrom != ((int)DataFromEnum.POS).ToString())//非POS订单 可能是微信或新订单 网站订单 根据单据类型显示
+                            if (printDocument.bill.dataFrom != ((int)DataFrom.STORE_SYSYTEM).ToString())//非POS订单 可能是微信或新订单 网站订单 根据单据类型显示
                             {
                                 if (!string.IsNullOrEmpty(printDocument.bill.tableNo))
                                 {
@@ -470,6 +470,7 @@ namespace MyPrint
                             string parentBdIdTemp = "";
                             string parendRarkTemp = "";
                             int parendCountTemp = 0;
+                            printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_Label);
                             // Set headers are not printed as labels. They only record the remark
                             // that their following children inherit.
                             foreach (NorralinBillDishes item in dishesListTemp)
@@ -560,7 +561,6 @@ namespace MyPrint
                                         printDocument.hsParameter = parameterTemp1;
                                         printDocument.PrinterSettings.PrinterName = printerSetting.sysName;
                                         printDocument.paperWith = printDocument.DefaultPageSettings.PaperSize.Width;
-                                        printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_Label);
                                         printDocument.Print();
                                         // A pause between consecutive labels keeps the print jobs
                                         // from running into each other.
@@ -579,7 +579,6 @@ namespace MyPrint
                                             printDocument.hsParameter = parameterTemp1;
                                             printDocument.PrinterSettings.PrinterName = printerSetting.sysName;
                                             printDocument.paperWith = printDocument.DefaultPageSettings.PaperSize.Width;
-                                            printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_Label);
                                             printDocument.Print();
                                             Thread.Sleep(100);//连续打印时留间隔，避免格式错乱
                                         }
@@ -596,19 +595,19 @@ namespace MyPrint
                     #region 后厨打印  （单菜打印）
                     // Sources not listed here leave the type header empty.
                     string billType = "";
-                    if (printDocument.bill.dataFrom == ((int)DataFromEnum.POS).ToString())
+                    if (printDocument.bill.dataFrom == ((int)DataFrom.STORE_SYSYTEM).ToString())
                     {
                         billType = string.Format("[{0}]", EnumDescriptionClass.GetDescription((BillType)Enum.Parse(typeof(BillType), printDocument.bill.billType.ToString(), true)));
                     }
-                    else if (printDocument.bill.dataFrom == ((int)DataFromEnum.WXXCX).ToString())
+                    else if (printDocument.bill.dataFrom == ((int)DataFrom.WX_SYSTEM).ToString())
                     {
                         billType = string.Format("[微信{0}]", EnumDescriptionClass.GetDescription((BillType)System.Enum.Parse(typeof(BillType), printDocument.bill.billType.ToString(), true)));
                     }
-                    else if (printDocument.bill.dataFrom == ((int)DataFromEnum.MeiTuan).ToString())
+                    else if (printDocument.bill.dataFrom == ((int)DataFrom.MEITUAN_SYSTEM).ToString())
                     {
                         billType = string.Format("{0}", "美团外卖");
                     }
-                    else if (printDocument.bill.dataFrom == ((int)DataFromEnum.ELM).ToString())
+                    else if (printDocument.bill.dataFrom == ((int)DataFrom.ELEME_SYSTEM).ToString())
                     {
                         billType = string.Format("{0}", "饿了么");
                     }
@@ -636,6 +635,7 @@ namespace MyPrint
 
                         printDocument.hsParameter = parameterTemp1;
                         int unitNumCategory = 0;//number_category作用
+                        printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_Kichen);
                         foreach (NorralinBillDishes item in printDocument.dishesList)
                         {
                             NorralinBillDishes obj1 = item;
@@ -661,7 +661,7 @@ namespace MyPrint
                                 addCount++;
                                 // Horizontal mode prints one ticket per dish line, showing its
                                 // full quantity.
-                                if (printDocument.printerSetting.printMode == ((int)PrintModeEnum.Horizontal).ToString())
+                                if (printDocument.printerSetting.printMode == ((int)PrintMode.OneConfirm).ToString())
                                 {
                                     if (printTicketSeq == "1")//先打菜品单 则菜品单的格式为x/总数量
                                     {
@@ -677,7 +677,6 @@ namespace MyPrint
                                     {
                                         printDocument.PrinterSettings.PrinterName = printerSetting.sysName;
                                         printDocument.paperWith = printDocument.DefaultPageSettings.PaperSize.Width;
-                                        printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_Kichen);
                                         printDocument.Print();
                                         // A pause between kitchen tickets before the next job is
                                         // sent.
@@ -701,7 +700,7 @@ namespace MyPrint
                                     }
                                     else
                                     {
-                                        parameterCount = string.IsNullOrEmpty(printDocument.billDishParentNum) ? Convert.ToInt32(Math.Floor(obj1.unitNum).ToString()) : Convert.ToInt32(printDocument.billDishParentNum);
+                                        parameterCount = string.IsNullOrEmpty(printDocument.billDishParentNum) ? Convert.ToInt32(Math.Floor(obj1.unitNum).ToString()) : Convert.ToInt32(Math.Floor(Convert.ToDecimal(printDocument.billDishParentNum)));
                                     }
                                     for (int j = 0; j < parameterCount; j++)
                                     {
@@ -728,7 +727,6 @@ namespace MyPrint
                                         {
                                             printDocument.PrinterSettings.PrinterName = printerSetting.sysName;
                                             printDocument.paperWith = printDocument.DefaultPageSettings.PaperSize.Width;
-                                            printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_Kichen);
                                             printDocument.Print();
                                             Thread.Sleep(500);
                                         }
@@ -829,11 +827,11 @@ namespace MyPrint
                 // For a COM port the baud rate comes from the settings, and an unparsable value
                 // leaves it at 0. For a network port the address passed is the printer IP instead
                 // of the port name.
-                if (printDocument.printerSetting.noDrivePortType == ((int)PortTypeEnum.ComPort).ToString())
+                if (printDocument.printerSetting.noDrivePortType == ((int)NoDrivePortType.comPort).ToString())
                 {
                     int.TryParse(printDocument.printerSetting.baudRate, out baudRate);//波特率
                 }
-                else if (printDocument.printerSetting.noDrivePortType == ((int)PortTypeEnum.WifiPort).ToString())
+                else if (printDocument.printerSetting.noDrivePortType == ((int)NoDrivePortType.netPort).ToString())
                 {
                     portName = printDocument.printerSetting.printerIp;
                 }
@@ -919,7 +917,7 @@ namespace MyPrint
 
             int baseLocation_X = 0;//原点X坐标
             int shopName_5 = 0;
-            if (printDocument.printerSetting.template == ((int)TicketTemplateTypeEnum._80mm).ToString())
+            if (printDocument.printerSetting.template == ((int)PrintTemplate._80mm).ToString())
             {
                 // The table is copied because font_size is overwritten per printer below. The x
                 // limit is 271 for 80 mm and 187 for 58 mm. Any other template leaves the table
@@ -928,7 +926,7 @@ namespace MyPrint
                 baseLocation_X = 271;
                 shopName_5 = 271;
             }
-            else if (printDocument.printerSetting.template == ((int)TicketTemplateTypeEnum._58mm).ToString())
+            else if (printDocument.printerSetting.template == ((int)PrintTemplate._58mm).ToString())
             {
                 dtKichen = Forms.Instance().dtKichen_58.Copy();
                 baseLocation_X = 187;
@@ -1061,7 +1059,7 @@ namespace MyPrint
                                 text2 = printDocument.bill.number;
                                 text1 = "牌号：";
                             }
-                            if (printDocument.bill.dataFrom != ((int)DataFromEnum.POS).ToString())//非POS订单 可能是微信或新订单 网站订单 根据单据类型显示
+                            if (printDocument.bill.dataFrom != ((int)DataFrom.STORE_SYSYTEM).ToString())//非POS订单 可能是微信或新订单 网站订单 根据单据类型显示
                             {
                                 if (!string.IsNullOrEmpty(printDocument.bill.tableNo))
                                 {
@@ -1102,7 +1100,7 @@ namespace MyPrint
                                 if (!string.IsNullOrEmpty(printDocument.billDelivery.deliveryId))
                                 {
                                     text1 = "送餐时间:";
-                                    if (printDocument.billDelivery.mealWay == (int)MealWayEnum.Received)
+                                    if (printDocument.billDelivery.mealWay == (int)MealWay.pickup)
                                     {
                                         text1 = "取餐时间:";
                                     }
@@ -1112,12 +1110,12 @@ namespace MyPrint
                                     }
                                     catch { }
                                 }
-                                if (printDocument.bill.billType == (int)BillType.WxSinceTableOrder)
+                                if (printDocument.bill.billType == (int)BillType.Since)
                                 {
                                     text1 = "自提时间:";
                                     text2 = printDocument.billDelivery.deliveryTime;
                                 }
-                                else if (printDocument.bill.billType == (int)BillType.WxDeliveryTableOrder)//微信外卖
+                                else if (printDocument.bill.billType == (int)BillType.WXTAKEOUT)//微信外卖
                                 {
                                     text1 = "送餐时间:";
                                     try
@@ -1150,7 +1148,7 @@ namespace MyPrint
                             string billDishName = printDocument.billDish.dishName;
                             string billDishUnitNum = "";
                             string parentNum2 = "";
-                            if (printDocument.printerSetting.printMode == ((int)PrintModeEnum.Horizontal).ToString())
+                            if (printDocument.printerSetting.printMode == ((int)PrintMode.OneConfirm).ToString())
                             {
                                 parentNum2 = printDocument.billDishParentNum;
                                 billDishUnitNum = printDocument.billDish.unitNum.ToString("0.###");
@@ -1381,7 +1379,7 @@ namespace MyPrint
                 }
 
                 ArrayList getStr3 = PrintCommand.Get88Str(text3 + textContext3, most_char3 * 2, 0);
-                ArrayList rowData = PrintCommand.GetRowData(getStr1, getStr2, getStr3, most_char1, most_char2, most_char3);
+                ArrayList rowData = PrintCommand.GetRowData(getStr1, getStr2, getStr3, most_char1 * 2, most_char2 * 2, most_char3 * 2);
                 foreach (string printstr in rowData)
                 {
                     topLocation = Forms.Instance().PrintLine(beiYangOPOS, graphic, textFont, printstr, new Rectangle(location_x1, topLocation, paperWith, 1000),

@@ -525,7 +525,7 @@ namespace MyPrint
                 ArrayList alarrText2 = PrintCommand.Get88Str(text2 + textContext2, most_char2 * 2, 0);
                 ArrayList alarrText3 = PrintCommand.Get88Str(text3 + textContext3, most_char3 * 2, 2);
                 ArrayList rowStrAL = PrintCommand.GetRowData(alarrText1, alarrText2, alarrText3,
-                    most_char1, most_char2, most_char3);
+                    most_char1 * 2, most_char2 * 2, most_char3 * 2);
                 foreach (string rowStr in rowStrAL)
                 {
                     topLocation = Forms.Instance().PrintLine(beiYangOPOS, graphic, textFont, rowStr

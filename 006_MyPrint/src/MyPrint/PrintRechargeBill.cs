@@ -479,7 +479,7 @@ namespace MyPrint
                 var colList1 = PrintCommand.Get88Str(text1 + textContext1, most_char1 * 2, 0);
                 var colList2 = PrintCommand.Get88Str(text2 + textContext2, most_char2 * 2, 0);
                 var colList3 = PrintCommand.Get88Str(text3 + textContext3, most_char3 * 2, 0);
-                var rowDataList = PrintCommand.GetRowData(colList1, colList2, colList3, most_char1, most_char2, most_char3); //根据每列最大字符数获取行数据
+                var rowDataList = PrintCommand.GetRowData(colList1, colList2, colList3, most_char1 * 2, most_char2 * 2, most_char3 * 2); //根据每列最大字符数获取行数据
                 foreach (string rowDataItem in rowDataList)
                 {
                     topLocation = Forms.Instance().PrintLine(beiYangOPOS, graphic, textFont, rowDataItem,

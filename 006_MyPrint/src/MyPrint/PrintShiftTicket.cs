@@ -538,7 +538,7 @@ namespace MyPrint
                 System.Collections.ArrayList dataBillColumn_2 = PrintCommand.Get88Str(str_text2 + textContext2, most_char2 * 2, 0);
                 System.Collections.ArrayList dataBillColumn_3 = PrintCommand.Get88Str(str_text3 + textContext3, most_char3 * 2, 0);
                 System.Collections.ArrayList arrList = PrintCommand.GetRowData(dataBillColumn_1, dataBillColumn_2,
-                                 dataBillColumn_3, most_char1, most_char2, most_char3);
+                                 dataBillColumn_3, most_char1 * 2, most_char2 * 2, most_char3 * 2);
                 foreach (string item in arrList)
                 {
                     topLocation = Forms.Instance().PrintLine(beiYangOPOS, graphic, textFont, item,

@@ -52,7 +52,7 @@ namespace MyPrint
             bool isNoDriverHasPrint = false;//判断非驱动打印是否有可以遍历的集合表示所有打印机都存在
             if (frontDeskPrintList.isDriver)
             {
-                StringCollection printers = PrintCommand.Instance().GetLocalPrinters();
+                System.Collections.Generic.List<string> printers = PrintCommand.Instance().GetLocalPrinters();
                 // A driver printer that is not installed locally sets errorInfo and queues
                 // nothing, and the method then returns false.
                 if (!printers.Contains(frontDeskPrintList.sysName))
@@ -190,9 +190,7 @@ namespace MyPrint
             BeiYangOPOS.POS_SetRightSpacing(0);//右间距
             BeiYangOPOS.POS_PL_Clear();
             BeiYangOPOS.POS_Reset();
-            // Text is encoded with the system's default code page, so what prints depends on the
-            // machine's locale.
-            byte[] printcontext = System.Text.Encoding.Default.GetBytes(PrintDescribe.GetRemark("打印机测试", "96", "0", "4", "1"));
+            byte[] printcontext = System.Text.Encoding.GetEncoding("GB18030").GetBytes(PrintDescribe.GetRemark("打印机测试", "96", "0", "4", "1"));
             beiYangOPOS.WriteFile(beiYangOPOS.POS_IntPtr, printcontext, Convert.ToUInt32(printcontext.Length));
             BeiYangOPOS.POS_FeedLines(2);//走2行
             BeiYangOPOS.POS_FeedLines(2);//走2行
@@ -204,7 +202,7 @@ namespace MyPrint
             // Here Type 1 prints as cashier and every other value as kitchen. The driver page
             // below also names label printers.
             string printerType = printDocument.printerSetting.Type == 1 ? "收银打印" : "后厨打印";
-            printcontext = System.Text.Encoding.Default.GetBytes(PrintDescribe.GetRemark(printerType, "12", "0", "6", "1"));
+            printcontext = System.Text.Encoding.GetEncoding("GB18030").GetBytes(PrintDescribe.GetRemark(printerType, "12", "0", "6", "1"));
             beiYangOPOS.WriteFile(beiYangOPOS.POS_IntPtr, printcontext, Convert.ToUInt32(printcontext.Length));
             BeiYangOPOS.POS_FeedLines(4);//走4行
             BeiYangOPOS.POS_CutPaper(1, 20);

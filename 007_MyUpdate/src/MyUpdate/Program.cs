@@ -8,6 +8,7 @@ using System.Net;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
+using MyResources;
 
 namespace MyUpdate
 {
@@ -73,7 +74,7 @@ namespace MyUpdate
                 ULog.FileName = "MyUpdate_";
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                string MyPath = Application.StartupPath + "\\UpdateConfig.INI";
+                string MyPath = Path.Combine(Application.StartupPath, "UpdateConfig.INI");
 
                 bool ISWriteArgs = true;
                 // Exactly one argument is expected. Otherwise the value saved in UpdateConfig.INI
@@ -132,13 +133,13 @@ namespace MyUpdate
                     MyIni.IniWriteValue("Config", "args", zipFile + (char)3 + FileVer + (char)3 + FileVerSeq);
                 }
 
-                // Stops every pelterix_store process before the update window opens. The name match
+                // Stops every valtefen process (the main program's assembly ValteFen) before the update window opens. The name match
                 // ignores case and surrounding spaces.
                 Process[] Allprocess = Process.GetProcesses();
                 ArrayList al = new ArrayList();
                 foreach (Process p in Allprocess)
                 {
-                    if (p.ProcessName.ToLower().Trim() == "pelterix_store")
+                    if (p.ProcessName.ToLower().Trim() == "valtefen")
                     {
                         p.Kill();
                     }
@@ -160,7 +161,7 @@ namespace MyUpdate
             {
                 // An empty CS.html is created if it is missing, so the check always has a local
                 // file to use.
-                string zipFile = Application.StartupPath + "\\CS.html";;
+                string zipFile = Path.Combine(Application.StartupPath, "CS.html");;
                 if (!File.Exists(zipFile))
                 {
                    FileStream fs= new FileStream(zipFile, FileMode.CreateNew);

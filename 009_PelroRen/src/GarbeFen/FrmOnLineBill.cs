@@ -292,7 +292,7 @@ namespace GarbeFen
                 // For Web orders, remark dishes leave the top-level list and are attached to the
                 // dish whose bdId equals their remarkDishId. This changes the deserialized items
                 // in place. A remark dish whose parent lacks isHasRemarkDish is printed nowhere.
-                if (obj.dataFrom == ((int)BillFromType.Web).ToString())
+                if (obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString())
                 {
                     List<NorralinBillDishes> bdList = new List<NorralinBillDishes>();
                     foreach (var item in obj.billDishesList)
@@ -317,17 +317,17 @@ namespace GarbeFen
                 var paymentList = obj.billPaymentList;
                 // Delivery stays null only when the source is Web or CheckOut and the bill is a
                 // table or pickup-code bill. Every other combination gets delivery details.
-                if (!(obj.dataFrom == ((int)BillFromType.Web).ToString() || obj.dataFrom == ((int)BillFromType.CheckOut).ToString())
-                   || (obj.billType != ((int)MyEnum.MyNorralinBillTypeEnum.桌台单).ToString() && obj.billType != ((int)MyEnum.MyNorralinBillTypeEnum.取餐码).ToString())) //外卖  配送订单
+                if (!(obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString() || obj.dataFrom == ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
+                   || (obj.billType != ((int)EnumClass.BillType.Eat).ToString() && obj.billType != ((int)EnumClass.BillType.Pack).ToString())) //外卖  配送订单
                 {
                     delivery = new NorralinBillDelivery();
                     delivery.contactPerson = obj.contactPerson;
                     delivery.contactTel = obj.contactTel;
                     delivery.deliveryRemark = obj.remarkNameArray;
                     delivery.cptName = obj.cptName;
-                    if (obj.billType == ((int)MyEnum.MyNorralinBillTypeEnum.智能点餐预约单).ToString())
+                    if (obj.billType == ((int)EnumClass.BillType.PROUCHSYSTEM).ToString())
                         delivery.deliveryTime = obj.advanceTimeDesc;
-                    else if (obj.billType == ((int)MyEnum.MyNorralinBillTypeEnum.微商城自取).ToString())
+                    else if (obj.billType == ((int)EnumClass.BillType.Since).ToString())
                         delivery.deliveryTime = obj.wxZtAcceptBillTime;
                     else
                     {
@@ -355,10 +355,10 @@ namespace GarbeFen
 
                 // The kitchen ticket goes out only for type 1 messages from these sources that are
                 // not reservation bills.
-                if ((obj.dataFrom == ((int)BillFromType.Web).ToString()
-                 || obj.dataFrom == ((int)BillFromType.WebComboOrder).ToString()
-                 || obj.dataFrom == ((int)BillFromType.XcxComboOrder).ToString()) 
-                 && obj.billType != ((int)MyEnum.MyNorralinBillTypeEnum.智能点餐预约单).ToString())
+                if ((obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString()
+                 || obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString()
+                 || obj.dataFrom == ((int)EnumClass.DataFrom.SELF_SYSYTEM).ToString()) 
+                 && obj.billType != ((int)EnumClass.BillType.PROUCHSYSTEM).ToString())
                 {
                     if (type == 1)
                     {

@@ -422,7 +422,7 @@ namespace PelroRen.canyin_frontdesk
                     // The type flags are applied in a fixed order and each call replaces the one
                     // before. If a dish has several flags, the last that is true wins, with 赠送
                     // over 推荐, 新品, 时价 and 沽清.
-                    dishesButton.SetDishesType(EnumClass.DishesType.无);
+                    dishesButton.SetDishesType(EnumClass.DishesType.dishNone);
                     bool noAssist = dishKey.cmDishAssist == null;
                     if (noAssist)
                     {
@@ -439,27 +439,27 @@ namespace PelroRen.canyin_frontdesk
                     bool isMarketingActivityDaySpecial = dishKey.isMarketingActivityDaySpecial;
                     if (isMarketingActivityDaySpecial)
                     {
-                        dishesButton.SetDishesType(EnumClass.DishesType.沽清);
+                        dishesButton.SetDishesType(EnumClass.DishesType.dishOnSale);
                     }
                     bool isMarketingActivityDiscount = dishKey.isMarketingActivityDiscount;
                     if (isMarketingActivityDiscount)
                     {
-                        dishesButton.SetDishesType(EnumClass.DishesType.时价);
+                        dishesButton.SetDishesType(EnumClass.DishesType.dishDiscount);
                     }
                     bool isNewDish = dishKey.isNewDish;
                     if (isNewDish)
                     {
-                        dishesButton.SetDishesType(EnumClass.DishesType.新品);
+                        dishesButton.SetDishesType(EnumClass.DishesType.dishNew);
                     }
                     bool isPushDish = dishKey.isPushDish;
                     if (isPushDish)
                     {
-                        dishesButton.SetDishesType(EnumClass.DishesType.推荐);
+                        dishesButton.SetDishesType(EnumClass.DishesType.dishPush);
                     }
                     bool isGiveDish = dishKey.isGiveDish;
                     if (isGiveDish)
                     {
-                        dishesButton.SetDishesType(EnumClass.DishesType.赠送);
+                        dishesButton.SetDishesType(EnumClass.DishesType.dishGive);
                     }
                     dishesButton.cmDishKey = dishKey;
                     // The stock amount is shown only when this setting is "1". Otherwise -1 is
@@ -600,34 +600,34 @@ namespace PelroRen.canyin_frontdesk
                             // This builds a button that is never added to the grid. It only
                             // carries the dish back to the caller through selbtn.
                             DishesButton dishesButton = new DishesButton();
-                            dishesButton.SetDishesType(EnumClass.DishesType.无);
+                            dishesButton.SetDishesType(EnumClass.DishesType.dishNone);
                             dishesButton.SetDishesName(cmDishKey.dishName);
                             dishesButton.SetDishesForeColor(ColorTranslator.FromHtml(cmDishKey.foregroundColor));
                             dishesButton.SetDishesPrice(cmDishKey.currentUnitPrice, cmDishKey.baseUnitPrice);
                             bool isMarketingActivityDaySpecial = cmDishKey.isMarketingActivityDaySpecial;
                             if (isMarketingActivityDaySpecial)
                             {
-                                dishesButton.SetDishesType(EnumClass.DishesType.沽清);
+                                dishesButton.SetDishesType(EnumClass.DishesType.dishOnSale);
                             }
                             bool isMarketingActivityDiscount = cmDishKey.isMarketingActivityDiscount;
                             if (isMarketingActivityDiscount)
                             {
-                                dishesButton.SetDishesType(EnumClass.DishesType.时价);
+                                dishesButton.SetDishesType(EnumClass.DishesType.dishDiscount);
                             }
                             bool isNewDish = cmDishKey.isNewDish;
                             if (isNewDish)
                             {
-                                dishesButton.SetDishesType(EnumClass.DishesType.新品);
+                                dishesButton.SetDishesType(EnumClass.DishesType.dishNew);
                             }
                             bool isPushDish = cmDishKey.isPushDish;
                             if (isPushDish)
                             {
-                                dishesButton.SetDishesType(EnumClass.DishesType.推荐);
+                                dishesButton.SetDishesType(EnumClass.DishesType.dishPush);
                             }
                             bool isGiveDish = cmDishKey.isGiveDish;
                             if (isGiveDish)
                             {
-                                dishesButton.SetDishesType(EnumClass.DishesType.赠送);
+                                dishesButton.SetDishesType(EnumClass.DishesType.dishGive);
                             }
                             dishesButton.cmDishKey = cmDishKey;
                             bool showEstimate = BasicClass.Instance().estimateAmountSetting.setInformation == "1";

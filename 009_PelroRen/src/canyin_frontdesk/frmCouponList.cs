@@ -78,7 +78,7 @@ namespace PelroRen.canyin_frontdesk
             this.btnExpired.TabIndex = 7;
             this.btnExpired.TabStop = false;
             this.btnExpired.Text = "已过期";
-            this.btnExpired.TextAlignment = MyControl.ImageButton.TextAlign.MiddleCenter;
+            this.btnExpired.TextAlignment = 1;
             this.btnExpired.Click += new System.EventHandler(this.btnExpired_Click);
             // 
             // btnUsed
@@ -98,7 +98,7 @@ namespace PelroRen.canyin_frontdesk
             this.btnUsed.TabIndex = 6;
             this.btnUsed.TabStop = false;
             this.btnUsed.Text = "已使用";
-            this.btnUsed.TextAlignment = MyControl.ImageButton.TextAlign.MiddleCenter;
+            this.btnUsed.TextAlignment = 1;
             this.btnUsed.Click += new System.EventHandler(this.btnUsed_Click);
             // 
             // btnNoUsed
@@ -118,7 +118,7 @@ namespace PelroRen.canyin_frontdesk
             this.btnNoUsed.TabIndex = 5;
             this.btnNoUsed.TabStop = false;
             this.btnNoUsed.Text = "未使用";
-            this.btnNoUsed.TextAlignment = MyControl.ImageButton.TextAlign.MiddleCenter;
+            this.btnNoUsed.TextAlignment = 1;
             this.btnNoUsed.Click += new System.EventHandler(this.btnNoUsed_Click);
             // 
             // btnNext
@@ -409,7 +409,7 @@ namespace PelroRen.canyin_frontdesk
         /// Passed in by the constructor and sent with every query; it is never changed afterwards.
         /// </summary>
         private string mbId = "";//会员ID
-        private EnumClass.MemberCouponStatus memberCouponStatus = EnumClass.MemberCouponStatus.noUsed;//优惠券状态
+        private EnumClass.MemberCouponStatus memberCouponStatus = EnumClass.MemberCouponStatus.NoUsed;//优惠券状态
         /// <summary>
         /// Pages count from 1. Every tab switch resets this to 1.
         /// </summary>
@@ -478,7 +478,7 @@ namespace PelroRen.canyin_frontdesk
             currentPageIndex = 1;
             switch (memberCouponStatus)
             {
-                case EnumClass.MemberCouponStatus.noUsed:
+                case EnumClass.MemberCouponStatus.NoUsed:
                     {
                         this.btnNoUsed.MouseDownImage = MyResources.ImageResources.Member_tab2;
                         this.btnNoUsed.MouseUpImage = MyResources.ImageResources.Member_tab2;
@@ -498,7 +498,7 @@ namespace PelroRen.canyin_frontdesk
                         this.btnExpired.MouseUpImage = MyResources.ImageResources.Member_tab1;
                     }
                     break;
-                case EnumClass.MemberCouponStatus.expired:
+                case EnumClass.MemberCouponStatus.Expired:
                     {
                         this.btnNoUsed.MouseDownImage = MyResources.ImageResources.Member_tab1;
                         this.btnNoUsed.MouseUpImage = MyResources.ImageResources.Member_tab1;
@@ -515,7 +515,7 @@ namespace PelroRen.canyin_frontdesk
         //未使用按钮
         void btnNoUsed_Click(object sender, EventArgs e)
         {
-            memberCouponStatus = EnumClass.MemberCouponStatus.noUsed;
+            memberCouponStatus = EnumClass.MemberCouponStatus.NoUsed;
             SetCouponStatusTab();
         }
 
@@ -529,7 +529,7 @@ namespace PelroRen.canyin_frontdesk
         //已过期按钮
         void btnExpired_Click(object sender, EventArgs e)
         {
-            memberCouponStatus = EnumClass.MemberCouponStatus.expired;
+            memberCouponStatus = EnumClass.MemberCouponStatus.Expired;
             SetCouponStatusTab();
         }
 

@@ -136,11 +136,11 @@ namespace PelroRen.canyin_frontdesk
                 {
                     if (picInvoice.Visible)
                     {
-                        BasicClass.Instance().Add_Sys_log(((int)Log_Enum.Modify_Page_Data).ToString(), string.Format("将{0}会员进行挂失", mcMobile));
+                        BasicClass.Instance().Add_Sys_log(((int)EnumClass.OperationType.MEMBER).ToString(), string.Format("将{0}会员进行挂失", mcMobile));
                     }
                     else
                     {
-                        BasicClass.Instance().Add_Sys_log(((int)Log_Enum.Modify_Page_Data).ToString(), string.Format("将{0}会员进行解挂", mcMobile));
+                        BasicClass.Instance().Add_Sys_log(((int)EnumClass.OperationType.MEMBER).ToString(), string.Format("将{0}会员进行解挂", mcMobile));
                     }
                     BasicClass.Instance().SuccessBox("操作成功！");
                     // Setting DialogResult closes the modal dialog and tells the caller that the

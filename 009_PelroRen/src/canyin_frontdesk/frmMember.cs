@@ -1,4 +1,3 @@
-using MyBLL.Basic;
 using MyCommon;
 using MyModel;
 using MyResources;
@@ -6,7 +5,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using PelroRen.canyin_frontdesk.control;
-using PelroRen.canyin_server;
 
 namespace PelroRen.canyin_frontdesk
 {
@@ -46,7 +44,7 @@ namespace PelroRen.canyin_frontdesk
         /// The member tab is the starting tab. SetBillTab uses this value to decide which panel is
         /// visible.
         /// </summary>
-        MyCommon.EnumClass.MemberTabEnum billType = MyCommon.EnumClass.MemberTabEnum.会员信息;
+        MyCommon.EnumClass.MemberTabEnum billType = MyCommon.EnumClass.MemberTabEnum.Member;
         string strCardStatusLossRep = string.Empty;
 
         public frmMember()
@@ -121,7 +119,7 @@ namespace PelroRen.canyin_frontdesk
 
             // The card status is compared as the string form of the enum's integer value. Any
             // other status, including empty, counts as usable.
-            btnRecharge.Enabled = (memberInfo != null && strCardStatusLossRep != ((int)MyCommon.EnumClass.CardStatus.挂失).ToString());
+            btnRecharge.Enabled = (memberInfo != null && strCardStatusLossRep != ((int)MyCommon.EnumClass.CardStatus.LOSS).ToString());
             isCanIntegralFlag = canIntegralFlag;
 
             btnUpdatePwd.Enabled = btnRecharge.Enabled;
@@ -132,7 +130,7 @@ namespace PelroRen.canyin_frontdesk
             btnUpdateTel.Enabled = btnRecharge.Enabled;
             btnCoupon.Enabled = btnRecharge.Enabled;
 
-            this.btnRecharge.Image = (memberInfo != null && strCardStatusLossRep != ((int)MyCommon.EnumClass.CardStatus.挂失).ToString()) ? MyResources.ImageResources.btnCard : MyResources.ImageResources.btnCard1;
+            this.btnRecharge.Image = (memberInfo != null && strCardStatusLossRep != ((int)MyCommon.EnumClass.CardStatus.LOSS).ToString()) ? MyResources.ImageResources.btnCard : MyResources.ImageResources.btnCard1;
             this.btnUpdatePwd.Image = this.btnRecharge.Image;
             this.btnFillCard.Image = memberInfo == null ? MyResources.ImageResources.btnCard1 : MyResources.ImageResources.btnCard;
             this.btnHand.Image = memberInfo == null ? MyResources.ImageResources.btnCard1 : MyResources.ImageResources.btnCard;
@@ -155,7 +153,7 @@ namespace PelroRen.canyin_frontdesk
         {
             switch (billType)
             {
-                case MyCommon.EnumClass.MemberTabEnum.会员信息:
+                case MyCommon.EnumClass.MemberTabEnum.Member:
                     this.btnMember.MouseDownImage = MyResources.ImageResources.Member_tab2;
                     this.btnMember.MouseUpImage = MyResources.ImageResources.Member_tab2;
                     this.btnCardOpen.MouseDownImage = MyResources.ImageResources.Member_tab1;
@@ -167,7 +165,7 @@ namespace PelroRen.canyin_frontdesk
                     this.dayRecPay1.Visible = false;
                     this.pnlMemberInfo.Visible = true;
                     break;
-                case MyCommon.EnumClass.MemberTabEnum.开卡:
+                case MyCommon.EnumClass.MemberTabEnum.CardOpen:
                     this.btnMember.MouseDownImage = MyResources.ImageResources.Member_tab1;
                     this.btnMember.MouseUpImage = MyResources.ImageResources.Member_tab1;
                     this.btnCardOpen.MouseDownImage = MyResources.ImageResources.Member_tab2;
@@ -181,7 +179,7 @@ namespace PelroRen.canyin_frontdesk
                     this.dayRecPay1.Visible = false;
                     this.pnlMemberInfo.Visible = false;
                     break;
-                case MyCommon.EnumClass.MemberTabEnum.当班营业信息:
+                case MyCommon.EnumClass.MemberTabEnum.CZInfo:
                     this.btnMember.MouseDownImage = MyResources.ImageResources.Member_tab1;
                     this.btnMember.MouseUpImage = MyResources.ImageResources.Member_tab1;
                     this.btnCardOpen.MouseDownImage = MyResources.ImageResources.Member_tab1;
@@ -227,19 +225,19 @@ namespace PelroRen.canyin_frontdesk
 
         private void btnMember_Click(object sender, EventArgs e)
         {
-            billType = MyCommon.EnumClass.MemberTabEnum.会员信息;
+            billType = MyCommon.EnumClass.MemberTabEnum.Member;
             SetBillTab();
         }
 
         private void btnCardOpen_Click(object sender, EventArgs e)
         {
-            billType = MyCommon.EnumClass.MemberTabEnum.开卡;
+            billType = MyCommon.EnumClass.MemberTabEnum.CardOpen;
             SetBillTab();
         }
 
         private void btnCZInfo_Click(object sender, EventArgs e)
         {
-            billType = MyCommon.EnumClass.MemberTabEnum.当班营业信息;
+            billType = MyCommon.EnumClass.MemberTabEnum.CZInfo;
             SetBillTab();
         }
 

@@ -180,7 +180,7 @@ namespace PelroRen.canyin_frontdesk
             // Points are offered in the top-up dialog only when the card class exists and allows
             // points.
             bool open_integral = num != 0;
-            frmRecMember frmRecMember = new frmRecMember(reciveMemberInfo.mbId, reciveMemberInfo.mobile, open_integral, isMemberFunction: true);
+            frmRecMember frmRecMember = new frmRecMember(reciveMemberInfo.mbId, reciveMemberInfo.mobile, open_integral, checkOutForm: true);
             frmRecMember.StartPosition = FormStartPosition.CenterParent;
             if (frmRecMember.ShowDialog(this) == DialogResult.OK)
             {

@@ -12,6 +12,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using PelroRen.canyin_frontdesk.control;
+using PelroRen.canyin_frontdesk.member;
 
 namespace PelroRen.canyin_frontdesk
 {
@@ -149,10 +150,10 @@ namespace PelroRen.canyin_frontdesk
                 {
                     // Payment types are compared as the enum's integer value in text form, so the
                     // control's paymentType must hold that number, not the enum name.
-                    if (Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentTypeEnum.会员卡).ToString() ||
-                       Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentTypeEnum.积分).ToString() ||
-                        Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentTypeEnum.优惠券).ToString() ||
-                       Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentTypeEnum.挂账).ToString())
+                    if (Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentType.MEMBER_CARD).ToString() ||
+                       Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentType.ALIPAY_DISCOUNT).ToString() ||
+                        Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentType.COUPON).ToString() ||
+                       Control.cmPaymentType.paymentType == ((int)MyCommon.EnumClass.PaymentType.CONSUM_CARD).ToString())
                     {
                         noPayWayFlag = true;
                         break;
@@ -212,9 +213,9 @@ namespace PelroRen.canyin_frontdesk
                     norralinTradeOrderModel.createBy = BasicClass.Instance().basicInfo.userId;
                     norralinTradeOrderModel.updateTime = System.DateTime.Now.ToString();
                     norralinTradeOrderModel.updateBy = BasicClass.Instance().basicInfo.userId;
-                    norralinTradeOrderModel.onLinePaymentType = MyCommon.EnumClass.OnLinePaymentTypeEnum.储值.ToString();
-                    norralinTradeOrderModel.tradeOrderType = MyCommon.EnumClass.TradeOrderTypeEnum.充值.ToString();
-                    norralinTradeOrderModel.tradeOrderStatus = MyCommon.EnumClass.TradeOrderStatusEnum.待完成.ToString();
+                    norralinTradeOrderModel.onLinePaymentType = MyCommon.EnumClass.OnLinePaymentTypeEnum.OPT_100.ToString();
+                    norralinTradeOrderModel.tradeOrderType = MyCommon.EnumClass.TradeOrderTypeEnum.TOT_002.ToString();
+                    norralinTradeOrderModel.tradeOrderStatus = MyCommon.EnumClass.TradeOrderStatusEnum.TOS_001.ToString();
                     // The amount stored locally is the requested top-up. The actual credited and
                     // bonus amounts come back from the service later.
                     norralinTradeOrderModel.money = price;
@@ -234,7 +235,7 @@ namespace PelroRen.canyin_frontdesk
                 if (!SendDataToCloud.SendPostDataToCloud(url, JsonParams, ref retString, false, 1200))
                 {
                     norralinTradeOrderModel.notes = retString;
-                    norralinTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.失败.ToString();
+                    norralinTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_003.ToString();
                     CmLocalTradeOrder_BLL.Instance().AlterLocalTradeOrder(norralinTradeOrderModel);
                     Log.BugInfo("会员卡充值失败\r\n", retString ?? "");
                     BasicClass.Instance().ErrorBox("充值失败！");
@@ -246,7 +247,7 @@ namespace PelroRen.canyin_frontdesk
                 if (reciveTradeOrderModel.resultCode != "200")
                 {
                     norralinTradeOrderModel.notes = reciveTradeOrderModel.resultDesc ?? "";
-                    norralinTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.失败.ToString();
+                    norralinTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_003.ToString();
                     CmLocalTradeOrder_BLL.Instance().AlterLocalTradeOrder(norralinTradeOrderModel);
                     Log.BugInfo("会员卡充值失败\r\n", retString ?? "");
                     BasicClass.Instance().ErrorBox("充值失败！");
@@ -258,7 +259,7 @@ namespace PelroRen.canyin_frontdesk
                 norralinTradeOrderModel.money = price;
                 norralinTradeOrderModel.mbId = reciveTradeOrderModel.mbId;
                 norralinTradeOrderModel.mcId = reciveTradeOrderModel.mcId;
-                norralinTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.成功.ToString();
+                norralinTradeOrderModel.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_002.ToString();
                 CmLocalTradeOrder_BLL.Instance().AlterLocalTradeOrder(norralinTradeOrderModel);
                 #endregion
 
@@ -267,7 +268,7 @@ namespace PelroRen.canyin_frontdesk
                 // shorter than 11 characters after trimming are logged as an empty string.
                 string confidentialMobile = this.mobile.Trim().Length >= 11
                      ? string.Format("{0}****{1}", this.mobile.Trim().Substring(0, 3), this.mobile.Trim().Substring(7, 4)) : string.Empty;
-                BasicClass.Instance().Add_Sys_log(((int)EnumClass.Sys_logTypeEnum.会员管理).ToString(), string.Format("为{0}的会员充值金额{1}元", confidentialMobile, reciveTradeOrderModel.realRechargeMoney));
+                BasicClass.Instance().Add_Sys_log(((int)EnumClass.OperationType.MEMBER).ToString(), string.Format("为{0}的会员充值金额{1}元", confidentialMobile, reciveTradeOrderModel.realRechargeMoney));
                 #region 打印小票
                 MemberRechargeOrder memberBillModel = new MemberRechargeOrder();
                 memberBillModel.tradeNo = norralinTradeOrderModel.tradeNo;

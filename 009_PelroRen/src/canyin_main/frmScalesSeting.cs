@@ -57,10 +57,10 @@ namespace PelroRen.canyin_main
             #region 电子秤类型
             cmbScaleType.Items.Clear();
             // Item order must follow the enum values, because indexes are saved as value - 1.
-            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.Ehdd).ToString(), true)));
-            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.Yhc).ToString(), true)));
-            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.Dahua).ToString(), true)));
-            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.Hj).ToString(), true)));
+            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.DAHUADIANZICHENG).ToString(), true)));
+            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.DIBAO).ToString(), true)));
+            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.PRISJS30B).ToString(), true)));
+            cmbScaleType.Items.Add(EnumDescriptionClass.GetDescription((EnumClass.ScaleType)Enum.Parse(typeof(EnumClass.ScaleType), ((int)EnumClass.ScaleType.DJOS2).ToString(), true)));
 
             cmbScaleType.SelectedIndex = 0;
             #endregion
@@ -97,13 +97,13 @@ namespace PelroRen.canyin_main
                     if (!string.IsNullOrEmpty(norralinScaleSetting.weighingMode)) {
                         // Both radios are set from the one value; a value matching neither leaves
                         // both unchecked.
-                        rdoYesMode.Checked = norralinScaleSetting.weighingMode == ((int)EnumClass.WeighingMode.YesMode).ToString();
-                        rdoNoMode.Checked = norralinScaleSetting.weighingMode == ((int)EnumClass.WeighingMode.NoMode).ToString();
+                        rdoYesMode.Checked = norralinScaleSetting.weighingMode == ((int)EnumClass.WeighingMode.ManualConfirm).ToString();
+                        rdoNoMode.Checked = norralinScaleSetting.weighingMode == ((int)EnumClass.WeighingMode.AutoConfirm).ToString();
                     }
                     #endregion
                     if (!string.IsNullOrEmpty(norralinScaleSetting.status)) {
-                        rbstart.Checked = norralinScaleSetting.status == ((int)EnumClass.StatusType.Yes).ToString();
-                        rbstop.Checked = norralinScaleSetting.status == ((int)EnumClass.StatusType.No).ToString();
+                        rbstart.Checked = norralinScaleSetting.status == ((int)EnumClass.ScaleStatus.normal).ToString();
+                        rbstop.Checked = norralinScaleSetting.status == ((int)EnumClass.ScaleStatus.stop).ToString();
                     }
                 }
             }
@@ -147,7 +147,7 @@ namespace PelroRen.canyin_main
                     ComDevice.Close();
                     ComDevice.Open();
                     // Only the Yhc type is polled; other types are read only from what they send.
-                    if (ScaleType == (int)EnumClass.ScaleType.Yhc)
+                    if (ScaleType == (int)EnumClass.ScaleType.DIBAO)
                     {
                         //使用定时器
                         timer1 = new System.Timers.Timer(500);
@@ -246,7 +246,7 @@ namespace PelroRen.canyin_main
                 txtReceived.SelectionStart = txtReceived.Text.Length;
 
                 // Only the Hj type is parsed into a weight here; other types show only raw data.
-                if (cmbScaleType.SelectedIndex + 1 == (int)EnumClass.ScaleType.Hj)
+                if (cmbScaleType.SelectedIndex + 1 == (int)EnumClass.ScaleType.DJOS2)
                 {
                     charData += strRev.Replace(" ", "").Replace("\n", "");
                     // Frames are split on the ETX control char (U+0003), so one buffer may hold
@@ -315,12 +315,12 @@ namespace PelroRen.canyin_main
                 #region 称重方式
                 // If neither radio is checked, the previous weighingMode is kept.
                 if (rdoYesMode.Checked) {
-                    norralinScaleSetting.weighingMode = ((int)EnumClass.WeighingMode.YesMode).ToString();
+                    norralinScaleSetting.weighingMode = ((int)EnumClass.WeighingMode.ManualConfirm).ToString();
                 }
 
                 if (rdoNoMode.Checked)
                 {
-                    norralinScaleSetting.weighingMode = ((int)EnumClass.WeighingMode.NoMode).ToString();
+                    norralinScaleSetting.weighingMode = ((int)EnumClass.WeighingMode.AutoConfirm).ToString();
                 }
                 #endregion
                 norralinScaleSetting.updateTime = BasicClass.Instance().GetCurrentDateTime();
@@ -399,19 +399,19 @@ namespace PelroRen.canyin_main
             // selection, so the box is filled on open.
             int ScaleType = cmbScaleType.SelectedIndex + 1;
             //选择类型，将对应的单位默认值带出来
-            if (ScaleType == (int)EnumClass.ScaleType.Ehdd)
+            if (ScaleType == (int)EnumClass.ScaleType.DAHUADIANZICHENG)
             {
                 cmbUnit.Text = "g";
             }
-            else if (ScaleType == (int)EnumClass.ScaleType.Yhc)
+            else if (ScaleType == (int)EnumClass.ScaleType.DIBAO)
             {
                 cmbUnit.Text = "kg";
             }
-            else if (ScaleType == (int)EnumClass.ScaleType.Dahua)
+            else if (ScaleType == (int)EnumClass.ScaleType.PRISJS30B)
             {
                 cmbUnit.Text = "kg";
             }
-            else if (ScaleType == (int)EnumClass.ScaleType.Hj)
+            else if (ScaleType == (int)EnumClass.ScaleType.DJOS2)
             {
                 cmbUnit.Text = "kg";
             }

@@ -33,7 +33,7 @@ namespace PelroRen.canyin_main
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.pagerUp = new MyControl.Pager();
+            this.pagerUp = new MyControl.PrevNextPage();
             this.labelTx14 = new MyControl.LabelTx(this.components);
             this.labelTx3 = new MyControl.LabelTx(this.components);
             this.labelTx2 = new MyControl.LabelTx(this.components);
@@ -56,7 +56,7 @@ namespace PelroRen.canyin_main
             this.pagerUp.PageSize = 30;
             this.pagerUp.Size = new System.Drawing.Size(535, 25);
             this.pagerUp.TabIndex = 10;
-            this.pagerUp.EventPaging += new MyControl.EventPagingHandler(this.pagerUp_EventPaging);
+            this.pagerUp.EventPaging += new MyControl.EventPageHandler(this.pagerUp_EventPaging);
             // 
             // labelTx14
             // 
@@ -191,7 +191,7 @@ namespace PelroRen.canyin_main
         private MyControl.LabelTx labelTx9;
         private MyControl.LabelTx labelTx3;
         private MyControl.LabelTx labelTx2;
-        private MyControl.Pager pagerUp;
+        private MyControl.PrevNextPage pagerUp;
         private System.Windows.Forms.DataGridView gridViewUpgrade;
         private System.Windows.Forms.DataGridViewTextBoxColumn latest_version;
         private System.Windows.Forms.DataGridViewTextBoxColumn current_version;

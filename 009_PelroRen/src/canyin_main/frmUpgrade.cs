@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using MyCommon;
 using MyBLL;
-using BasicClass;
 
 namespace PelroRen.canyin_main
 {

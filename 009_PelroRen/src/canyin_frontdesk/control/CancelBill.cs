@@ -1,4 +1,4 @@
-using BasicClass;
+using myBasicClass = PelroRen.BasicClass;
 using MyBLL;
 using MyCommon;
 using MyControl;
@@ -163,7 +163,7 @@ namespace PelroRen.canyin_frontdesk.control
         {
             try
             {
-                this.dtBill = NorralinBill_BLL.Instance().GetGuaDan(0.ToString(), myBasicClass.basicInfo.chainId, myBasicClass.basicInfo.restId, myBasicClass.basicInfo.deviceNo).Tables[0];
+                this.dtBill = NorralinBill_BLL.Instance().GetGuaDan(0.ToString(), myBasicClass.Instance().basicInfo.chainId, myBasicClass.Instance().basicInfo.restId, myBasicClass.Instance().basicInfo.deviceNo).Tables[0];
                 // Ceiling division: 23 rows give 23 / 10 = 2 pages, and the remainder 3 adds a
                 // third. No rows gives 0 pages, so Next never advances.
                 this.billSumPage = this.dtBill.Rows.Count / this.billPageSize;

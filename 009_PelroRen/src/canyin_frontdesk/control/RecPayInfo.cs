@@ -623,9 +623,9 @@ namespace PelroRen.canyin_frontdesk.control
                     cmLocalTradeOrder.createBy = BasicClass.Instance().basicInfo.userId;
                     cmLocalTradeOrder.updateTime = DateTime.Now.ToString();
                     cmLocalTradeOrder.updateBy = BasicClass.Instance().basicInfo.userId;
-                    cmLocalTradeOrder.onLinePaymentType = EnumClass.OnLinePaymentTypeEnum.设备扫码.ToString();
-                    cmLocalTradeOrder.tradeOrderType = EnumClass.TradeOrderTypeEnum.会员充值.ToString();
-                    cmLocalTradeOrder.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.处理中.ToString();
+                    cmLocalTradeOrder.onLinePaymentType = EnumClass.OnLinePaymentTypeEnum.OPT_200.ToString();
+                    cmLocalTradeOrder.tradeOrderType = EnumClass.TradeOrderTypeEnum.TOT_002.ToString();
+                    cmLocalTradeOrder.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_001.ToString();
                     cmLocalTradeOrder.money = money;
                     // The trade is recorded locally as 处理中 before the QR dialog opens, then
                     // updated to 交易成功 or 交易失败 from the dialog result. A failed trade-number
@@ -654,7 +654,7 @@ namespace PelroRen.canyin_frontdesk.control
                         // response.
                         cmLocalTradeOrder.mbId = MemberWxScanPay.ReciveGetTradeOrder.mbId;
                         cmLocalTradeOrder.mcId = MemberWxScanPay.ReciveGetTradeOrder.mcId;
-                        cmLocalTradeOrder.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.交易成功.ToString();
+                        cmLocalTradeOrder.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_002.ToString();
                         CmLocalTradeOrder_BLL.Instance().AlterLocalTradeOrder(cmLocalTradeOrder);
                         if (isCardOpen)
                         {
@@ -664,7 +664,7 @@ namespace PelroRen.canyin_frontdesk.control
                             string userMobile = MemberWxScanPay.ReciveGetTradeOrder.userMobile.Length > 0
                                                     ? string.Format("{0}****{1}", MemberWxScanPay.ReciveGetTradeOrder.userMobile.Trim().Substring(0, 3), MemberWxScanPay.ReciveGetTradeOrder.userMobile.Trim().Substring(7, 4))
                                                     : string.Empty;
-                            BasicClass.Instance().Add_Sys_log(((int)EnumClass.LogType.会员).ToString(),
+                            BasicClass.Instance().Add_Sys_log(((int)EnumClass.OperationType.MEMBER).ToString(),
                                                             string.Format("新开卡{0}会员并充值{1}元",
                                                             userMobile, MemberWxScanPay.ReciveGetTradeOrder.realRechargeMoney));
 
@@ -703,7 +703,7 @@ namespace PelroRen.canyin_frontdesk.control
                             string userMobile = MemberWxScanPay.ReciveGetTradeOrder.userMobile.Length > 0
                                                     ? string.Format("{0}****{1}", MemberWxScanPay.ReciveGetTradeOrder.userMobile.Trim().Substring(0, 3), MemberWxScanPay.ReciveGetTradeOrder.userMobile.Trim().Substring(7, 4))
                                                     : string.Empty;
-                            BasicClass.Instance().Add_Sys_log(((int)EnumClass.LogType.会员).ToString(),
+                            BasicClass.Instance().Add_Sys_log(((int)EnumClass.OperationType.MEMBER).ToString(),
                                                             string.Format("为{0}的会员充值金额{1}元",
                                                             userMobile, MemberWxScanPay.ReciveGetTradeOrder.realRechargeMoney));
 
@@ -752,17 +752,17 @@ namespace PelroRen.canyin_frontdesk.control
                     {
                         // On failure the dialog's returnDesc is kept in the local record's notes.
                         cmLocalTradeOrder.notes = MemberWxScanPay.returnDesc ?? "";
-                        cmLocalTradeOrder.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.交易失败.ToString();
+                        cmLocalTradeOrder.tradeOrderStatus = EnumClass.TradeOrderStatusEnum.TOS_003.ToString();
                         CmLocalTradeOrder_BLL.Instance().AlterLocalTradeOrder(cmLocalTradeOrder);
                         if (isCardOpen)
                         {
                             Log.BugInfo(string.Format("<{0}>开卡并充值结果--交易号:{1},状态:{2}",
-                                memberPayway.cmPaymentType.paymentName, MemberWxScanPay.tradeNo, MemberWxScanPay.returnDesc));
+                                memberPayway.cmPaymentType.paymentName, MemberWxScanPay.tradeNo, MemberWxScanPay.returnDesc), "");
                         }
                         else
                         {
                             Log.BugInfo(string.Format("<{0}>充值结果--交易号:{1},状态:{2}",
-                                memberPayway.cmPaymentType.paymentName, MemberWxScanPay.tradeNo, MemberWxScanPay.returnDesc));
+                                memberPayway.cmPaymentType.paymentName, MemberWxScanPay.tradeNo, MemberWxScanPay.returnDesc), "");
                         }
                         memberPayway.tbValue.Text = "";
                         memberPayway.isBtnSelected = false;

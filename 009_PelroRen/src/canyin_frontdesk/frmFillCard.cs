@@ -1,0 +1,176 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using MyCommon;
+using MyControl;
+using MyModel;
+using Newtonsoft.Json;
+
+namespace PelroRen.canyin_frontdesk
+{
+    /// <summary>
+    /// 会员补卡/换卡
+    /// </summary>
+    public class frmFillCard : MyFrmBox
+    {
+        private IContainer components = null;
+        private Label label1;
+        private Label lbMobile;
+        private Label label2;
+        private Label lbCardNo;
+        private Label label3;
+        private TextBox tbNewCardNo;
+        private MyButton btnSave;
+        private MyButton btnCancel;
+        private string mcId = "";
+        private string cardNo = "";
+        private string mobile = "";
+        private string mbId = "";
+        /// <summary>
+        /// 补卡后的会员卡ID
+        /// </summary>
+        public string newMcId = "";
+        /// <summary>
+        /// 补卡后的卡号（刷卡时可能带磁道数据“卡号=...”）
+        /// </summary>
+        public string newCardNo = "";
+
+        public frmFillCard(string mcId, string cardNo, string mobile, string mbId)
+        {
+            InitializeComponent();
+            this.mcId = mcId ?? "";
+            this.cardNo = cardNo ?? "";
+            this.mobile = mobile ?? "";
+            this.mbId = mbId ?? "";
+            lbMobile.Text = this.mobile;
+            lbCardNo.Text = this.cardNo;
+            SetTitle("补卡");
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            string inputCardNo = tbNewCardNo.Text.Trim();
+            if (string.IsNullOrEmpty(inputCardNo))
+            {
+                BasicClass.Instance().ErrorBox("请刷新卡或输入新卡号！");
+                tbNewCardNo.Focus();
+                return;
+            }
+            string sendData = GetLanvetro8Link.createJsonParams(new
+            {
+                restId = BasicClass.Instance().basicInfo.restId,
+                chainId = BasicClass.Instance().basicInfo.chainId,
+                deviceNo = BasicClass.Instance().basicInfo.deviceNo,
+                userId = BasicClass.Instance().basicInfo.userId,
+                userName = BasicClass.Instance().basicInfo.name,
+                mbId = mbId,
+                mcId = mcId,
+                mobile = mobile,
+                cardNo = cardNo,
+                newCardNo = inputCardNo.Split('=')[0]
+            });
+            string resultStr = "";
+            string url = BasicClass.Instance().memberApiUrl + Lanvetro8Config.memberChangeCard;
+            if (!SendDataToCloud.SendPostDataToCloud(url, sendData, ref resultStr, true, 30))
+            {
+                Log.BugInfo("会员补卡失败\r\n", resultStr ?? "");
+                BasicClass.Instance().ErrorBox(resultStr);
+                return;
+            }
+            ApiMember_ReciveGetTradeNo result = JsonConvert.DeserializeObject<ApiMember_ReciveGetTradeNo>(resultStr);
+            if (result.resultCode != "200")
+            {
+                BasicClass.Instance().ErrorBox(result.resultDesc ?? "");
+                return;
+            }
+            // 服务没有返回新卡ID时，卡ID不变
+            newMcId = string.IsNullOrEmpty(result.mcId) ? mcId : result.mcId;
+            newCardNo = inputCardNo;
+            BasicClass.Instance().Add_Sys_log(((int)EnumClass.OperationType.MEMBER).ToString(), string.Format("为{0}会员补卡", mobile));
+            BasicClass.Instance().SuccessBox("补卡成功！");
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.label1 = new Label();
+            this.lbMobile = new Label();
+            this.label2 = new Label();
+            this.lbCardNo = new Label();
+            this.label3 = new Label();
+            this.tbNewCardNo = new TextBox();
+            this.btnSave = new MyButton();
+            this.btnCancel = new MyButton();
+            this.SuspendLayout();
+            Label[] labels = { label1, label2, label3 };
+            string[] texts = { "手机号：", "原卡号：", "新卡号：" };
+            Control[] inputs = { lbMobile, lbCardNo, tbNewCardNo };
+            string[] names = { "lbMobile", "lbCardNo", "tbNewCardNo" };
+            for (int i = 0; i < labels.Length; i++)
+            {
+                labels[i].Font = new Font("微软雅黑", 16F, FontStyle.Regular, GraphicsUnit.Pixel);
+                labels[i].Location = new Point(20, 68 + i * 50);
+                labels[i].Name = "label" + (i + 1);
+                labels[i].Size = new Size(110, 30);
+                labels[i].Text = texts[i];
+                labels[i].TextAlign = ContentAlignment.MiddleRight;
+                inputs[i].Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Point);
+                inputs[i].Location = new Point(135, 65 + i * 50);
+                inputs[i].Name = names[i];
+                inputs[i].Size = new Size(230, 34);
+                this.Controls.Add(labels[i]);
+                this.Controls.Add(inputs[i]);
+            }
+            this.tbNewCardNo.MaxLength = 100;
+            // 
+            // btnSave
+            // 
+            this.btnSave.BackColor = ColorTranslator.FromHtml("#2ecc5e");
+            this.btnSave.FlatStyle = FlatStyle.Flat;
+            this.btnSave.FlatAppearance.BorderSize = 0;
+            this.btnSave.Font = new Font("微软雅黑", 16F, FontStyle.Regular, GraphicsUnit.Pixel);
+            this.btnSave.ForeColor = Color.White;
+            this.btnSave.Location = new Point(215, 225);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new Size(140, 44);
+            this.btnSave.Text = "确定";
+            this.btnSave.Click += new EventHandler(this.btnSave_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.BackColor = ColorTranslator.FromHtml("#fafafa");
+            this.btnCancel.FlatStyle = FlatStyle.Flat;
+            this.btnCancel.Font = new Font("微软雅黑", 16F, FontStyle.Regular, GraphicsUnit.Pixel);
+            this.btnCancel.Location = new Point(55, 225);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(140, 44);
+            this.btnCancel.Text = "取消";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            // 
+            // frmFillCard
+            // 
+            this.ClientSize = new Size(410, 290);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnCancel);
+            this.Name = "frmFillCard";
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
