@@ -386,6 +386,22 @@ namespace MyBLL
             return modelList;
         }
 
-        #endregion  
+        #endregion
+
+        /// <summary>
+        /// 统计未交班账单的优惠和单据数（交班小票用）
+        /// </summary>
+        public DataTable GetShiftStatistics(string startTime, string chainId, string restId, string deviceNo, string isShiftBySettlementTime)
+        {
+            return dal.GetShiftStatistics(startTime, chainId, restId, deviceNo, isShiftBySettlementTime);
+        }
+
+        /// <summary>
+        /// 统计未交班已结账账单的产品销售明细
+        /// </summary>
+        public DataTable GetShiftProductSales(string startTime, string chainId, string restId, string deviceNo, string isShiftBySettlementTime)
+        {
+            return dal.GetShiftProductSales(startTime, chainId, restId, deviceNo, isShiftBySettlementTime);
+        }
     }
 }

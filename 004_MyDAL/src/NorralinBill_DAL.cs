@@ -417,5 +417,72 @@ namespace MyDAL
         }
 
         #endregion
+
+        #region 交班统计
+        /// <summary>
+        /// 统计未交班账单的优惠和单据数（交班小票用），条件与交班过账相同
+        /// </summary>
+        public DataTable GetShiftStatistics(string startTime, string chainId, string restId, string deviceNo, string isShiftBySettlementTime)
+        {
+            string sql = "select ifnull(sum(case when bill_status=1 then voucher_count else 0 end),0) as voucher_count,"
+                + "ifnull(sum(case when bill_status=1 then real_voucher_money else 0 end),0) as real_voucher_money,"
+                + "ifnull(sum(case when bill_status=1 then coupon_count else 0 end),0) as coupon_count,"
+                + "ifnull(sum(case when bill_status=1 then real_coupon_money else 0 end),0) as real_coupon_money,"
+                + "ifnull(sum(case when bill_status=1 then real_credits_count else 0 end),0) as real_credits_count,"
+                + "ifnull(sum(case when bill_status=1 then real_credits_money else 0 end),0) as real_credits_money,"
+                + "ifnull(sum(case when bill_status=1 and is_free_bill='1' then 1 else 0 end),0) as bill_free_count,"
+                + "ifnull(sum(case when bill_status=1 and is_free_bill='1' then payable_cost else 0 end),0) as bill_free_payable_cost,"
+                + "ifnull(sum(case when bill_status=1 and manual_discount<>0 then 1 else 0 end),0) as manual_discount_count,"
+                + "ifnull(sum(case when bill_status=1 then manual_discount else 0 end),0) as manual_discount,"
+                + "ifnull(sum(case when bill_status=1 and member_price_discount_money<>0 then 1 else 0 end),0) as member_price_discount_count,"
+                + "ifnull(sum(case when bill_status=1 then member_price_discount_money else 0 end),0) as member_price_discount_money,"
+                + "ifnull(sum(case when bill_status=1 and member_discount_money<>0 then 1 else 0 end),0) as member_discount_count,"
+                + "ifnull(sum(case when bill_status=1 then member_discount_money else 0 end),0) as member_discount_money,"
+                + "ifnull(sum(case when bill_status=1 and single_discount_moeny<>0 then 1 else 0 end),0) as single_discount_count,"
+                + "ifnull(sum(case when bill_status=1 then single_discount_moeny else 0 end),0) as single_discount_moeny,"
+                + "ifnull(sum(case when bill_status=1 and return_type=1 then 1 else 0 end),0) as normal_count,"
+                + "ifnull(sum(case when bill_status=3 then 1 else 0 end),0) as return_bill_count,"
+                + "ifnull(sum(case when bill_status=1 and return_type=3 then 1 else 0 end),0) as return_dish_count,"
+                + "ifnull(sum(case when bill_status=1 and return_type=4 then 1 else 0 end),0) as change_dish_count,"
+                + "ifnull(sum(case when bill_status=2 and bill_type=2 then 1 else 0 end),0) as no_check_delivery_count,"
+                + "ifnull(sum(case when bill_status=4 and bill_type=2 then 1 else 0 end),0) as cancel_delivery_count"
+                + " from norralin_bill where is_shift='0' and delete_flag=0 and chain_id=@chainId and rest_id=@restId and device_no=@deviceNo";
+            if (isShiftBySettlementTime != "1")
+            {
+                sql += " and update_time>=@startTime";
+            }
+            MySqlParameter[] parameters = {
+                new MySqlParameter("@chainId", chainId),
+                new MySqlParameter("@restId", restId),
+                new MySqlParameter("@deviceNo", deviceNo),
+                new MySqlParameter("@startTime", startTime)
+            };
+            return DbHelperMySQL.Query(sql, parameters).Tables[0];
+        }
+
+        /// <summary>
+        /// 统计未交班已结账账单的产品销售明细（按分类排列，套餐子菜和退品不计）
+        /// </summary>
+        public DataTable GetShiftProductSales(string startTime, string chainId, string restId, string deviceNo, string isShiftBySettlementTime)
+        {
+            string sql = "select ifnull(c.category_name,'') as category_name,d.dish_name,sum(d.unit_num) as product_num,sum(d.current_total_cost) as current_total_cost"
+                + " from norralin_bill_dishes d inner join norralin_bill b on d.bill_id=b.bill_id"
+                + " left join cm_dish_category c on d.category_id=c.category_id and c.rest_id=b.rest_id"
+                + " where b.is_shift='0' and b.bill_status=1 and b.delete_flag=0 and d.delete_flag=0 and d.dish_satus<>1 and d.dish_set_div<>3"
+                + " and b.chain_id=@chainId and b.rest_id=@restId and b.device_no=@deviceNo";
+            if (isShiftBySettlementTime != "1")
+            {
+                sql += " and b.update_time>=@startTime";
+            }
+            sql += " group by c.category_name,d.dish_id,d.dish_name order by c.category_name,d.dish_name";
+            MySqlParameter[] parameters = {
+                new MySqlParameter("@chainId", chainId),
+                new MySqlParameter("@restId", restId),
+                new MySqlParameter("@deviceNo", deviceNo),
+                new MySqlParameter("@startTime", startTime)
+            };
+            return DbHelperMySQL.Query(sql, parameters).Tables[0];
+        }
+        #endregion
     }
 }

@@ -152,7 +152,7 @@ public class PrintCommand
         fStrFmt.Alignment = alignment;
         fStrFmt.LineAlignment = StringAlignment.Near;
         // Trailing spaces are measured so padded column text keeps its width under centre or right
-        // alignment. NoClip：Mono 打印时行矩形的裁剪区域偏移，会把整行文字裁掉
+        // alignment. NoClip：Mono 打印时文字与裁剪区域所用单位不同，不加会把整行文字裁掉
         fStrFmt.FormatFlags = StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoClip;
         for (int i = 0; i < rowCount; ++i)
         {

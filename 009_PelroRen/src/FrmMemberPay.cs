@@ -368,9 +368,9 @@ namespace PelroRen
             timer1.Stop();
             this.lbInfo.Text = "已支付成功";
             // This runs on the worker thread, so the pause keeps "已支付成功" visible for one second
-            // before DialogResult closes the dialog.
+            // before DialogResult, set on the UI thread, closes the dialog.
             Thread.Sleep(1000);
-            base.DialogResult = DialogResult.OK;
+            this.BeginInvoke(new Action(() => base.DialogResult = DialogResult.OK));
         }
         #endregion
 

@@ -483,7 +483,7 @@ namespace PelroRen
                     // The pause leaves the success message on screen before setting DialogResult
                     // closes the dialog.
                     Thread.Sleep(1500);
-                    DialogResult = System.Windows.Forms.DialogResult.OK;
+                    this.BeginInvoke(new Action(() => DialogResult = System.Windows.Forms.DialogResult.OK));
                     return;
                 }
                 else

@@ -478,6 +478,12 @@ namespace PelroRen
                 }
                 else
                 {
+                    // 账单没有保存，撤销已完成的会员卡交易（重新结账时会员卡会再扣一次）
+                    if (!string.IsNullOrEmpty(norralinBill.memberTradeNo))
+                    {
+                        new Thread(new ParameterizedThreadStart(CancelBill)).Start(norralinBill.memberTradeNo + '\u0003' + (memberPayMoney + ccPayMoney).ToString("0.##"));
+                        norralinBill.memberTradeNo = "";
+                    }
                     BasicClass.myBasicClass.MsgBox("结账失败!");
                 }
             }
@@ -745,12 +751,7 @@ namespace PelroRen
             BasicClass.myBasicClass.SendCustomerDisplayData(realCostValue);
             /*实时显示应收剩余或者找零金额-END*/
             //判断应收是否为负数
-            if (lbPayableCostValue.Text.StartsWith("-"))
-            {
-                // The flag is only ever set here, never cleared, so once a bill goes negative it
-                // stays treated as negative.
-                isNegativePayableCost = true;
-            }
+            isNegativePayableCost = lbPayableCostValue.Text.StartsWith("-");
 
             //实收金额大于应收金额并且应收金额不是负数
             if (cashPay > Convert.ToDecimal(lbPayableCostValue.Text) && !lbPayableCostValue.Text.StartsWith("-"))
@@ -832,8 +833,8 @@ namespace PelroRen
                 }
                 allIndex++;
             }
-            //记录多种会员卡支付种类，用于组合使用
-            if (hsCard.Count > 1)
+            //记录会员卡支付种类，多种时用于组合使用
+            if (hsCard.Count > 0)
             {
                 mytmppaytype = new CmPaymentType();
                 blendPayName = "";

@@ -407,7 +407,7 @@ namespace PelroRen
                                         // joined by the \x0003 character, because a
                                         // ParameterizedThreadStart takes a single object.
                                         // CancelBill splits the string on the same character.
-                                        string tradeNoAndMoney = getTradeNo.tradeNo + '\x0003' + payMoney;
+                                        string tradeNoAndMoney = frmWxScanPay.tradeNo + '\x0003' + payMoney;
                                         threadCancelWx.Start(tradeNoAndMoney);
                                     }
 
@@ -450,7 +450,7 @@ namespace PelroRen
                         if (!string.IsNullOrEmpty(frmWxScanPay.authCode))
                         {
                             Thread threadCancelWx = new Thread(new ParameterizedThreadStart(CancelBill));
-                            string tradeNoAndMoney = getTradeNo.tradeNo + '\x0003' + payMoney;
+                            string tradeNoAndMoney = frmWxScanPay.tradeNo + '\x0003' + payMoney;
                             threadCancelWx.Start(tradeNoAndMoney);
                         }
 

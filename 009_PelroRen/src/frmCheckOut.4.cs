@@ -271,9 +271,7 @@ namespace PelroRen
                     btnCancel_Click(null, null);
                     break;
                 case Keys.F1:
-                    Control obj = (Control)sender;
-                    obj.Name = "btnCheckOut";
-                    btnCheckOut_Click(obj, null);
+                    btnCheckOut_Click(btnCheckOut, null);
                     break;
             }
         }

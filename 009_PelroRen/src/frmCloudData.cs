@@ -87,7 +87,9 @@ namespace PelroRen
                 this.rtbProcessInfo.Visible = true;
                 th1 = new Thread(new ParameterizedThreadStart(WriteDataToDataBase));
                 th1.IsBackground = true;
-                th1.Start(downDataUrl);
+                // Started once the dialog is shown: a fast import would otherwise set DialogResult
+                // before ShowDialog, which then waits forever.
+                this.Shown += delegate { th1.Start(downDataUrl); };
             }
             else
             {
@@ -98,7 +100,7 @@ namespace PelroRen
                 this.progressBar1.Value = 0;
                 th1 = new Thread(new ThreadStart(DownDataFromCloud));
                 th1.IsBackground = true;
-                th1.Start();
+                this.Shown += delegate { th1.Start(); };
             }
         }
 
@@ -321,7 +323,8 @@ namespace PelroRen
 
                 new FrmAlterDataError(resInfo).ShowDialog();
             }
-            DialogResult = DialogResult.OK;
+            // Set on the dialog's own thread, so its modal loop sees the result (it runs off this worker thread).
+            this.Invoke(new MethodInvoker(delegate { DialogResult = DialogResult.OK; }));
         }
 
         #endregion

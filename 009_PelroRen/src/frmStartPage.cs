@@ -772,7 +772,8 @@ namespace PelroRen
             {
                 BasicClass.Instance().myFrmOnLineBill = new GarbeFen.FrmOnLineBill(BasicClass.Instance().onLineBillUrl);
             }
-            this.DialogResult = DialogResult.OK;
+            // Set on the form's own thread, so its modal loop sees the result (this runs on the start-up worker).
+            this.Invoke(new MethodInvoker(delegate { this.DialogResult = DialogResult.OK; }));
         }
 
         /// <summary>

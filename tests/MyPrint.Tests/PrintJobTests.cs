@@ -32,11 +32,14 @@ namespace MyPrint.Tests
             }
         }
 
+        // marks this run's tickets (other runs may print to the same PDF queue)
+        static readonly string Run = DateTime.Now.ToString("HHmmssfff");
+
         static BasicInfo Shop() => new BasicInfo { restName = "测试门店", deviceNo = "01", name = "张三", isAllDisplayTel = "1" };
 
         static NorralinBill Bill(int billType) => new NorralinBill
         {
-            dataFrom = "1", billType = billType, billStatus = 1, billNo = "B0001", number = "8",
+            dataFrom = "1", billType = billType, billStatus = 1, billNo = "B0001", number = Run,
             name = "张三", payTime = "2026-12-13 12:30:00", remarkNameArray = "",
         };
 
@@ -100,8 +103,8 @@ namespace MyPrint.Tests
 
             Assert.True(PrintCheckOut.Instance().PrintFrontDeskTicket(Shop(), new List<NorralinPrinterSetting> { cashier }, bill, dishes, pays, new NorralinBillDelivery(), false, false, ref error), error);
 
-            string page = Assert.Single(PdfPrinter.NewPages(before, 1));
-            foreach (string text in new[] { "测试门店", "[堂食]结账单", "牌号：8", "单号：B0001", "宫保鸡丁", "米饭", "现金：70", "找零：9", "谢谢惠顾", "顾客留存" })
+            string page = PdfPrinter.Text(Assert.Single(PdfPrinter.NewPages(before, 1, Run)));
+            foreach (string text in new[] { "测试门店", "[堂食]结账单", "牌号：" + Run, "单号：B0001", "宫保鸡丁", "米饭", "现金：70", "找零：9", "谢谢惠顾", "顾客留存" })
             {
                 Assert.Contains(text, page);
             }
@@ -188,10 +191,10 @@ namespace MyPrint.Tests
             string[] before = PdfPrinter.Existing();
             string error = "";
 
-            Assert.True(PrintTestTicket.Instance().PrintFrontDeskTicket(PdfPrinter.Setting("前台打印机", 1), ref error), error);
+            Assert.True(PrintTestTicket.Instance().PrintFrontDeskTicket(PdfPrinter.Setting("前台打印机" + Run, 1), ref error), error);
 
-            string page = Assert.Single(PdfPrinter.NewPages(before, 1));
-            foreach (string text in new[] { "打印机测试", "前台打印机", "测试打印成功！", "收银打印" })
+            string page = PdfPrinter.Text(Assert.Single(PdfPrinter.NewPages(before, 1, Run)));
+            foreach (string text in new[] { "打印机测试", "前台打印机" + Run, "测试打印成功！", "收银打印" })
             {
                 Assert.Contains(text, page);
             }
@@ -210,15 +213,17 @@ namespace MyPrint.Tests
 
             Assert.True(PrintKichen.Instance().PrintKichenTicket(Shop(), Line(label), Bill(0), dishes, new NorralinBillDelivery(), "", "", ref error), error);
 
-            List<string> pages = PdfPrinter.NewPages(before, 2);
+            List<string> pages = PdfPrinter.NewPages(before, 2, Run);
             Assert.Equal(2, pages.Count);
             for (int i = 0; i < 2; i++)
             {
-                // each label is drawn once (one PrintPage handler per document)
-                Assert.Single(Regex.Matches(pages[i], "珍珠奶茶").Cast<Match>());
-                Assert.Contains((i + 1) + "/2", pages[i]);
-                Assert.DoesNotContain("蛋糕", pages[i]);
+                string text = PdfPrinter.Text(pages[i]);
+                Assert.Contains("珍珠奶茶", text);
+                Assert.Contains((i + 1) + "/2", text);
+                Assert.DoesNotContain("蛋糕", text);
             }
+            // the second label of the same document is drawn once, like the first
+            Assert.Equal(PdfPrinter.TextShows(pages[0]), PdfPrinter.TextShows(pages[1]));
         }
     }
 }

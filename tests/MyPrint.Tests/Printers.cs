@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -58,7 +59,7 @@ namespace MyPrint.Tests
                 Thread.Sleep(100);
             }
             Thread.Sleep(1500);
-            lock (jobs) { for (int i = 0; i < jobs.Count; i++) File.WriteAllBytes("/tmp/mp/job" + Port + "_" + i + ".bin", jobs[i]); return jobs.Select(EscPos.Lines).ToList(); }
+            lock (jobs) return jobs.Select(EscPos.Lines).ToList();
         }
 
         public void Dispose() => listener.Stop();
@@ -90,26 +91,61 @@ namespace MyPrint.Tests
 
         public static string[] Existing() => Directory.Exists(Dir) ? Directory.GetFiles(Dir, "*.pdf") : new string[0];
 
-        /// <summary>Waits for count new PDFs and returns their text in job order.</summary>
-        public static List<string> NewPages(string[] before, int count)
+        /// <summary>
+        /// Waits for count new PDFs holding marker (other test runs may print to the same queue)
+        /// and returns them in job order.
+        /// </summary>
+        public static List<string> NewPages(string[] before, int count, string marker)
         {
+            Dictionary<string, string> pages = new Dictionary<string, string>();
             Stopwatch sw = Stopwatch.StartNew();
-            string[] added = new string[0];
-            while (sw.Elapsed.TotalSeconds < 60)
+            Stopwatch quiet = Stopwatch.StartNew();
+            while (sw.Elapsed.TotalSeconds < 90)
             {
-                added = Existing().Except(before).ToArray();
-                if (added.Length >= count) break;
+                foreach (string f in Existing().Except(before).Except(pages.Keys).ToArray())
+                {
+                    Thread.Sleep(500);
+                    pages[f] = Text(f);
+                    quiet.Restart();
+                }
+                // enough pages and nothing new for 3 s
+                if (pages.Values.Count(t => t.Contains(marker)) >= count && quiet.Elapsed.TotalSeconds > 3) break;
                 Thread.Sleep(200);
             }
-            Thread.Sleep(3000);
-            added = Existing().Except(before).OrderBy(f => int.Parse(Regex.Match(Path.GetFileName(f), @"job_(\d+)").Groups[1].Value)).ToArray();
-            return added.Select(f =>
+            return pages.Where(p => p.Value.Contains(marker))
+                .OrderBy(p => int.Parse(Regex.Match(Path.GetFileName(p.Key), @"job_(\d+)").Groups[1].Value))
+                .Select(p => p.Key).ToList();
+        }
+
+        public static string Text(string pdf)
+        {
+            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        /// <summary>Number of text-showing operators (Tj, TJ) in the PDF's content streams.</summary>
+        public static int TextShows(string pdf)
+        {
+            byte[] data = File.ReadAllBytes(pdf);
+            string raw = Encoding.GetEncoding("ISO-8859-1").GetString(data);
+            int count = 0;
+            foreach (Match m in Regex.Matches(raw, @"stream\r?\n"))
             {
-                Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 });
-                string text = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return text;
-            }).ToList();
+                int start = m.Index + m.Length;
+                int end = raw.IndexOf("endstream", start);
+                try
+                {
+                    using (DeflateStream z = new DeflateStream(new MemoryStream(data, start + 2, end - start - 2), CompressionMode.Decompress))
+                    using (StreamReader r = new StreamReader(z, Encoding.GetEncoding("ISO-8859-1")))
+                    {
+                        count += Regex.Matches(r.ReadToEnd(), @"T[jJ]\b").Count;
+                    }
+                }
+                catch (Exception) { }
+            }
+            return count;
         }
     }
 }

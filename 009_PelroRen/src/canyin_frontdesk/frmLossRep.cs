@@ -142,6 +142,7 @@ namespace PelroRen.canyin_frontdesk
                     {
                         BasicClass.Instance().Add_Sys_log(((int)EnumClass.OperationType.MEMBER).ToString(), string.Format("将{0}会员进行解挂", mcMobile));
                     }
+                    CardStatus = (picInvoice.Visible) ? 3.ToString() : 2.ToString();
                     BasicClass.Instance().SuccessBox("操作成功！");
                     // Setting DialogResult closes the modal dialog and tells the caller that the
                     // card status changed.

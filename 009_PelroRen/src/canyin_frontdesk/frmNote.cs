@@ -46,6 +46,7 @@ namespace PelroRen.canyin_frontdesk
             btnGroupPage.Text = "";
             btnGroupPage.MouseDownImage = MyResources.ImageResources.Group_PageRight;
             btnGroupPage.MouseUpImage = MyResources.ImageResources.Group_PageRight;
+            btnGroupPage.Click += new EventHandler(btnGroupPage_Click);
 
 
             foreach (CmDishRemark cdr in BasicClass.Instance().cmDishRemarkList)
@@ -76,10 +77,11 @@ namespace PelroRen.canyin_frontdesk
             this.cmDishRemarkClassList = BasicClass.Instance().cmDishRemarkClassList;
             this.sumRecord = cmDishRemarkClassList.Count;
 
-            // Page count is the ceiling of classes / 6; for example, 7 classes give 2 pages, and 0
-            // classes give 0 pages.
-            this.sumPage = sumRecord / 6;
-            if (sumRecord % 6 > 0) { this.sumPage = this.sumPage + 1; }
+            // Page count is the ceiling of classes / 3 (three tabs fit the strip); for example, 7
+            // classes give 3 pages, and 0 classes give 0 pages.
+            this.sumPage = sumRecord / 3;
+            if (sumRecord % 3 > 0) { this.sumPage = this.sumPage + 1; }
+            btnGroupPage.Visible = this.sumPage > 1;
 
             this.currentPage = 1;
             DisplayDishGroup();
@@ -129,7 +131,7 @@ namespace PelroRen.canyin_frontdesk
 
                     // A slot past the last class stays as a blank button with no click handler. j
                     // still advances, so the later slots keep their fixed 119 px positions.
-                    if ((currentPage - 1) * 6 + i > this.sumRecord)
+                    if ((currentPage - 1) * 3 + i > this.sumRecord)
                     {
                         j++;
                         continue;
@@ -140,10 +142,10 @@ namespace PelroRen.canyin_frontdesk
                         btn.ForeColor = System.Drawing.ColorTranslator.FromHtml("#000000");
                         btn.Font = new System.Drawing.Font("微软雅黑", 15, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
 
-                        // A class index is (currentPage - 1) * 6 + i - 1; for example, page 2,
-                        // slot 1 shows class 6.
-                        btn.Text = this.cmDishRemarkClassList[(currentPage - 1) * 6 + i - 1].className;
-                        btn.Tag = this.cmDishRemarkClassList[(currentPage - 1) * 6 + i - 1].cdrcId;
+                        // A class index is (currentPage - 1) * 3 + i - 1; for example, page 2,
+                        // slot 1 shows class 3.
+                        btn.Text = this.cmDishRemarkClassList[(currentPage - 1) * 3 + i - 1].className;
+                        btn.Tag = this.cmDishRemarkClassList[(currentPage - 1) * 3 + i - 1].cdrcId;
                         btn.Name = i.ToString();
 
 

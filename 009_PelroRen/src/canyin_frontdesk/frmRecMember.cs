@@ -90,6 +90,7 @@ namespace PelroRen.canyin_frontdesk
             getTradeNoModel.chainId = BasicClass.Instance().basicInfo.chainId;
             getTradeNoModel.deviceNo = BasicClass.Instance().basicInfo.deviceNo;
             getTradeNoModel.mbId = this.MbId;
+            getTradeNoModel.mobile = this.mobile;
         }
         /// <summary>
         /// 会员卡充值实体

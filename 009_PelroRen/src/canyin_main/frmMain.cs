@@ -27,6 +27,7 @@ namespace PelroRen.canyin_main
         private MyButton btnPaid;
         private MyButton btnStatistics;
         private MyButton btnDaySales;
+        private MyButton btnSalesDetail;
         private MyButton btnClose;
         /// <summary>
         /// 当前选中的菜单按钮
@@ -38,13 +39,6 @@ namespace PelroRen.canyin_main
             InitializeComponent();
             this.Location = new Point(locationX, locationY);
             this.Size = BasicClass.Instance().myFrmDish.Size;
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            // 默认打开交班记录
-            btnReliefInfo_Click(btnReliefInfo, null);
         }
 
         /// <summary>
@@ -204,6 +198,46 @@ namespace PelroRen.canyin_main
             }
         }
 
+        /// <summary>
+        /// 打印本班（未交班）产品销售明细
+        /// </summary>
+        private void btnSalesDetail_Click(object sender, EventArgs e)
+        {
+            if (!BasicClass.Instance().IsPermissionSucess("Permission_ID_109", this))
+            {
+                return;
+            }
+            string lastShiftTime = MyBLL.NorralinShiftRecord_BLL.Instance().GetLastShiftTime();
+            string isShiftBySettlementTime = BasicClass.Instance().cmRest == null ? "1" : (BasicClass.Instance().cmRest.isShiftBySettlementTime ?? "1");
+            System.Data.DataTable dt = MyBLL.NorralinBill_BLL.Instance().GetShiftProductSales(lastShiftTime, BasicClass.Instance().basicInfo.chainId, BasicClass.Instance().basicInfo.restId,
+                BasicClass.Instance().basicInfo.deviceNo, isShiftBySettlementTime);
+            MyModel.ProductSalesDetailRecord record = new MyModel.ProductSalesDetailRecord();
+            record.productSalesDetailList = new System.Collections.Generic.List<MyModel.ProductSalesDetail>();
+            decimal totalNum = 0;
+            foreach (System.Data.DataRow row in dt.Rows)
+            {
+                MyModel.ProductSalesDetail detail = new MyModel.ProductSalesDetail();
+                detail.categoryName = row["category_name"] + "";
+                detail.productName = row["dish_name"] + "";
+                detail.productNum = Convert.ToDecimal(row["product_num"]).ToString("0.##");
+                detail.currentTotalCost = Convert.ToDecimal(row["current_total_cost"]).ToString("0.##");
+                record.productSalesDetailList.Add(detail);
+                totalNum += Convert.ToDecimal(row["product_num"]);
+            }
+            record.totalNum = totalNum.ToString("0.##");
+            record.shiftName = BasicClass.Instance().basicInfo.name;
+            record.shiftTime = lastShiftTime + "~" + BasicClass.Instance().GetCurrentDateTime();
+            string errorInfo = "";
+            if (MyPrint.PrintProductSalesDetail.Instance().PrintTicket(BasicClass.Instance().basicInfo, BasicClass.Instance().frontDeskPrintList, record, ref errorInfo))
+            {
+                BasicClass.Instance().SuccessBox("打印成功！");
+            }
+            else
+            {
+                BasicClass.Instance().ErrorBox(string.IsNullOrEmpty(errorInfo) ? "打印失败！" : errorInfo);
+            }
+        }
+
         private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -234,14 +268,15 @@ namespace PelroRen.canyin_main
             this.btnPaid = new MyButton();
             this.btnStatistics = new MyButton();
             this.btnDaySales = new MyButton();
+            this.btnSalesDetail = new MyButton();
             this.btnClose = new MyButton();
             this.pnlMenu.SuspendLayout();
             this.SuspendLayout();
-            MyButton[] buttons = { btnShift, btnReliefInfo, btnPrinter, btnProductionLine, btnPrintTemplate, btnScales, btnCustomerDisplay, btnCallNo, btnUpgrade, btnPaid, btnStatistics, btnDaySales, btnClose };
-            string[] names = { "btnShift", "btnReliefInfo", "btnPrinter", "btnProductionLine", "btnPrintTemplate", "btnScales", "btnCustomerDisplay", "btnCallNo", "btnUpgrade", "btnPaid", "btnStatistics", "btnDaySales", "btnClose" };
-            string[] texts = { "交班", "交班记录", "前台打印机", "生产线", "打印模板", "电子秤", "客显", "叫号设置", "升级记录", "实收情况", "销售统计", "今日销量", "返回" };
+            MyButton[] buttons = { btnShift, btnReliefInfo, btnPrinter, btnProductionLine, btnPrintTemplate, btnScales, btnCustomerDisplay, btnCallNo, btnUpgrade, btnPaid, btnStatistics, btnDaySales, btnSalesDetail, btnClose };
+            string[] names = { "btnShift", "btnReliefInfo", "btnPrinter", "btnProductionLine", "btnPrintTemplate", "btnScales", "btnCustomerDisplay", "btnCallNo", "btnUpgrade", "btnPaid", "btnStatistics", "btnDaySales", "btnSalesDetail", "btnClose" };
+            string[] texts = { "交班", "交班记录", "前台打印机", "生产线", "打印模板", "电子秤", "客显", "叫号设置", "升级记录", "实收情况", "销售统计", "今日销量", "销售明细", "返回" };
             EventHandler[] handlers = { btnShift_Click, btnReliefInfo_Click, btnPrinter_Click, btnProductionLine_Click, btnPrintTemplate_Click, btnScales_Click, btnCustomerDisplay_Click,
-                btnCallNo_Click, btnUpgrade_Click, btnPaid_Click, btnStatistics_Click, btnDaySales_Click, btnClose_Click };
+                btnCallNo_Click, btnUpgrade_Click, btnPaid_Click, btnStatistics_Click, btnDaySales_Click, btnSalesDetail_Click, btnClose_Click };
             for (int i = 0; i < buttons.Length; i++)
             {
                 buttons[i].BackColor = ColorTranslator.FromHtml("#464545");
@@ -252,7 +287,7 @@ namespace PelroRen.canyin_main
                 buttons[i].ForeColor = Color.White;
                 buttons[i].Margin = new Padding(0, 0, 1, 0);
                 buttons[i].Name = names[i];
-                buttons[i].Size = new Size(77, 65);
+                buttons[i].Size = new Size(72, 65);
                 buttons[i].Text = texts[i];
                 buttons[i].UseVisualStyleBackColor = false;
                 buttons[i].Click += handlers[i];

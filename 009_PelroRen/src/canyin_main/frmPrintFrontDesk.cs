@@ -259,6 +259,9 @@ namespace PelroRen.canyin_main
             catch (Exception ex)
             {
                 Log.BugInfo("填充前台收银打印机信息失败", ex.ToString(), "");
+                // 没有读全的设置不能保存，否则未读出的项会被默认值覆盖
+                this.btnSaves.Enabled = false;
+                BasicClass.Instance().ErrorBox("打印机设置读取失败，不能修改！");
             }
         }
         #endregion
@@ -344,7 +347,7 @@ namespace PelroRen.canyin_main
             //打印机名称是否重復判斷
             if (MyBLL.NorralinPrinterSetting_BLL.Instance().ExistsSysteName(printerName, printId, BasicClass.Instance().basicInfo.chainId, BasicClass.Instance().basicInfo.restId, BasicClass.Instance().basicInfo.deviceNo))
             {
-                BasicClass.Instance().SuccessBox("已经有该打印机名称");
+                BasicClass.Instance().ErrorBox("已经有该打印机名称");
                 return false;
             }
             return true;

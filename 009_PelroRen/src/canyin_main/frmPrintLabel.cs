@@ -996,7 +996,7 @@ namespace PelroRen.canyin_main
             // own stored name. A new setting passes an empty id.
             if (NorralinPrinterSetting_BLL.Instance().ExistsSysteName(printerName, printId, BasicClass.Instance().basicInfo.chainId, BasicClass.Instance().basicInfo.restId, BasicClass.Instance().basicInfo.deviceNo))
             {
-                BasicClass.Instance().SuccessBox("已经有该打印机名称");
+                BasicClass.Instance().ErrorBox("已经有该打印机名称");
                 return false;
             }
             return true;

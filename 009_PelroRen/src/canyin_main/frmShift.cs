@@ -129,8 +129,7 @@ namespace PelroRen.canyin_main
             shiftRecord.updateTime = now;
             shiftRecord.deleteFlag = 0;
             shiftRecord.isRestBussiness = false;
-            shiftRecord.preferentialStatistics = new PreferentialStatistics();
-            shiftRecord.billStatisticsEntity = new BillStatistics();
+            GetShiftStatistics(shiftRecord);
             IncomeSummaryRecord incomeSummary = new IncomeSummaryRecord();
             incomeSummary.shiftDetail = new List<IncomeSummaryDetail>();
             List<NorralinShiftIncomeDetail> incomeDetailList = new List<NorralinShiftIncomeDetail>();
@@ -182,6 +181,46 @@ namespace PelroRen.canyin_main
                 BasicClass.Instance().SuccessBox("交班成功!");
             }
             myFrmMain.displayFormOnPanel(new frmShift(myFrmMain));
+        }
+
+        /// <summary>
+        /// 本班账单的优惠统计和单据统计
+        /// </summary>
+        private void GetShiftStatistics(NorralinShiftRecord shiftRecord)
+        {
+            PreferentialStatistics preferential = new PreferentialStatistics();
+            BillStatistics billStatistics = new BillStatistics();
+            DataTable dt = NorralinBill_BLL.Instance().GetShiftStatistics(lastShiftTime, shiftRecord.chainId, shiftRecord.restId, shiftRecord.deviceNo, GetIsShiftBySettlementTime());
+            if (dt.Rows.Count > 0)
+            {
+                DataRow row = dt.Rows[0];
+                preferential.voucherCount = Convert.ToInt32(row["voucher_count"]);
+                preferential.realVoucherMoney = Convert.ToDecimal(row["real_voucher_money"]);
+                preferential.realCouponCount = Convert.ToInt32(row["coupon_count"]);
+                preferential.realCouponMoney = Convert.ToDecimal(row["real_coupon_money"]);
+                preferential.realCreditsCount = Convert.ToInt32(row["real_credits_count"]);
+                preferential.realCreditsMoney = Convert.ToDecimal(row["real_credits_money"]);
+                preferential.billFreeCount = Convert.ToInt32(row["bill_free_count"]);
+                preferential.billFreePayableCost = Convert.ToDecimal(row["bill_free_payable_cost"]);
+                preferential.manualDiscountCount = Convert.ToInt32(row["manual_discount_count"]);
+                preferential.manualDiscount = Convert.ToDecimal(row["manual_discount"]);
+                preferential.memberPriceDiscountCount = Convert.ToInt32(row["member_price_discount_count"]);
+                preferential.memberPriceDiscountMoney = Convert.ToDecimal(row["member_price_discount_money"]);
+                preferential.memberDiscountCount = Convert.ToInt32(row["member_discount_count"]);
+                preferential.memberDiscountMoney = Convert.ToDecimal(row["member_discount_money"]);
+                preferential.singleDiscountCount = Convert.ToInt32(row["single_discount_count"]);
+                preferential.singleDiscountMoeny = Convert.ToDecimal(row["single_discount_moeny"]);
+                preferential.totalPreferentialMoney = preferential.realVoucherMoney + preferential.realCouponMoney + preferential.realCreditsMoney + preferential.billFreePayableCost
+                    + preferential.manualDiscount + preferential.memberPriceDiscountMoney + preferential.memberDiscountMoney + preferential.singleDiscountMoeny;
+                billStatistics.normalCount = Convert.ToInt32(row["normal_count"]);
+                billStatistics.returnBillCount = Convert.ToInt32(row["return_bill_count"]);
+                billStatistics.returnDishCount = Convert.ToInt32(row["return_dish_count"]);
+                billStatistics.changeDishCount = Convert.ToInt32(row["change_dish_count"]);
+                billStatistics.noCheckDeliveryCount = Convert.ToInt32(row["no_check_delivery_count"]);
+                billStatistics.cancelDeliveryCount = Convert.ToInt32(row["cancel_delivery_count"]);
+            }
+            shiftRecord.preferentialStatistics = preferential;
+            shiftRecord.billStatisticsEntity = billStatistics;
         }
 
         protected override void Dispose(bool disposing)

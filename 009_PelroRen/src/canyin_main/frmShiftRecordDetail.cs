@@ -285,7 +285,7 @@ namespace PelroRen.canyin_main
 				dataGridViewRow3.Cells[2].Value = this.norralinShiftRecord.preferentialStatistics.realCreditsMoney.ToString("0.##");
 				this.dgvShift4.Rows.Add();
 				DataGridViewRow dataGridViewRow4 = this.dgvShift4.Rows[3];
-				dataGridViewRow4.Cells[0].Value = "整单折扣";
+				dataGridViewRow4.Cells[0].Value = "单品折扣";
 				dataGridViewRow4.Cells[1].Value = this.norralinShiftRecord.preferentialStatistics.singleDiscountCount.ToString() + "单";
 				dataGridViewRow4.Cells[2].Value = this.norralinShiftRecord.preferentialStatistics.singleDiscountMoeny.ToString("0.##");
 				this.dgvShift4.Rows.Add();
@@ -351,8 +351,11 @@ namespace PelroRen.canyin_main
 		{
 			string str = "";
 			// Prints using the shop info and front-desk printer list held by the BasicClass
-			// singleton. The third argument is the record this form is showing.
-			PrintShiftTicket.Instance().PrintTicket(BasicClass.Instance().basicInfo, BasicClass.Instance().frontDeskPrintList, this.norralinShiftRecord, ref str);	
+			// singleton, with the shift's own person as the user name. The third argument is the
+			// record this form is showing.
+			BasicInfo shiftBasicInfo = (BasicInfo)CloneObject.Clone(BasicClass.Instance().basicInfo);
+			shiftBasicInfo.name = this.norralinShiftRecord.name;
+			PrintShiftTicket.Instance().PrintTicket(shiftBasicInfo, BasicClass.Instance().frontDeskPrintList, this.norralinShiftRecord, ref str);	
         }
 
 		private void btnCancle_Click(object sender, EventArgs e)

@@ -91,7 +91,7 @@ namespace PelroRen.canyin_frontdesk.control
                 tbMobile.Focus();
                 return false;
             }
-            if (cbCardClass.SelectedItem == null)
+            if (cbCardClass.Items.Count > 0 && cbCardClass.SelectedItem == null)
             {
                 BasicClass.Instance().ErrorBox("请选择会员卡类型！");
                 return false;
@@ -140,7 +140,7 @@ namespace PelroRen.canyin_frontdesk.control
             // 刷卡得到的磁道数据取第一个“=”之前的卡号
             giveCardModel.cardNo = tbCardNo.Text.Trim().Split('=')[0];
             giveCardModel.pwd = tbPwd.Text.Trim();
-            giveCardModel.mcclassId = ((CardClassItem)cbCardClass.SelectedItem).mcclassId;
+            giveCardModel.mcclassId = cbCardClass.SelectedItem == null ? "" : ((CardClassItem)cbCardClass.SelectedItem).mcclassId;
             List<ApiMember_Paymet> memberPayment = new List<ApiMember_Paymet>();
             foreach (MemberPayway Control in recPayInfo.panelPayMethod.Controls)
             {

@@ -191,7 +191,7 @@ namespace PelroRen.canyin_frontdesk.control
             this.dgvBill.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.dgvBill.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvBill.BackgroundColor = Color.White;
-            this.dgvBill.Columns.Add(NewColumn("bill_id", "", 0));
+            this.dgvBill.Columns.Add(NewColumn("bill_id", "", 10));
             this.dgvBill.Columns.Add(NewColumn("bill_no", "单号", 100));
             this.dgvBill.Columns.Add(NewColumn("number", "牌号/电话", 120));
             this.dgvBill.Columns.Add(NewColumn("money", "金额", 100));

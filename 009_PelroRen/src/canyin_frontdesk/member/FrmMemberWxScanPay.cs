@@ -329,7 +329,7 @@ namespace PelroRen.canyin_frontdesk.member
                 lbInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml("#ff8423");
                 lbInfo.Text = "顾客已支付成功";
                 Thread.Sleep(1500);
-                DialogResult = System.Windows.Forms.DialogResult.OK;
+                this.BeginInvoke(new Action(() => DialogResult = System.Windows.Forms.DialogResult.OK));
             }
             else
             {

@@ -1,0 +1,15 @@
+#!/bin/bash
+# Starts the program as a user would: builds, lays out run/ (DESIGN.md "Run"), starts the cloud stand-in on
+# 127.0.0.1:18080 and ValteFen under Mono (in Xvfb when there is no display). The program itself starts the
+# database server run/mysql/bin/mysqld.exe (MariaDB, the stand-in for the bundled MySQL).
+cd "$(dirname "$0")"
+export LANG=zh_CN.UTF-8 MONO_IOMAP=all
+dotnet build PelroRen.sln -nologo -v q -clp:ErrorsOnly || exit 1
+scripts/layout.sh run || exit 1
+pgrep -f CloudServer.exe >/dev/null || (mono stubs/CloudServer/bin/Debug/CloudServer.exe >run/cloud.log 2>&1 &)
+cd run/ValteFen
+export MYSQL_HOME=$PWD/../mysql
+if [ -z "$DISPLAY" ]; then
+  exec xvfb-run -a -s "-screen 0 1280x800x24" mono ValteFen.exe "$@"
+fi
+exec mono ValteFen.exe "$@"
