@@ -8,9 +8,15 @@ D=$(mktemp -d /tmp/pelroren-test.XXXX); P=${TEST_DB_PORT:-3317}
 scripts/mariadb.sh start "$D" "$P" || { cat "$D"/*.log; exit 1; }
 export TEST_DB_CONN="Server=127.0.0.1;Port=$P;Database=light_store;Uid=root;Pwd=;CharSet=utf8mb4;SslMode=None"
 [ -x scripts/cups.sh ] && scripts/cups.sh
+# the cloud stand-in, for the jobs that talk to the chain's cloud
+CP=${TEST_CLOUD_PORT:-18090}
+mono stubs/CloudServer/bin/Debug/CloudServer.exe --port "$CP" >"$D/cloud.log" 2>&1 &
+CLOUD_PID=$!
+export TEST_CLOUD_URL="http://127.0.0.1:$CP/"
 xvfb-run -a dotnet test PelroRen.sln --no-build -nologo 2>&1 | tee "$D/test.log"
 rc=${PIPESTATUS[0]}
 scripts/mariadb.sh stop "$D"
+kill $CLOUD_PID 2>/dev/null
 sed -n -E 's/.*Failed: +([0-9]+), Passed: +([0-9]+), Skipped: +([0-9]+).*/\2 \1 \3/p' "$D/test.log" |
   awk '{p+=$1; f+=$2; s+=$3} END {printf "%d passed, %d failed, %d skipped\n", p, f, s}'
 exit $rc

@@ -404,10 +404,10 @@ CREATE TABLE IF NOT EXISTS norralin_bill_cancel (
 
 CREATE TABLE IF NOT EXISTS cm_local_trade_order (          -- member recharge / scan-pay orders
   lto_id VARCHAR(64) NOT NULL,                            -- attr isPrimaryKey
-  trade_no VARCHAR(64), online_payment_type VARCHAR(4), trade_order_type VARCHAR(4),
+  trade_no VARCHAR(64), online_payment_type VARCHAR(16), trade_order_type VARCHAR(16),
   mb_id VARCHAR(64), mc_id VARCHAR(64), mobile VARCHAR(32), bill_id VARCHAR(64),
   money DECIMAL(12,2),
-  trade_order_status VARCHAR(4), notes VARCHAR(500),
+  trade_order_status VARCHAR(16), notes VARCHAR(500),
   cc_no VARCHAR(64), cc_id VARCHAR(64),                   -- attr Varchar although model props are decimal (slip)
   cc_money DECIMAL(12,2),                                 -- attr:Varchar (decimal in model)
   chain_id VARCHAR(64), rest_id VARCHAR(64), device_no VARCHAR(16),

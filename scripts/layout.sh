@@ -27,7 +27,7 @@ version=10.11-MySQL
 CNF
 if [ ! -d "$M/data/mysql" ]; then
   mariadb-install-db --no-defaults --user=root --datadir="$M/data" --skip-test-db --auth-root-authentication-method=normal >"$M/install.log" 2>&1
-  MYSQL_HOME=$M "$M/bin/mysqld.exe" >"$M/first-start.log" 2>&1 &
+  MYSQL_HOME=$M "$M/bin/mysqld.exe" --skip-networking >"$M/first-start.log" 2>&1 &
   for i in $(seq 1 60); do mariadb-admin --no-defaults --socket="$M/mysqld.sock" -uroot ping >/dev/null 2>&1 && break; sleep 0.5; done
   mariadb --no-defaults --socket="$M/mysqld.sock" -uroot -e "CREATE DATABASE light_store DEFAULT CHARACTER SET utf8mb4;"
   mariadb --no-defaults --socket="$M/mysqld.sock" -uroot light_store <"$ROOT/database/light_store.sql"

@@ -209,7 +209,7 @@ namespace PelroRen
                 frm.selDiscountCoupon = null;
             }
 
-            if (reciveMemberInfo.hsSelectGiftDishes != null)
+            if (reciveMemberInfo.hsSelectGiftDishes != null && reciveMemberInfo.selGiftCoupon != null)
             {
                 frm.selGiftCoupon = (Hashtable)CloneObject.Clone(reciveMemberInfo.selGiftCoupon);
                 frm.hsSelectGiftDishes = (Hashtable)CloneObject.Clone(reciveMemberInfo.hsSelectGiftDishes);

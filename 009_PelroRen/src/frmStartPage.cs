@@ -153,6 +153,12 @@ namespace PelroRen
 
         public void SetInfo(string msgInfo)
         {
+            // Called from the start-up worker: the controls are updated on their own thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new SetInfoCallBack(SetInfo), msgInfo);
+                return;
+            }
             lbErrorInfo.Text = msgInfo;
             if (this.progressBar1.Value + 5 > 100)
             {
@@ -766,11 +772,12 @@ namespace PelroRen
             }
 
             SetInfo("13:初始点菜页面......");
-            BasicClass.Instance().myFrmDish = new frmDish();
+            // Created on the main thread, which runs it (Application.Run in Program.Main).
+            this.Invoke(new MethodInvoker(delegate { BasicClass.Instance().myFrmDish = new frmDish(); }));
             BasicClass.Instance().onLineBillUrl = string.Format("{0}bill/login?chainId={1}&restId={2}&deviceNo={3}&userId={4}", BasicClass.Instance().waimaiApiUrl, BasicClass.Instance().basicInfo.chainId, BasicClass.Instance().basicInfo.restId, BasicClass.Instance().basicInfo.deviceNo, BasicClass.Instance().basicInfo.userId);
             if ((BasicClass.Instance().onLineBillSetting.setInformation ?? "") == "1")
             {
-                BasicClass.Instance().myFrmOnLineBill = new GarbeFen.FrmOnLineBill(BasicClass.Instance().onLineBillUrl);
+                this.Invoke(new MethodInvoker(delegate { BasicClass.Instance().myFrmOnLineBill = new GarbeFen.FrmOnLineBill(BasicClass.Instance().onLineBillUrl); }));
             }
             // Set on the form's own thread, so its modal loop sees the result (this runs on the start-up worker).
             this.Invoke(new MethodInvoker(delegate { this.DialogResult = DialogResult.OK; }));

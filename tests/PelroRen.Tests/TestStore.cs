@@ -1,0 +1,114 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using MyBLL;
+using MyDBUtility;
+using MyModel;
+using MySql.Data.MySqlClient;
+using PelroRen;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PelroRen.Tests
+{
+    /// <summary>
+    /// The store the program's jobs run in: the database of test.sh (TEST_DB_CONN) with a bound store
+    /// (chain/rest/device "1", behind the binding gate, as a test seeds it) and the trial data the program ships,
+    /// the cloud URLs at the cloud stand-in (TEST_CLOUD_URL), a cashier with every permission, and BasicClass
+    /// loaded the way the start page loads it after login.
+    /// </summary>
+    public static class TestStore
+    {
+        static bool loaded;
+
+        public static string Cloud
+        {
+            get { return Environment.GetEnvironmentVariable("TEST_CLOUD_URL") ?? "http://127.0.0.1:18090/"; }
+        }
+
+        public static BasicClass Load()
+        {
+            BasicClass basic = BasicClass.Instance();
+            if (loaded) return basic;
+            DbHelperMySQL.connectionString = Environment.GetEnvironmentVariable("TEST_DB_CONN");
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TrialData");
+            foreach (string file in Directory.GetFiles(dir, "*.xml"))
+            {
+                string table = Path.GetFileNameWithoutExtension(file);
+                if (table == "cm_rest") continue;
+                DataSet ds = new DataSet();
+                ds.ReadXml(file);
+                Exec("delete from " + table);
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    string cols = "", vals = "";
+                    MySqlParameter[] ps = new MySqlParameter[row.Table.Columns.Count];
+                    for (int i = 0; i < ps.Length; i++)
+                    {
+                        cols += (i > 0 ? "," : "") + row.Table.Columns[i].ColumnName;
+                        vals += (i > 0 ? "," : "") + "@p" + i;
+                        ps[i] = new MySqlParameter("@p" + i, row[i]);
+                    }
+                    Exec("insert into " + table + "(" + cols + ") values(" + vals + ")", ps);
+                }
+            }
+            CmRest rest = new CmRest
+            {
+                chainId = "1", restId = "1", deviceNo = "1", restCode = "S001", restName = "测试门店",
+                macAddress = "02:00:00:00:00:01", isCrossDay = false, settlementTime = "00:00", molingMode = 0,
+                isShiftBySettlementTime = "0", lossConnectionRestLoginWay = "1", calType = "1",
+                loginUserName = "admin", userId = "1", name = "收银员", dataversion = "1", sqlVersion = "5.0.3",
+                createTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+            };
+            Assert.True(new CmRest_BLL().IsAddCmRest(rest));
+
+            basic.isTrialVesrion = false;
+            basic.cloudUrlPrefix = Cloud;
+            basic.memberApiUrl = Cloud;
+            basic.cloudTransactionUrl = Cloud + "transaction";
+            basic.restReportUrl = Cloud + "report/";
+            basic.waimaiApiUrl = Cloud + "waimai/";
+            basic.InitInfo();
+            basic.basicInfo.userId = "1";
+            basic.basicInfo.name = "收银员";
+            basic.basicInfo.loginUserName = "admin";
+            foreach (DictionaryEntry permission in basic.hsCashierPermission)
+            {
+                basic.alAuthorityPermission.Add(permission.Value);
+            }
+            loaded = true;
+            return basic;
+        }
+
+        public static int Exec(string sql, params MySqlParameter[] ps)
+        {
+            using (MySqlConnection conn = new MySqlConnection(DbHelperMySQL.connectionString))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+            {
+                conn.Open();
+                cmd.Parameters.AddRange(ps);
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static DataTable Rows(string sql, params MySqlParameter[] ps)
+        {
+            return DbHelperMySQL.Query(sql, ps).Tables[0];
+        }
+
+        /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
+        public static bool Pump(Func<bool> until, int milliseconds = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return until();
+        }
+    }
+}
