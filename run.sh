@@ -6,10 +6,15 @@ cd "$(dirname "$0")"
 export LANG=zh_CN.UTF-8 MONO_IOMAP=all
 dotnet build PelroRen.sln -nologo -v q -clp:ErrorsOnly || exit 1
 scripts/layout.sh run || exit 1
-pgrep -f CloudServer.exe >/dev/null || (mono stubs/CloudServer/bin/Debug/CloudServer.exe >run/cloud.log 2>&1 &)
+pgrep -fx 'mono stubs/CloudServer/bin/Debug/CloudServer.exe' >/dev/null || (mono stubs/CloudServer/bin/Debug/CloudServer.exe >run/cloud.log 2>&1 &)
 cd run/ValteFen
-export MYSQL_HOME=$PWD/../mysql
+export MYSQL_HOME=$PWD/../mysql FONTCONFIG_FILE=$PWD/../../scripts/fonts.conf
 if [ -z "$DISPLAY" ]; then
-  exec xvfb-run -a -s "-screen 0 1280x800x24" mono ValteFen.exe "$@"
+  xvfb-run -a -s "-screen 0 1280x800x24" mono ValteFen.exe "$@"
+else
+  mono ValteFen.exe "$@"
 fi
-exec mono ValteFen.exe "$@"
+rc=$?
+# the database server the program started stays running after it under Mono: stop it with the program
+mariadb-admin --no-defaults --socket="$MYSQL_HOME/mysqld.sock" -uroot shutdown >/dev/null 2>&1
+exit $rc

@@ -217,8 +217,8 @@ CREATE TABLE IF NOT EXISTS cm_print_styleone (
 CREATE TABLE IF NOT EXISTS norralin_call_no_setting (
   cns_id VARCHAR(64) NOT NULL,
   prefix VARCHAR(8),
-  call_no_begin INT NOT NULL DEFAULT 0,                   -- attr:Varchar; int.Parse (NorralinScaleSetting file :54)
-  call_no_end   INT NOT NULL DEFAULT 0,                   -- attr:Varchar
+  call_no_begin INT DEFAULT 0,                            -- attr:Varchar; NULL is read as 0 (NorralinScaleSetting file :54)
+  call_no_end   INT DEFAULT 0,                            -- attr:Varchar
   set_type VARCHAR(4),                                    -- '1' = serial call number (frmCloudData.cs:536), others: self-pick no., caller-id ...
   set_information VARCHAR(500),
   chain_id VARCHAR(64), rest_id VARCHAR(64), device_no VARCHAR(16),
@@ -257,7 +257,7 @@ CREATE TABLE IF NOT EXISTS norralin_printer_setting (
   type INT,                                               -- 1 front desk, 2 kitchen, 3 label (prop Type)
   name VARCHAR(64), sys_name VARCHAR(255),
   status VARCHAR(2), pt_id VARCHAR(64), is_use_drawer INT,
-  template VARCHAR(4), title VARCHAR(100), footnote VARCHAR(500),
+  template VARCHAR(8), title VARCHAR(100), footnote VARCHAR(500),
   header_image_url VARCHAR(500), foot_image_url VARCHAR(500),
   is_driver CHAR(1), printer_ip VARCHAR(64), baud_rate VARCHAR(8),
   no_drive_port_name VARCHAR(32), no_drive_port_type VARCHAR(2),

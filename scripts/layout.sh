@@ -23,7 +23,7 @@ sql_mode=NO_ENGINE_SUBSTITUTION
 lower_case_table_names=1
 character-set-server=utf8mb4
 collation-server=utf8mb4_general_ci
-version=10.11-MySQL
+version=$(mariadbd --version | grep -oE "[0-9]+\.[0-9]+\.[0-9]+" | head -1)-MySQL
 CNF
 if [ ! -d "$M/data/mysql" ]; then
   mariadb-install-db --no-defaults --user=root --datadir="$M/data" --skip-test-db --auth-root-authentication-method=normal >"$M/install.log" 2>&1

@@ -51,8 +51,15 @@ namespace MyDAL
             {
                 modeitem.cnsId = row["cns_id"] + "";
                 modeitem.prefix = row["prefix"] + "";
-                modeitem.callNoBegin = int.Parse(row["call_no_begin"] + "");
-                modeitem.callNoEnd = int.Parse(row["call_no_end"] + "");
+                // 号段为空（NULL）时按 0，即没有叫号号段
+                if (row["call_no_begin"] + "" != "")
+                {
+                    modeitem.callNoBegin = int.Parse(row["call_no_begin"] + "");
+                }
+                if (row["call_no_end"] + "" != "")
+                {
+                    modeitem.callNoEnd = int.Parse(row["call_no_end"] + "");
+                }
                 modeitem.setType = row["set_type"] + "";
                 modeitem.setInformation = row["set_information"] + "";
 

@@ -106,7 +106,8 @@ namespace PelroRen
 
         private void WriteDataToDataBase(Object filePath)
         {
-            explainData(filePath + "");
+            // The import fills the dialog's controls, so it runs on the dialog's thread.
+            this.Invoke(new MethodInvoker(delegate { explainData(filePath + ""); }));
         }
 
         private void DownDataFromCloud()
@@ -140,6 +141,12 @@ namespace PelroRen
 
         private void downLoadState_TextChanged(object sender, EventArgs e)
         {
+            // Raised on the download thread; the dialog's controls are used on their own thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(downLoadState_TextChanged), sender, e);
+                return;
+            }
             TextBox t1 = (TextBox)sender;
             string state = t1.Text.Trim();
             // "1" and "10" both start unpacking. "0" shows the failure message and shuts the

@@ -151,6 +151,16 @@ namespace PelroRen
             this.ResumeLayout(false);
         }
 
+        /// <summary>
+        /// 在启动页面的界面线程上创建并模态显示窗口（启动流程在后台线程中运行）
+        /// </summary>
+        private DialogResult ShowDialogOnUI(Func<Form> createForm)
+        {
+            DialogResult result = DialogResult.None;
+            this.Invoke(new MethodInvoker(delegate { result = createForm().ShowDialog(this); }));
+            return result;
+        }
+
         public void SetInfo(string msgInfo)
         {
             // Called from the start-up worker: the controls are updated on their own thread.
@@ -256,8 +266,8 @@ namespace PelroRen
             {
                 if (cmRest.lossConnectionRestLoginWay == ((int)EnumClass.LossConnectionRestLoginWay.HISTORY_LOGIN_ACCOUNT).ToString())
                 {
-                    FrmLogin frmLogin = new FrmLogin(true, cmRest.restName);
-                    if (frmLogin.ShowDialog(this) != DialogResult.OK)
+                    FrmLogin frmLogin = null;
+                    if (ShowDialogOnUI(() => frmLogin = new FrmLogin(true, cmRest.restName)) != DialogResult.OK)
                     {
                         Program.CloseProgam();
                         return;
@@ -265,11 +275,11 @@ namespace PelroRen
                 }
                 else
                 {
-                    frmOffNet myfrmOffNet = new frmOffNet(cmRest.restName);
-                    if (myfrmOffNet.ShowDialog(this) == DialogResult.OK)
+                    frmOffNet myfrmOffNet = null;
+                    if (ShowDialogOnUI(() => myfrmOffNet = new frmOffNet(cmRest.restName)) == DialogResult.OK)
                     {
-                        frmMaintainAccount myfrmMaintainAccount = new frmMaintainAccount(cmRest);
-                        if (myfrmMaintainAccount.ShowDialog(this) != DialogResult.OK)
+                        frmMaintainAccount myfrmMaintainAccount = null;
+                        if (ShowDialogOnUI(() => myfrmMaintainAccount = new frmMaintainAccount(cmRest)) != DialogResult.OK)
                         {
                             Program.CloseProgam();
                             return;
@@ -363,8 +373,8 @@ namespace PelroRen
 
             if (string.IsNullOrEmpty(chainId) || BasicClass.Instance().isTrialVesrion)
             {
-                frmBindRest myfrmBindRest = new frmBindRest(macAddress, cmRest, "");
-                if (myfrmBindRest.ShowDialog(this) == DialogResult.OK)
+                frmBindRest myfrmBindRest = null;
+                if (ShowDialogOnUI(() => myfrmBindRest = new frmBindRest(macAddress, cmRest, "")) == DialogResult.OK)
                 {
                     if (!BasicClass.Instance().isTrialVesrion)
                     {
@@ -416,8 +426,8 @@ namespace PelroRen
                                 Program.CloseProgam();
                                 return;
                             }
-                            frmCloudData myfrmCloudData = new frmCloudData(cmRest, ZipFilePath,0,"0");
-                            myfrmCloudData.ShowDialog(this);
+                            frmCloudData myfrmCloudData = null;
+                            ShowDialogOnUI(() => myfrmCloudData = new frmCloudData(cmRest, ZipFilePath,0,"0"));
 
                         }
                         BasicClass.Instance().Add_Sys_log(Convert.ToString(1), "试用账号登录成功！");
@@ -554,8 +564,8 @@ namespace PelroRen
             {
                 if (cmRest.lossConnectionRestLoginWay == ((int)EnumClass.LossConnectionRestLoginWay.HISTORY_LOGIN_ACCOUNT).ToString())
                 {
-                    FrmLogin frmLogin = new FrmLogin(true, cmRest.restName);
-                    if (frmLogin.ShowDialog(this) != DialogResult.OK)
+                    FrmLogin frmLogin = null;
+                    if (ShowDialogOnUI(() => frmLogin = new FrmLogin(true, cmRest.restName)) != DialogResult.OK)
                     {
                         Program.CloseProgam();
                         return;
@@ -563,11 +573,11 @@ namespace PelroRen
                 }
                 else
                 {
-                    frmOffNet myfrmOffNet = new frmOffNet(cmRest.restName);
-                    if (myfrmOffNet.ShowDialog(this) == DialogResult.OK)
+                    frmOffNet myfrmOffNet = null;
+                    if (ShowDialogOnUI(() => myfrmOffNet = new frmOffNet(cmRest.restName)) == DialogResult.OK)
                     {
-                        frmMaintainAccount myfrmMaintainAccount = new frmMaintainAccount(cmRest);
-                        if (myfrmMaintainAccount.ShowDialog(this) != DialogResult.OK)
+                        frmMaintainAccount myfrmMaintainAccount = null;
+                        if (ShowDialogOnUI(() => myfrmMaintainAccount = new frmMaintainAccount(cmRest)) != DialogResult.OK)
                         {
                             Program.CloseProgam();
                             return;
@@ -633,7 +643,7 @@ namespace PelroRen
                                             string updateLocalDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                             if (myfrmUpLoadData.isHasUpLoadData(updateLocalDate))
                                             {
-                                                if (myfrmUpLoadData.ShowDialog(this) == DialogResult.OK)
+                                                if (ShowDialogOnUI(() => myfrmUpLoadData) == DialogResult.OK)
                                                 {
                                                     isUpDateSettlementData = true;
                                                 }
@@ -681,7 +691,7 @@ namespace PelroRen
                         string updateLocalDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         if (myfrmUpLoadData.isHasUpLoadData(updateLocalDate))
                         {
-                            myfrmUpLoadData.ShowDialog(this);
+                            ShowDialogOnUI(() => myfrmUpLoadData);
                         }
                         BasicClass.Instance().manualTransferStatus = 1;
                     }
@@ -690,8 +700,8 @@ namespace PelroRen
                 if (apiJson.dataStatus == "200")
                 {
                     SetInfo("9:下载最新营销活动数据......");
-                    frmCloudData myfrmCloudData = new frmCloudData(cmRest, apiJson.dataUrl, apiJson.length, apiJson.dataVersion);
-                    myfrmCloudData.ShowDialog(this);
+                    frmCloudData myfrmCloudData = null;
+                    ShowDialogOnUI(() => myfrmCloudData = new frmCloudData(cmRest, apiJson.dataUrl, apiJson.length, apiJson.dataVersion));
                     SetInfo("10:初始基础数据......");
                     BasicClass.Instance().InitInfo();
                 }
@@ -714,8 +724,8 @@ namespace PelroRen
                     return;
                 }
 
-                FrmLogin frmUserLogin = new FrmLogin(false, BasicClass.Instance().basicInfo.restName);
-                if (frmUserLogin.ShowDialog(this) != DialogResult.OK)
+                FrmLogin frmUserLogin = null;
+                if (ShowDialogOnUI(() => frmUserLogin = new FrmLogin(false, BasicClass.Instance().basicInfo.restName)) != DialogResult.OK)
                 {
                     Program.CloseProgam();
                     return;
@@ -726,8 +736,8 @@ namespace PelroRen
             {
                 if ((apiJson.resultCode ?? "") == "450")
                 {
-                    FrmClosedShop myFrmClosedShop = new FrmClosedShop(cmRest.restName);
-                    myFrmClosedShop.ShowDialog(this);
+                    FrmClosedShop myFrmClosedShop = null;
+                    ShowDialogOnUI(() => myFrmClosedShop = new FrmClosedShop(cmRest.restName));
                     Program.CloseProgam();
                     return;
                 }
@@ -735,8 +745,8 @@ namespace PelroRen
                 {
                     Log.BugInfo("检查绑定(" + chainId + "," + restId + "," + deviceNo + "," + macAddress + ")时失败！\r\n", "错误码:" + apiJson.resultCode + "  " + apiJson.resultDesc,"");
                     SetInfo("11:验证未通过重新验证......");
-                    frmBindRest myfrmBindRest = new frmBindRest(macAddress, cmRest, apiJson.resultDesc);
-                    if (myfrmBindRest.ShowDialog(this) == DialogResult.OK)
+                    frmBindRest myfrmBindRest = null;
+                    if (ShowDialogOnUI(() => myfrmBindRest = new frmBindRest(macAddress, cmRest, apiJson.resultDesc)) == DialogResult.OK)
                     {
                         cmRest = myfrmBindRest.cmRest;
                         BasicClass.Instance().cmRest = cmRest;
@@ -763,8 +773,8 @@ namespace PelroRen
             BasicClass.Instance().GetSettlement(ref lastSettlementDate, ref currentSettlementDate, ref nextSettlementDate);
             if (NorralinSpareCash_BLL.Instance().IsOpenOnline(currentSettlementDate, nextSettlementDate))
             {
-                canyin_frontdesk.frmOnLine myfrmOnLine = new canyin_frontdesk.frmOnLine();
-                if (myfrmOnLine.ShowDialog(this) != DialogResult.OK)
+                canyin_frontdesk.frmOnLine myfrmOnLine = null;
+                if (ShowDialogOnUI(() => myfrmOnLine = new canyin_frontdesk.frmOnLine()) != DialogResult.OK)
                 {
                     Program.CloseProgam();
                     return;

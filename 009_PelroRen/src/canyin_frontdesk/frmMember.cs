@@ -219,6 +219,7 @@ namespace PelroRen.canyin_frontdesk
                 // A cached member is handed back to the list, which then refills its display from
                 // it.
                 memberList1.reciveGetMemberInfo = reciveMemberInfo;
+                memberList1.tbCardNo.Text = reciveMemberInfo.mobile;
                 memberList1.FillMemberInfo();
             }
         }
@@ -271,6 +272,7 @@ namespace PelroRen.canyin_frontdesk
             DialogResult dr = frmFillCard1.ShowDialog();
             if (dr == DialogResult.OK)
             {
+                memberList1.tbCardNo.Text = memberList1.strTel;
                 memberList1.btnFind_Eat_Click(null, null);
             }
         }
@@ -301,6 +303,7 @@ namespace PelroRen.canyin_frontdesk
             DialogResult dr = frmUpdateTel1.ShowDialog();
             if (dr == DialogResult.OK)
             {
+                memberList1.tbCardNo.Text = frmUpdateTel1.codeMobile;
                 memberList1.btnFind_Eat_Click(null, null);
             }
         }

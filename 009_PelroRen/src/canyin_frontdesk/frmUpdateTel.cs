@@ -31,9 +31,9 @@ namespace PelroRen.canyin_frontdesk
         /// </summary>
         private string mobileCode = "";
         /// <summary>
-        /// 取得验证码的手机号
+        /// 取得验证码的手机号（修改成功后即新手机号）
         /// </summary>
-        private string codeMobile = "";
+        public string codeMobile = "";
 
         public frmUpdateTel(string mbId, string mobile)
         {

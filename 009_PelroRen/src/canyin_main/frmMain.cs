@@ -226,7 +226,7 @@ namespace PelroRen.canyin_main
             }
             record.totalNum = totalNum.ToString("0.##");
             record.shiftName = BasicClass.Instance().basicInfo.name;
-            record.shiftTime = lastShiftTime + "~" + BasicClass.Instance().GetCurrentDateTime();
+            record.shiftTime = BasicClass.Instance().GetCurrentDateTime();
             string errorInfo = "";
             if (MyPrint.PrintProductSalesDetail.Instance().PrintTicket(BasicClass.Instance().basicInfo, BasicClass.Instance().frontDeskPrintList, record, ref errorInfo))
             {

@@ -63,6 +63,7 @@ namespace PelroRen.canyin_main
                     // 实点金额默认等于应收，收银员按实际清点修改
                     shiftTotal.stocktakingMoney = money;
                     shiftTotal.FillData();
+                    shiftTotal.tbStocktakingMoney.ReadOnly = false;
                     shiftTotal.tbStocktakingMoney.TextChanged += new EventHandler(tbStocktakingMoney_TextChanged);
                     shiftTotal.Margin = new Padding(0, 0, 0, 6);
                     flpShiftTotal.Controls.Add(shiftTotal);
@@ -82,6 +83,7 @@ namespace PelroRen.canyin_main
             decimal stocktakingMoney = 0;
             decimal.TryParse(shiftTotal.tbStocktakingMoney.Text, out stocktakingMoney);
             shiftTotal.stocktakingMoney = stocktakingMoney;
+            shiftTotal.Controls["lbOverflowMoney"].Text = (stocktakingMoney - shiftTotal.payMoney).ToString("0.##");
             ComputeTotal();
         }
 

@@ -285,9 +285,9 @@ namespace PelroRen.canyin_main
 				dataGridViewRow3.Cells[2].Value = this.norralinShiftRecord.preferentialStatistics.realCreditsMoney.ToString("0.##");
 				this.dgvShift4.Rows.Add();
 				DataGridViewRow dataGridViewRow4 = this.dgvShift4.Rows[3];
-				dataGridViewRow4.Cells[0].Value = "单品折扣";
-				dataGridViewRow4.Cells[1].Value = this.norralinShiftRecord.preferentialStatistics.singleDiscountCount.ToString() + "单";
-				dataGridViewRow4.Cells[2].Value = this.norralinShiftRecord.preferentialStatistics.singleDiscountMoeny.ToString("0.##");
+				dataGridViewRow4.Cells[0].Value = "整单折扣";
+				dataGridViewRow4.Cells[1].Value = this.norralinShiftRecord.preferentialStatistics.memberDiscountCount.ToString() + "单";
+				dataGridViewRow4.Cells[2].Value = this.norralinShiftRecord.preferentialStatistics.memberDiscountMoney.ToString("0.##");
 				this.dgvShift4.Rows.Add();
 				DataGridViewRow dataGridViewRow5 = this.dgvShift4.Rows[4];
 				dataGridViewRow5.Cells[0].Value = "免单";

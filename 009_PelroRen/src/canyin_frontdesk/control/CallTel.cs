@@ -22,6 +22,7 @@ namespace PelroRen.canyin_frontdesk.control
         public TextBox tbxTelNumber;
         private MyButton btnGoOrder;
         private MyButton btnClose;
+        private MyButton btnCallLog;
         private Label lbName;
         private Label lbAddress;
         private IContainer components = null;
@@ -90,6 +91,15 @@ namespace PelroRen.canyin_frontdesk.control
             BasicClass.Instance().myFrmDish.GoToOrder(norralinCallLog);
         }
 
+        /// <summary>
+        /// 今日来电记录
+        /// </summary>
+        private void btnCallLog_Click(object sender, EventArgs e)
+        {
+            frmDish myFrmDish = BasicClass.Instance().myFrmDish;
+            new FrmCallLog(myFrmDish.Location.X + 310, myFrmDish.Location.Y).ShowDialog(myFrmDish);
+        }
+
         private void btnClose_Click(object sender, EventArgs e)
         {
             BasicClass.Instance().myFrmDish.CloseTheCallTel(this.Name);
@@ -110,7 +120,8 @@ namespace PelroRen.canyin_frontdesk.control
             this.btnGoOrder = PelroRen.UiStyle.Button("btnGoOrder", "去下单", PelroRen.UiStyle.Green, 186, 0, 64, 30);
             this.btnClose = PelroRen.UiStyle.Button("btnClose", "关闭", PelroRen.UiStyle.Gray, 252, 0, 52, 30);
             this.lbName = PelroRen.UiStyle.Label("lbName", "", 0, 34, 304, 24, 16F, PelroRen.UiStyle.Gray);
-            this.lbAddress = PelroRen.UiStyle.Label("lbAddress", "", 0, 58, 304, 42, 14F, PelroRen.UiStyle.Gray);
+            this.lbAddress = PelroRen.UiStyle.Label("lbAddress", "", 0, 58, 224, 42, 14F, PelroRen.UiStyle.Gray);
+            this.btnCallLog = PelroRen.UiStyle.Button("btnCallLog", "今日来电", PelroRen.UiStyle.Gray, 226, 66, 78, 30);
             this.SuspendLayout();
             this.tbxTelNumber.Font = new Font("微软雅黑", 16F, FontStyle.Regular, GraphicsUnit.Pixel);
             this.tbxTelNumber.Location = new Point(0, 2);
@@ -121,6 +132,8 @@ namespace PelroRen.canyin_frontdesk.control
             this.btnGoOrder.Click += new EventHandler(this.btnGoOrder_Click);
             this.btnClose.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel);
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
+            this.btnCallLog.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel);
+            this.btnCallLog.Click += new EventHandler(this.btnCallLog_Click);
             this.lbAddress.TextAlign = ContentAlignment.TopLeft;
             this.BackColor = Color.White;
             this.Controls.Add(this.tbxTelNumber);
@@ -128,6 +141,7 @@ namespace PelroRen.canyin_frontdesk.control
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.lbName);
             this.Controls.Add(this.lbAddress);
+            this.Controls.Add(this.btnCallLog);
             this.Name = "CallTel";
             this.Size = new Size(304, 100);
             this.ResumeLayout(false);

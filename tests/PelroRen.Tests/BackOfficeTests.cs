@@ -1,0 +1,762 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using MyBLL;
+using MyControl;
+using MyModel;
+using MySql.Data.MySqlClient;
+using PelroRen.canyin_main;
+using Xunit;
+using static PelroRen.Tests.BackOffice;
+
+namespace PelroRen.Tests
+{
+    /// <summary>The back office as the ordering screen opens it, and ways to drive its pages and dialogs.</summary>
+    static class BackOffice
+    {
+        public static readonly string Run = DateTime.Now.ToString("HHmmssfff");
+
+        static BackOffice()
+        {
+            // the print layouts beside the test assembly (Application.StartupPath is the test host's folder)
+            foreach (FieldInfo field in typeof(MyPrint.Forms).GetFields().Where(f => f.FieldType == typeof(DataTable)))
+            {
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintModel", field.Name.Substring(2) + ".xml");
+                if (!File.Exists(file)) continue;
+                DataSet ds = new DataSet();
+                ds.ReadXml(file);
+                field.SetValue(MyPrint.Forms.Instance(), ds.Tables["print_template"]);
+            }
+        }
+
+        public static frmMain Open()
+        {
+            BasicClass b = TestStore.Load();
+            if (b.myFrmDish == null || b.myFrmDish.IsDisposed) b.myFrmDish = new frmDish();
+            frmMain m = new frmMain(0, 0);
+            m.Show();
+            Application.DoEvents();
+            return m;
+        }
+
+        /// <summary>Clicks a menu button of frmMain and returns the page it shows.</summary>
+        public static T Menu<T>(frmMain m, string button) where T : Form
+        {
+            Call(m, button + "_Click", m.Controls.Find(button, true)[0], EventArgs.Empty);
+            return Page<T>(m);
+        }
+
+        public static T Page<T>(frmMain m) where T : Form
+        {
+            Application.DoEvents();
+            return ((Panel)Get(m, "pnlMain")).Controls.OfType<T>().Single();
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            MethodInfo mi = o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (args.Length == 0 && mi.GetParameters().Length == 2) args = new object[] { null, EventArgs.Empty };
+            object r = mi.Invoke(o, args);
+            Application.DoEvents();
+            return r;
+        }
+
+        public static object Get(object o, string field)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (fi != null) return fi.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, field);
+        }
+
+        public static void Text(object o, string field, string text) { ((Control)Get(o, field)).Text = text; }
+
+        public static void Index(object o, string field, int index) { ((ComboBox)Get(o, field)).SelectedIndex = index; }
+
+        /// <summary>When a dialog of type T opens (ShowDialog blocks the caller), runs drive on it.</summary>
+        public static void OnModal<T>(Action<T> drive) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
+                if (f == null) return;
+                timer.Stop();
+                timer.Dispose();
+                drive(f);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next confirm box (FrmIsMsg) with OK.</summary>
+        public static void Confirm() { OnModal<FrmIsMsg>(f => f.DialogResult = DialogResult.OK); }
+
+        /// <summary>Texts of the toasts (ErrorBox / SuccessBox) open now.</summary>
+        public static List<string> Toasts()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f is PelroRen.frmError || f is frmSuccess)
+                .SelectMany(f => All(f)).Select(c => c.Text).Where(t => t != "").ToList();
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control grand in All(child)) yield return grand;
+            }
+        }
+
+        public static void Close(Form m)
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is PelroRen.frmError || f is frmSuccess).ToList()) f.Close();
+            m.Close();
+            Application.DoEvents();
+        }
+
+        public static string TextOf(object o, string field) { return ((Control)Get(o, field)).Text; }
+
+        /// <summary>Clicks a cell of a page's grid: the row whose first cell shows first, or row index.</summary>
+        public static void Cell(object page, string grid, string handler, string column, object row)
+        {
+            DataGridView g = (DataGridView)Get(page, grid);
+            int index = row is int ? (int)row : g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value + "" == row + "").Index;
+            Call(page, handler, null, new DataGridViewCellEventArgs(g.Columns[column].Index, index));
+        }
+
+        public static string Scalar(string sql, params MySqlParameter[] ps)
+        {
+            DataTable dt = TestStore.Rows(sql, ps);
+            return dt.Rows.Count == 0 ? null : dt.Rows[0][0] + "";
+        }
+
+        /// <summary>A paid bill of this device with one payment (cash type 1 unless given).</summary>
+        public static void Bill(string billId, int status, string deviceNo, string cptName, decimal money, string updateTime = null, string paymentType = "1")
+        {
+            string time = updateTime ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            TestStore.Exec("insert into norralin_bill(bill_id,chain_id,rest_id,device_no,bill_no,bill_status,is_shift,real_cost,create_time,update_time,delete_flag) values(@id,'1','1',@dev,@id,@st,'0',@m,@t,@t,0)",
+                P("@id", billId), P("@dev", deviceNo), P("@st", status), P("@m", money), P("@t", time));
+            TestStore.Exec("insert into norralin_bill_payment(dbp_id,bill_id,chain_id,rest_id,device_no,payment_type,cpt_id,cpt_name,money,odd_change,delete_flag) values(@id,@id,'1','1',@dev,@pt,@cpt,@cpt,@m,0,0)",
+                P("@id", billId), P("@dev", deviceNo), P("@pt", paymentType), P("@cpt", cptName), P("@m", money));
+        }
+
+        public static void Clean(string prefix)
+        {
+            TestStore.Exec("delete from norralin_bill_payment where bill_id like @p", P("@p", prefix + "%"));
+            TestStore.Exec("delete from norralin_bill where bill_id like @p", P("@p", prefix + "%"));
+        }
+
+        public static MySqlParameter P(string name, object value) { return new MySqlParameter(name, value); }
+    }
+
+    /// <summary>A port printer on 127.0.0.1 set as this device's front-desk printer; keeps the bytes of each job.</summary>
+    sealed class BackOfficePrinter : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly List<byte[]> jobs = new List<byte[]>();
+        readonly string id = "bo-prn-" + Run;
+        static readonly System.Text.RegularExpressions.Regex Commands = new System.Text.RegularExpressions.Regex(@"\x1B\$[\s\S]{2}|\x1DV[\s\S]{2}|(\x1C!|\x1B[!aEMd ]|\x1D[B!])[\s\S]|\x1B[@S]|\x18");
+
+        public BackOfficePrinter()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient c = listener.AcceptTcpClient())
+                        {
+                            MemoryStream ms = new MemoryStream();
+                            c.GetStream().CopyTo(ms);
+                            lock (jobs) jobs.Add(ms.ToArray());
+                        }
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            TestStore.Exec("insert into norralin_printer_setting(printer_id,type,name,status,template,is_driver,printer_ip,no_drive_port_type,is_use_drawer,is_print_rest,is_print_customer,chain_id,rest_id,device_no,delete_flag) "
+                + "values(@id,1,@id,'1','0','0',@ip,'2',0,'1','1','1','1','1',0)", P("@id", id), P("@ip", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port));
+            BasicClass.Instance().GetFrontDeskPrintInfo();
+        }
+
+        /// <summary>Text of the jobs printed so far (GB18030, control bytes dropped), waiting for count jobs.</summary>
+        public List<string> Tickets(int count)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.Elapsed.TotalSeconds < 30)
+            {
+                lock (jobs) if (jobs.Count >= count) break;
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Thread.Sleep(500);
+            lock (jobs) return jobs.Select(j => Commands.Replace(Encoding.GetEncoding("GB18030").GetString(j), "")).ToList();
+        }
+
+        public void Dispose()
+        {
+            TestStore.Exec("delete from norralin_printer_setting where printer_id=@id", P("@id", id));
+            BasicClass.Instance().GetFrontDeskPrintInfo();
+            listener.Stop();
+        }
+    }
+
+    public class BackOfficePrinterTests
+    {
+        [Fact]
+        public void FrontDeskPrinter_AddedFromPrinterList_WritesRowReloadsCache_DuplicateNameRefused()
+        {
+            string name = "前台" + Run;
+            frmMain m = Open();
+            try
+            {
+                frmPrinterList list = Menu<frmPrinterList>(m, "btnPrinter");
+                DialogResult second = DialogResult.None;
+                List<string> toasts = null;
+                for (int i = 0; i < 2; i++)
+                {
+                    OnModal<frmPrintFrontDesk>(f =>
+                    {
+                        Index(f, "CbIsDiver", 1);
+                        Index(f, "cbNoDrivePortType", 1);
+                        Text(f, "tbPrinterIp", "127.0.0.1");
+                        Text(f, "tbPrinterName", name);
+                        Call(f, "btnSaves_Click");
+                        if (f.DialogResult != DialogResult.OK)
+                        {
+                            second = f.DialogResult;
+                            toasts = Toasts();
+                            f.Close();
+                        }
+                    });
+                    Call(list, "btnAdd_Click");
+                }
+                DataTable rows = TestStore.Rows("select type,is_driver,no_drive_port_type,printer_ip,status from norralin_printer_setting where name=@n and delete_flag=0", P("@n", name));
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(new object[] { 1, "0", "2", "127.0.0.1", "1" }, rows.Rows[0].ItemArray.Select(v => v is int ? v : v + "").ToArray());
+                Assert.Contains(BasicClass.Instance().frontDeskPrintList, p => p.Name == name);
+                DataGridView grid = (DataGridView)Get(list, "dgvPrinter");
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value + "" == name);
+                // the same name again: the dialog stays open and says so as an error
+                Assert.NotEqual(DialogResult.OK, second);
+                Assert.Contains("已经有该打印机名称", toasts);
+
+                Confirm();
+                Cell(list, "dgvPrinter", "dgvPrinter_CellContentClick", "delete", name);
+                Assert.Equal("0", Scalar("select count(*) from norralin_printer_setting where name=@n and delete_flag=0", P("@n", name)));
+                Assert.DoesNotContain(BasicClass.Instance().frontDeskPrintList, p => p.Name == name);
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_printer_setting where name=@n", P("@n", name));
+                BasicClass.Instance().GetFrontDeskPrintInfo();
+                Close(m);
+            }
+        }
+
+        [Fact]
+        public void FrontDeskPrinter_StoredSettingNotReadable_EditCannotSaveDefaultsOverIt()
+        {
+            string id = "bo-76-" + Run;
+            // 76mm paper ("2") is a width the dialog has no item for
+            TestStore.Exec("insert into norralin_printer_setting(printer_id,type,name,status,template,is_driver,sys_name,no_drive_port_type,is_use_drawer,chain_id,rest_id,device_no,delete_flag) values(@id,1,@id,'0','2','1','POS80','1',1,'1','1','1',0)",
+                P("@id", id));
+            frmMain m = Open();
+            try
+            {
+                frmPrinterList list = Menu<frmPrinterList>(m, "btnPrinter");
+                bool canSave = true;
+                List<string> toasts = null;
+                OnModal<frmPrintFrontDesk>(f =>
+                {
+                    canSave = ((Control)Get(f, "btnSaves")).Enabled;
+                    toasts = Toasts();
+                    f.Close();
+                });
+                Cell(list, "dgvPrinter", "dgvPrinter_CellContentClick", "edit", id);
+                Assert.False(canSave);
+                Assert.Contains("打印机设置读取失败，不能修改！", toasts);
+                Assert.Equal("2|0|1", Scalar("select concat(template,'|',status,'|',is_use_drawer) from norralin_printer_setting where printer_id=@id", P("@id", id)));
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_printer_setting where printer_id=@id", P("@id", id));
+                BasicClass.Instance().GetFrontDeskPrintInfo();
+                Close(m);
+            }
+        }
+
+        [Fact]
+        public void ProductionLine_WithLabelPrinter_SavedAndDeletedTogether()
+        {
+            string line = "线" + Run, label = "标签" + Run;
+            frmMain m = Open();
+            try
+            {
+                frmProductionLine page = Menu<frmProductionLine>(m, "btnProductionLine");
+                Text(page, "tbPplName", line);
+                Call(page, "btnAddLine_Click");
+                string pplId = Scalar("select ppl_id from norralin_printing_production_line where ppl_name=@n and ppl_status='1' and delete_flag=0", P("@n", line));
+                Assert.NotNull(pplId);
+                Assert.Contains(BasicClass.Instance().printingProductionLineList, l => l.pplId == pplId);
+
+                OnModal<frmPrintLabel>(f =>
+                {
+                    Text(f, "cbPrinterDriveName", "POS80");
+                    Text(f, "tbPrinterName", label);
+                    Call(f, "btnSave_Click");
+                    if (f.DialogResult != DialogResult.OK) f.Close();
+                });
+                Call(page, "btnAddLabel_Click");
+                DataTable rows = TestStore.Rows("select type,is_driver,sys_name,template,ppl_id,dishe_category from norralin_printer_setting where name=@n and delete_flag=0", P("@n", label));
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal(new object[] { 3, "1", "POS80", "40*30", pplId }, rows.Rows[0].ItemArray.Take(5).Select(v => v is int ? v : v + "").ToArray());
+                Assert.NotEqual("", rows.Rows[0]["dishe_category"] + "");
+                Assert.Contains(BasicClass.Instance().printingProductionLineList.Single(l => l.pplId == pplId).kitchenPrinterList, p => p.Name == label);
+
+                Confirm();
+                Cell(page, "dgvLine", "dgvLine_CellClick", "delete", line);
+                Assert.Equal("1", Scalar("select delete_flag from norralin_printing_production_line where ppl_id=@id", P("@id", pplId)));
+                Assert.Equal("0", Scalar("select count(*) from norralin_printer_setting where ppl_id=@id", P("@id", pplId)));
+                Assert.DoesNotContain(BasicClass.Instance().printingProductionLineList, l => l.pplId == pplId);
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_printer_setting where name=@n", P("@n", label));
+                TestStore.Exec("delete from norralin_printing_production_line where ppl_name=@n", P("@n", line));
+                BasicClass.Instance().GetKichenPrintInfo();
+                Close(m);
+            }
+        }
+
+        [Fact]
+        public void CheckOutTemplate_AddedFromTemplateList_WritesTemplateAndFields()
+        {
+            string name = "模板" + Run;
+            frmMain m = Open();
+            try
+            {
+                frmPrintTemplate list = Menu<frmPrintTemplate>(m, "btnPrintTemplate");
+                Call(list, "btnAdd_Click");
+                frmCheckOutTemplate page = Page<frmCheckOutTemplate>(m);
+                Text(page, "tbPrinterName", name);
+                Call(page, "btnSave_Click");
+
+                string ptId = Scalar("select pt_id from norralin_print_template where template_name=@n and template_type='1' and spec='0' and delete_flag=0", P("@n", name));
+                Assert.NotNull(ptId);
+                DataTable fields = TestStore.Rows("select parameter_name,drive_font_size from norralin_print_template_setting where pt_id=@id order by show_seq", P("@id", ptId));
+                Assert.Equal(new[] { "[number]:20", "[billNo]:9", "[molingModeCost]:9" }, fields.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray());
+                Assert.Contains(BasicClass.Instance().printTemplateList, t => t.ptId == ptId);
+                // back on the list, which opens it again for editing with its fields
+                Cell(Page<frmPrintTemplate>(m), "dgvTemplate", "dgvTemplate_CellContentClick", "edit", name);
+                page = Page<frmCheckOutTemplate>(m);
+                Assert.Equal(name, TextOf(page, "tbPrinterName"));
+                Assert.Equal(3, ((Panel)Get(page, "pnlList")).Controls.Count);
+            }
+            finally
+            {
+                TestStore.Exec("delete s from norralin_print_template_setting s join norralin_print_template t on s.pt_id=t.pt_id where t.template_name=@n", P("@n", name));
+                TestStore.Exec("delete from norralin_print_template where template_name=@n", P("@n", name));
+                BasicClass.Instance().GetPrintTemplate();
+                Close(m);
+            }
+        }
+    }
+
+    public class BackOfficeDeviceTests
+    {
+        [Fact]
+        public void ScaleAndCustomerDisplay_SavedFromTheirPages_ReloadBasicClass()
+        {
+            BasicClass b = TestStore.Load();
+            frmMain m = Open();
+            try
+            {
+                frmScalesSeting scale = Menu<frmScalesSeting>(m, "btnScales");
+                Text(scale, "cmbCom", "/dev/ttyS0");
+                Index(scale, "cmbScaleType", 3);
+                ((RadioButton)Get(scale, "rbstart")).Checked = true;
+                Call(scale, "btnSave_Click");
+                DataTable rows = TestStore.Rows("select port_name,scale_type,status,baud_rate from norralin_scale_setting where scale_type<>'-1' and chain_id='1' and rest_id='1' and device_no='1'");
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal("/dev/ttyS0|4|1|9600", string.Join("|", rows.Rows[0].ItemArray));
+                Assert.Equal("4", b.norralinScaleSetting.scaleType);
+
+                frmCustomerDisplaySeting display = Menu<frmCustomerDisplaySeting>(m, "btnCustomerDisplay");
+                Text(display, "cmbCom", "/dev/ttyUSB7");
+                Text(display, "cbBaudRate", "9600");
+                ((RadioButton)Get(display, "rbstart")).Checked = true;
+                Call(display, "btnSave_Click");
+                Assert.Equal("/dev/ttyUSB7|1", Scalar("select concat(port_name,'|',status) from norralin_scale_setting where scale_type='-1' and device_no='1'"));
+                Assert.Equal("/dev/ttyUSB7", b.norralinCustomerDisplaySetting.portName);
+                Assert.True((bool)Get(b, "isOpenCustomerDisplay"));
+
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_scale_setting where chain_id='1' and rest_id='1' and device_no='1'");
+                b.LoadScaleSetting();
+                b.LoadCustomerDisplaySetting();
+                MyCommon.CustomerDisplay.Instance().CloseComPort();
+                Close(m);
+            }
+        }
+    }
+
+    public class BackOfficeShiftTests
+    {
+        [Fact]
+        public void Handover_TagsBills_WritesRecordAndIncomeDetails_Prints()
+        {
+            string prefix = "bo-shift-" + Run, cpt = "现金" + Run;
+            Bill(prefix + "a", 1, "1", cpt, 60);
+            Bill(prefix + "b", 1, "1", cpt, 40);
+            frmMain m = Open();
+            try
+            {
+                using (BackOfficePrinter printer = new BackOfficePrinter())
+                {
+                    frmShift page = Menu<frmShift>(m, "btnShift");
+                    MyShiftTotal row = ((FlowLayoutPanel)Get(page, "flpShiftTotal")).Controls.OfType<MyShiftTotal>().Single(r => r.cptName == cpt);
+                    Assert.Equal(100m, row.payMoney);
+                    // the cashier enters what was counted: 95 against 100 booked
+                    Assert.False(row.tbStocktakingMoney.ReadOnly);
+                    row.tbStocktakingMoney.Text = "95";
+                    Assert.Equal("-5", row.Controls["lbOverflowMoney"].Text);
+                    Text(page, "tbSparePrice", "200");
+                    Confirm();
+                    Call(page, "btnShift_Click");
+
+                    DataTable bills = TestStore.Rows("select distinct is_shift,shift_id from norralin_bill where bill_id like @p", P("@p", prefix + "%"));
+                    Assert.Equal(1, bills.Rows.Count);
+                    string shiftId = bills.Rows[0]["shift_id"] + "";
+                    Assert.Equal("1", bills.Rows[0]["is_shift"] + "");
+                    Assert.Equal("收银员|200.00", Scalar("select concat(name,'|',spare_price) from norralin_shift_record where shift_id=@id", P("@id", shiftId)));
+                    Assert.Equal("100.00|95.00|-5.00", Scalar("select concat(carrying_money,'|',stocktaking_money,'|',overflow_money) from norralin_shift_income_detail where shift_id=@id and cpt_name=@c",
+                        P("@id", shiftId), P("@c", cpt)));
+                    string ticket = printer.Tickets(1).Single();
+                    Assert.Contains(cpt, ticket);
+                    Assert.Contains("收银员", ticket);
+                    // a fresh handover page: nothing of these bills is left to hand over
+                    Assert.DoesNotContain(((FlowLayoutPanel)Get(Page<frmShift>(m), "flpShiftTotal")).Controls.OfType<MyShiftTotal>(), r => r.cptName == cpt);
+                }
+            }
+            finally
+            {
+                Clean(prefix);
+                Close(m);
+            }
+        }
+
+        [Fact]
+        public void ShiftDetail_FromRecordList_ShowsStoredFigures_ReprintNamesShiftPerson()
+        {
+            BasicClass b = TestStore.Load();
+            string shiftId = "bo-sd-" + Run, now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            string person = "交班人" + Run;
+            NorralinShiftRecord record = new NorralinShiftRecord
+            {
+                shiftId = shiftId, userId = "9", loginUserName = "bo" + Run, name = person, lastShiftTime = "2026-01-01 08:00:00", sparePrice = 50,
+                chainId = "1", restId = "1", deviceNo = "1", createBy = "9", createTime = now, updateBy = "9", updateTime = now, deleteFlag = 0,
+            };
+            NorralinShiftIncomeDetail detail = new NorralinShiftIncomeDetail
+            {
+                sidId = shiftId + "-1", shiftId = shiftId, cptId = "c1", paymentType = "1", cptName = "现金", carryingMoney = 88.5m, stocktakingMoney = 90, overflowMoney = 1.5m,
+                chainId = "1", restId = "1", deviceNo = "1", createBy = "9", createTime = now, updateBy = "9", updateTime = now, deleteFlag = 0,
+            };
+            // one bill of the shift with a whole-bill (member) discount of 8 and a single-item discount of 3
+            Bill(shiftId + "-bill", 1, "1", shiftId, 88.5m);
+            TestStore.Exec("update norralin_bill set member_discount_money=8,single_discount_moeny=3 where bill_id=@id", P("@id", shiftId + "-bill"));
+            // saved as a handover saves it (other classes' untagged bills are tagged too, as any handover does)
+            Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail> { detail }, 1, 3, DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), "0"));
+            Assert.True(new frmUpLoadData("").UpLoadData(DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss")));
+            frmMain m = Open();
+            try
+            {
+                using (BackOfficePrinter printer = new BackOfficePrinter())
+                {
+                    frmReliefInfo list = Menu<frmReliefInfo>(m, "btnReliefInfo");
+                    Text(list, "tbShiftName", person);
+                    Call(list, "btnSearch_Click");
+                    DataGridView grid = (DataGridView)Get(list, "dgvShift");
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal(person + "|88.5", grid.Rows[0].Cells[0].Value + "|" + grid.Rows[0].Cells[3].Value);
+                    Assert.Equal(new DateTime(2026, 1, 1, 8, 0, 0), Convert.ToDateTime(grid.Rows[0].Cells[1].Value));
+                    Cell(list, "dgvShift", "dgvShift_CellContentClick", "operation", 0);
+
+                    frmShiftRecordDetail page = Page<frmShiftRecordDetail>(m);
+                    Assert.Equal("88.5|90|1.5|50", string.Join("|", new[] { "lbTotal1", "lbStocktakingMoney", "lbOverflowMoney", "labImprest1" }.Select(f => ((Control)Get(page, f)).Text)));
+                    DataGridView income = (DataGridView)Get(page, "dgvShift1");
+                    Assert.Equal("现金：|88.5|90|1.5", string.Join("|", income.Rows[0].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value)));
+                    Assert.Contains(person, TextOf(page, "lbShiftInfo"));
+                    DataGridView discounts = (DataGridView)Get(page, "dgvShift4");
+                    Assert.Equal("整单折扣|1单|8", string.Join("|", discounts.Rows[3].Cells.Cast<DataGridViewCell>().Take(3).Select(c => c.Value)));
+
+                    Call(page, "btnRelief_Click");
+                    string ticket = printer.Tickets(1).Single();
+                    Assert.Contains(person, ticket);
+                    Assert.DoesNotContain(b.basicInfo.name, ticket);
+                }
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_shift_income_detail where shift_id=@id", P("@id", shiftId));
+                TestStore.Exec("delete from norralin_shift_record where shift_id=@id", P("@id", shiftId));
+                Clean(shiftId);
+                Close(m);
+            }
+        }
+    }
+
+    public class BackOfficeCallNoTests
+    {
+        [Fact]
+        public void CallNoSetting_StoredWithoutNumbers_LoadsAtStart_SavedFromPage()
+        {
+            BasicClass b = TestStore.Load();
+            string cnsId = "bo-cns-" + Run;
+            FieldInfo[] slots = typeof(BasicClass).GetFields().Where(f => f.FieldType == typeof(NorralinCallNoSetting)).ToArray();
+            object[] before = slots.Select(f => f.GetValue(b)).ToArray();
+            string[] existing = TestStore.Rows("select cns_id from norralin_call_no_setting").Rows.Cast<DataRow>().Select(r => r[0] + "").ToArray();
+            // a call-number row without its range (NULL), as a download may leave it: start still loads it, as "no range"
+            TestStore.Exec("insert into norralin_call_no_setting(cns_id,prefix,call_no_begin,call_no_end,set_type,set_information,chain_id,rest_id,device_no,delete_flag) values(@id,'',NULL,NULL,'1','0','1','1','1',0)",
+                P("@id", cnsId));
+            frmMain m = null;
+            try
+            {
+                b.LoadCallNoSetting();
+                Assert.Equal(cnsId + "|0|0", b.callNoSetting.cnsId + "|" + b.callNoSetting.callNoBegin + "|" + b.callNoSetting.callNoEnd);
+
+                m = Open();
+                frmCallNoSetting page = Menu<frmCallNoSetting>(m, "btnCallNo");
+                Assert.Equal("0", TextOf(page, "tbCallNoBegin"));
+                Text(page, "tbPrefix", "A");
+                Text(page, "tbCallNoBegin", "1");
+                Text(page, "tbCallNoEnd", "99");
+                ((List<CheckBox>)Get(page, "switchList")).Single(c => c.Tag + "" == "1").Checked = true;
+                Call(page, "btnSave_Click");
+                Assert.Equal("A|1|99|1", Scalar("select concat(prefix,'|',call_no_begin,'|',call_no_end,'|',set_information) from norralin_call_no_setting where cns_id=@id", P("@id", cnsId)));
+                Assert.Equal("11", Scalar("select count(*) from norralin_call_no_setting where chain_id='1' and rest_id='1' and device_no='1'"));
+                Assert.Equal("A|99", b.callNoSetting.prefix + "|" + b.callNoSetting.callNoEnd);
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_call_no_setting where device_no='1' and cns_id not in ('" + string.Join("','", existing) + "')");
+                for (int i = 0; i < slots.Length; i++) slots[i].SetValue(b, before[i]);
+                if (m != null) Close(m);
+            }
+        }
+    }
+
+    /// <summary>The rules the shift and report jobs rest on (settlement window, shift filters, over/short, ticket totals).</summary>
+    public class BackOfficeRuleTests
+    {
+        [Fact]
+        public void SettlementWindow_CalendarDay_OrFromSettlementTime_BeforeItIsYesterday()
+        {
+            BasicClass b = TestStore.Load();
+            bool crossDay = b.isCrossDay;
+            string settlement = b.settlementTime;
+            try
+            {
+                string start = "", end = "", current = "";
+                b.isCrossDay = false;
+                b.GetSettlement("2026-12-13", ref start, ref end);
+                Assert.Equal("2026-12-13 00:00:00|2026-12-14 00:00:00", start + "|" + end);
+                b.isCrossDay = true;
+                b.settlementTime = "04:00";
+                b.GetSettlement("2026-12-13", ref start, ref end);
+                Assert.Equal("2026-12-13 04:00|2026-12-14 04:00", start + "|" + end);
+                // now is before 23:59:59: the business day is yesterday's
+                b.settlementTime = "23:59:59";
+                b.GetSettlement(ref current, ref start, ref end);
+                DateTime today = DateTime.Today;
+                Assert.Equal(today.AddDays(-1).ToString("yyyy-MM-dd") + "|" + today.AddDays(-1).ToString("yyyy-MM-dd") + " 23:59:59|" + today.ToString("yyyy-MM-dd") + " 23:59:59", current + "|" + start + "|" + end);
+            }
+            finally
+            {
+                b.isCrossDay = crossDay;
+                b.settlementTime = settlement;
+            }
+        }
+
+        [Fact]
+        public void ShiftFilters_OnlyThisDevicesClosedBillsSinceShiftStart_CouponsNotCounted()
+        {
+            TestStore.Load();
+            string prefix = "bo-rule-" + Run, start = DateTime.Now.AddMinutes(-30).ToString("yyyy-MM-dd HH:mm:ss"), old = DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss");
+            string[] names = { "paid", "returned", "cancelled", "ordered", "otherDevice", "beforeStart", "coupon" };
+            Bill(prefix + "paid", 1, "1", prefix + "paid", 10);
+            Bill(prefix + "returned", 3, "1", prefix + "returned", 20);
+            Bill(prefix + "cancelled", 4, "1", prefix + "cancelled", 30);
+            Bill(prefix + "ordered", 2, "1", prefix + "ordered", 40);
+            Bill(prefix + "otherDevice", 1, "2", prefix + "otherDevice", 50);
+            Bill(prefix + "beforeStart", 1, "1", prefix + "beforeStart", 60, old);
+            Bill(prefix + "coupon", 1, "1", prefix + "coupon", 70, null, ((int)MyCommon.EnumClass.PaymentType.COUPON).ToString());
+            string shiftId = prefix + "-shift";
+            try
+            {
+                DataTable totals = NorralinBillPayMent_BLL.Instance().GetShiftList(1, 3, (int)MyCommon.EnumClass.PaymentType.COUPON, start, "1", "1", "1", "0").Tables[0];
+                Assert.Equal(new[] { "paid", "returned" }, names.Where(n => totals.Rows.Cast<DataRow>().Any(r => r["cpt_name"] + "" == prefix + n)));
+
+                NorralinShiftRecord record = new NorralinShiftRecord { shiftId = shiftId, chainId = "1", restId = "1", deviceNo = "1", name = "收银员", createTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), deleteFlag = 0 };
+                Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail>(), 1, 3, start, "0"));
+                Func<string[]> tagged = () => names.Where(n => Scalar("select shift_id from norralin_bill where bill_id=@id", P("@id", prefix + n)) == shiftId).ToArray();
+                Assert.Equal(new[] { "paid", "returned", "cancelled", "coupon" }, tagged());
+                // handing over by settlement time takes every untagged bill, whatever its time
+                record.shiftId = shiftId + "2";
+                Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail>(), 1, 3, start, "1"));
+                Assert.Equal("1", Scalar("select is_shift from norralin_bill where bill_id=@id", P("@id", prefix + "beforeStart")));
+            }
+            finally
+            {
+                Clean(prefix);
+                TestStore.Exec("delete from norralin_shift_record where shift_id like @id", P("@id", shiftId + "%"));
+            }
+        }
+        [Fact]
+        public void SalesDetailTicket_ThisShiftsPaidDishesByCategory_WithSubtotals()
+        {
+            TestStore.Load();
+            string prefix = "bo-sd-" + Run, catA = "甲类" + Run, catB = "乙类" + Run;
+            TestStore.Exec("insert into cm_dish_category(category_id,rest_id,category_name) values(@a,'1',@na),(@b,'1',@nb)",
+                P("@a", prefix + "A"), P("@na", catA), P("@b", prefix + "B"), P("@nb", catB));
+            Bill(prefix + "paid", 1, "1", prefix, 55);
+            Bill(prefix + "returned", 3, "1", prefix, 9);
+            Action<string, string, string, string, decimal, decimal, int, int> dish = (bill, id, name, cat, num, cost, status, setDiv) =>
+                TestStore.Exec("insert into norralin_bill_dishes(bd_id,bill_id,chain_id,rest_id,device_no,dish_id,dish_name,category_id,unit_num,current_total_cost,dish_satus,dish_set_div,delete_flag) values(@bd,@bill,'1','1','1',@id,@n,@c,@num,@cost,@st,@div,0)",
+                    P("@bd", prefix + bill + id), P("@bill", prefix + bill), P("@id", prefix + id), P("@n", name + Run), P("@c", prefix + cat),
+                    P("@num", num), P("@cost", cost), P("@st", status), P("@div", setDiv));
+            dish("paid", "x", "鱼", "A", 2, 20, 0, 1);
+            dish("paid", "y", "虾", "A", 1.5m, 5, 0, 1);
+            dish("paid", "z", "茶", "B", 3, 30, 0, 1);
+            dish("paid", "r", "退菜", "A", 1, 7, 1, 1);
+            dish("paid", "s", "套餐子菜", "B", 1, 0, 0, 3);
+            dish("returned", "w", "退单菜", "A", 4, 9, 0, 1);
+            frmMain m = Open();
+            try
+            {
+                using (BackOfficePrinter printer = new BackOfficePrinter())
+                {
+                    Call(m, "btnSalesDetail_Click");
+                    string ticket = printer.Tickets(1).Single();
+                    // each category of this shift's paid dishes (no returned dish, set child or returned bill) with its subtotal
+                    Func<string, string> block = cat =>
+                    {
+                        List<string> lines = ticket.Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))).ToList();
+                        List<string> rest = lines.Skip(lines.IndexOf("【" + cat + "】") + 1).ToList();
+                        return string.Join("|", rest.Take(rest.FindIndex(l => l.StartsWith("分类合计")) + 1).Where(l => !l.StartsWith("---")));
+                    };
+                    string r = Run;
+                    Assert.Equal("虾" + r + " 1.5 5|鱼" + r + " 2 20|分类合计： 3.5 25.00", block(catA));
+                    Assert.Equal("茶" + r + " 3 30|分类合计： 3 30.00", block(catB));
+                }
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_bill_dishes where bd_id like @p", P("@p", prefix + "%"));
+                TestStore.Exec("delete from cm_dish_category where category_id like @p", P("@p", prefix + "%"));
+                Clean(prefix);
+                Close(m);
+            }
+        }
+        [Fact]
+        public void DaySalesTicket_CategoryQuantitiesOfTodaysUploadedBills()
+        {
+            TestStore.Load();
+            string prefix = "bo-day-" + Run;
+            Bill(prefix + "paid", 1, "1", prefix, 12);
+            TestStore.Exec("update norralin_bill set pay_time=now() where bill_id=@id", P("@id", prefix + "paid"));
+            TestStore.Exec("insert into norralin_bill_dishes(bd_id,bill_id,chain_id,rest_id,device_no,dish_id,dish_name,category_id,unit_num,current_total_cost,delete_flag) values(@id,@bill,'1','1','1','d','菜',@cat,2.5,12,0)",
+                P("@id", prefix + "d"), P("@bill", prefix + "paid"), P("@cat", prefix));
+            Assert.True(new frmUpLoadData("").UpLoadData(DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss")));
+            frmMain m = Open();
+            try
+            {
+                using (BackOfficePrinter printer = new BackOfficePrinter())
+                {
+                    Call(m, "btnDaySales_Click");
+                    string ticket = printer.Tickets(1).Single();
+                    Assert.Contains(ticket.Split('\n'), l => l.StartsWith(prefix) && l.TrimEnd().EndsWith(" 2.5"));
+                }
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_bill_dishes where bd_id like @p", P("@p", prefix + "%"));
+                Clean(prefix);
+                Close(m);
+            }
+        }
+    }
+
+    public class BackOfficePageTests
+    {
+        [Fact]
+        public void UpgradeLog_OpenedFromOrderingScreen_PagesTenAtATime()
+        {
+            BasicClass b = TestStore.Load();
+            string prefix = "bo-up-" + Run;
+            for (int i = 1; i <= 12; i++)
+            {
+                TestStore.Exec("insert into norralin_update_record(update_id,chain_id,rest_id,device_no,current_version,latest_version,create_time) values(@id,'1','1','1',@cur,'9.9.9',@t)",
+                    P("@id", prefix + i), P("@cur", "v" + i), P("@t", new DateTime(2099, 1, 1).AddMinutes(-i)));
+            }
+            frmDish dish = new frmDish();
+            b.myFrmDish = dish;
+            List<string> page1 = null, page2 = null;
+            try
+            {
+                OnModal<frmMain>(m =>
+                {
+                    frmUpgrade page = Menu<frmUpgrade>(m, "btnUpgrade");
+                    DataGridView grid = (DataGridView)Get(page, "gridViewUpgrade");
+                    page1 = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["current_version"].Value + "").ToList();
+                    Call(Get(page, "pagerUp"), "PageNext_Click");
+                    page2 = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["current_version"].Value + "").ToList();
+                    Close(m);
+                });
+                Call(dish, "btnMain_Click");
+                Assert.Equal(Enumerable.Range(1, 10).Select(i => "v" + i), page1);
+                Assert.Equal(10, page2.Count);
+                Assert.Equal(new[] { "v11", "v12" }, page2.Take(2));
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_update_record where update_id like @p", P("@p", prefix + "%"));
+                dish.Close();
+            }
+        }
+
+        [Fact]
+        public void ReportPage_ReportServerUnreachable_ShowsOfflinePage()
+        {
+            BasicClass b = TestStore.Load();
+            string url = b.restReportUrl;
+            frmMain m = Open();
+            try
+            {
+                b.restReportUrl = "http://127.0.0.1:9/";
+                PelroRen.canyin_main.frmError page = Menu<PelroRen.canyin_main.frmError>(m, "btnPaid");
+                Assert.Equal("首页>实收情况", TextOf(page, "labelName"));
+            }
+            finally
+            {
+                b.restReportUrl = url;
+                Close(m);
+            }
+        }
+    }
+}

@@ -1,0 +1,309 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using MyBLL;
+using MyCommon;
+using MyModel;
+using MySql.Data.MySqlClient;
+using Xunit;
+using static MyCommon.EnumClass;
+
+namespace PelroRen.Tests
+{
+    static class StartUi
+    {
+        public static void Set(Form form, string field, string text)
+        {
+            ((Control)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form)).Text = text;
+        }
+
+        public static string Get(Form form, string field)
+        {
+            return ((Control)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form)).Text;
+        }
+
+        public static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+    }
+
+    /// <summary>
+    /// The program as the user starts it: a run folder of its own (scripts/layout.sh, under /tmp, a free port), its
+    /// database server and ValteFen.exe under Mono on the test's display. The start job reads everything beside
+    /// Application.StartupPath, which in the test host is the SDK's folder, so it runs in its own process.
+    /// </summary>
+    sealed class StartRun : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        public readonly int Port;
+        public readonly string Conn;
+        Process mysqld, program;
+
+        public StartRun()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0); l.Start(); Port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            Conn = "Server=127.0.0.1;Port=" + Port + ";Database=light_store;Uid=root;Pwd=;CharSet=utf8mb4;SslMode=None";
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            Process layout = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(root, "scripts", "layout.sh") + "\" " + Dir + " " + Port) { UseShellExecute = false });
+            layout.WaitForExit();
+            Assert.Equal(0, layout.ExitCode);
+            string config = Path.Combine(Dir, "ValteFen", "ValteFen.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("Port=3306;", "Port=" + Port + ";"));
+        }
+
+        ProcessStartInfo Info(string file, string args, string dir)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(file, args) { UseShellExecute = false, WorkingDirectory = dir, RedirectStandardOutput = true, RedirectStandardError = true };
+            info.EnvironmentVariables["MYSQL_HOME"] = Path.Combine(Dir, "mysql");
+            info.EnvironmentVariables["LANG"] = "zh_CN.UTF-8";
+            return info;
+        }
+
+        /// <summary>Starts the store's database server from the run folder (the program then attaches to it).</summary>
+        public void StartDatabase()
+        {
+            mysqld = Process.Start(Info(Path.Combine(Dir, "mysql", "bin", "mysqld.exe"), "--console", Path.Combine(Dir, "mysql", "bin")));
+            mysqld.BeginOutputReadLine(); mysqld.BeginErrorReadLine();
+            Assert.True(Until(() => { try { Rows("select 1"); return true; } catch { return false; } }, 30000));
+        }
+
+        public void StartProgram()
+        {
+            program = Process.Start(Info("mono", "ValteFen.exe", Path.Combine(Dir, "ValteFen")));
+            program.BeginOutputReadLine(); program.BeginErrorReadLine();
+        }
+
+        public DataTable Rows(string sql)
+        {
+            DataTable dt = new DataTable();
+            using (MySqlConnection conn = new MySqlConnection(Conn)) { new MySqlDataAdapter(sql, conn).Fill(dt); }
+            return dt;
+        }
+
+        public int Exec(string sql)
+        {
+            using (MySqlConnection conn = new MySqlConnection(Conn))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn)) { conn.Open(); return cmd.ExecuteNonQuery(); }
+        }
+
+        public static bool Until(Func<bool> done, int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!done() && DateTime.Now < end) System.Threading.Thread.Sleep(250);
+            return done();
+        }
+
+        public void Dispose()
+        {
+            if (program != null && !program.HasExited) { program.Kill(); program.WaitForExit(10000); }
+            Process.Start(new ProcessStartInfo("mariadb-admin", "--no-defaults --socket=" + Path.Combine(Dir, "mysql", "mysqld.sock") + " -uroot shutdown") { UseShellExecute = false }).WaitForExit(30000);
+            if (mysqld != null && !mysqld.WaitForExit(10000)) mysqld.Kill();
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>The start job in the program's own process.</summary>
+    public class StartProgram
+    {
+        [Fact]
+        public void UpgradesDatabaseFromDBUpdateFilesNewerThanTheStoreRow()
+        {
+            using (StartRun run = new StartRun())
+            {
+                string dbUpdate = Path.Combine(run.Dir, "ValteFen", "DBUpdate");
+                Directory.CreateDirectory(dbUpdate);
+                File.WriteAllText(Path.Combine(dbUpdate, "update_5.0.2.xml"), "<NewDataSet><line><sql>update cm_rest set rest_name='旧版本脚本'</sql></line></NewDataSet>");
+                File.WriteAllText(Path.Combine(dbUpdate, "update_5.0.3.xml"), "<NewDataSet><line><sql>update cm_rest set sql_version='5.0.3', rest_code='S503'</sql></line><line><sql></sql></line></NewDataSet>");
+                run.StartDatabase();
+                run.Exec("insert into cm_rest(rest_id,chain_id,rest_code,rest_name,device_no,mac_address,is_cross_day,settlement_time,moling_mode,login_username,user_id,name,create_time,data_version,sql_version) "
+                    + "values('1','1','S001','升级门店','1','02:00:00:00:00:09',0,'00:00',0,'admin','1','收银员',now(),'1','5.0.2')");
+                run.StartProgram();
+
+                Assert.True(StartRun.Until(() => run.Rows("select * from norralin_update_record").Rows.Count > 0, 90000));
+                DataRow record = run.Rows("select * from norralin_update_record").Rows[0];
+                Assert.Equal(new object[] { "5.0.2", "5.0.3", "1", "1" }, new[] { record["current_version"], record["latest_version"], record["chain_id"], record["device_no"] });
+                DataRow rest = run.Rows("select * from cm_rest").Rows[0];
+                Assert.Equal(new object[] { "5.0.3", "S503", "升级门店" }, new[] { rest["sql_version"], rest["rest_code"], rest["rest_name"] });
+            }
+        }
+    }
+
+    /// <summary>The rules of BasicClass the start and the ordering jobs rest on.</summary>
+    public class StartBasicRules
+    {
+        [Fact]
+        public void SettlementWindowFollowsCrossDaySetting()
+        {
+            BasicClass b = TestStore.Load();
+            bool cross = b.isCrossDay; string time = b.settlementTime;
+            try
+            {
+                string start = "", end = "", current = "";
+                b.isCrossDay = false;
+                b.GetSettlement("2026-03-01", ref start, ref end);
+                Assert.Equal(new[] { "2026-03-01 00:00:00", "2026-03-02 00:00:00" }, new[] { start, end });
+
+                b.isCrossDay = true; b.settlementTime = "05:00:00";
+                b.GetSettlement("2026-03-01", ref start, ref end);
+                Assert.Equal(new[] { "2026-03-01 05:00:00", "2026-03-02 05:00:00" }, new[] { start, end });
+
+                // before the settlement time the business day is still yesterday's
+                b.settlementTime = "23:59:59";
+                b.GetSettlement(ref current, ref start, ref end);
+                DateTime today = DateTime.Today;
+                Assert.Equal(today.AddDays(-1).ToString("yyyy-MM-dd"), current);
+                Assert.Equal(today.AddDays(-1).ToString("yyyy-MM-dd") + " 23:59:59", start);
+                Assert.Equal(today.ToString("yyyy-MM-dd") + " 23:59:59", end);
+
+                b.settlementTime = "00:00:00";
+                b.GetSettlement(ref current, ref start, ref end);
+                Assert.Equal(today.ToString("yyyy-MM-dd"), current);
+                Assert.Equal(today.AddDays(1).ToString("yyyy-MM-dd") + " 00:00:00", end);
+            }
+            finally { b.isCrossDay = cross; b.settlementTime = time; }
+        }
+
+        [Fact]
+        public void MoLingRoundsToYuanOrJiao()
+        {
+            BasicClass b = TestStore.Load();
+            MolingMode mode = b.molingMode; CalTypeEnum cal = b.calTypeEnum;
+            try
+            {
+                b.molingMode = MolingMode.NOTDEAL;
+                Assert.Equal(0m, b.MoLingCal(12.34m));
+                b.molingMode = MolingMode.SI_SHE_WU_RU; b.calTypeEnum = CalTypeEnum.CAL_YUAN;
+                Assert.Equal(-0.5m, b.MoLingCal(12.50m));
+                Assert.Equal(0.49m, b.MoLingCal(12.49m));
+                b.calTypeEnum = CalTypeEnum.CAL_JIAO;
+                Assert.Equal(-0.05m, b.MoLingCal(12.35m));
+                b.molingMode = MolingMode.QUAN_SHE;
+                Assert.Equal(0.08m, b.MoLingCal(12.38m));
+                b.calTypeEnum = CalTypeEnum.CAL_YUAN;
+                Assert.Equal(0.99m, b.MoLingCal(12.99m));
+                b.molingMode = MolingMode.QUAN_RU;
+                Assert.Equal(-0.99m, b.MoLingCal(12.01m));
+                Assert.Equal(0m, b.MoLingCal(12.00m));
+                b.calTypeEnum = CalTypeEnum.CAL_JIAO;
+                Assert.Equal(-0.06m, b.MoLingCal(12.34m));
+                Assert.Equal(0m, b.MoLingCal(12.30m));
+            }
+            finally { b.molingMode = mode; b.calTypeEnum = cal; }
+        }
+
+        [Fact]
+        public void BillNumberGoesOnFromCacheAndCallNumberFromSetting()
+        {
+            BasicClass b = TestStore.Load();
+            NorralinCallNoSetting setting = b.callNoSetting;
+            try
+            {
+                string current = "", start = "", end = "", callNo = "";
+                int currentCallNo = 0;
+                b.GetSettlement(ref current, ref start, ref end);
+                string head = b.basicInfo.restCode + Convert.ToDateTime(current).ToString("yyMMdd") + b.basicInfo.deviceNo;
+
+                // no call number setting: the call number is the last five characters of the bill number (device no. and counter);
+                // the cached number, when higher than the database's, is carried on once
+                b.callNoSetting = new NorralinCallNoSetting();
+                b.basicInfo.maxBillNo = head + "9000";
+                string billNo = b.GetMaxBillNo(ref callNo, ref currentCallNo);
+                Assert.Equal(head + "9001", billNo);
+                Assert.Equal("19001", callNo);
+                Assert.Equal("", b.basicInfo.maxBillNo);
+                Assert.NotEqual(head + "9001", b.GetMaxBillNo(ref callNo, ref currentCallNo));
+
+                // a call number range: the first number of the range, with the prefix, padded to the end's width
+                b.callNoSetting = new NorralinCallNoSetting { cnsId = "start-test", prefix = "A", callNoBegin = 7001, callNoEnd = 79999 };
+                b.GetMaxBillNo(ref callNo, ref currentCallNo);
+                Assert.Equal(7001, currentCallNo);
+                Assert.Equal("A07001", callNo);
+            }
+            finally { b.callNoSetting = setting; b.basicInfo.maxBillNo = ""; }
+        }
+    }
+
+    /// <summary>The offline logins of the start page: a history account (cm_chain_user) or the store's maintenance account.</summary>
+    public class StartOfflineLogin
+    {
+        [Fact]
+        public void HistoryAccountLogsInOnlyWithItsPassword()
+        {
+            BasicClass b = TestStore.Load();
+            BasicInfo info = b.basicInfo;
+            string userId = info.userId, name = info.name, login = info.loginUserName, pwd = info.userPwd;
+            ArrayList perms = b.alAuthorityPermission;
+            TestStore.Exec("delete from cm_chain_user where user_id='start-u1'");
+            TestStore.Exec("insert into cm_chain_user(user_id,chain_id,rest_id,login_username,login_password,name,permission,create_time) values('start-u1','1','1','start01',@p,'断网收银员',@perm,now())",
+                new MySqlParameter("@p", EncryptionAndDecryption.Md5Encrypt("246810").ToLower()),
+                new MySqlParameter("@perm", "[\"perms[cashier_frontdesk_jiezhang:create]\"]"));
+            try
+            {
+                using (FrmLogin login1 = new FrmLogin(true, "测试门店"))
+                {
+                    StartUi.Set(login1, "txtNumber", "start01");
+                    StartUi.Set(login1, "txtPwd", "wrong");
+                    StartUi.Click(login1, "BtnYes_Click");
+                    Assert.Equal("用户名或密码错误!", StartUi.Get(login1, "lbErrorInfo"));
+                    Assert.Equal(DialogResult.None, login1.DialogResult);
+
+                    StartUi.Set(login1, "txtPwd", "246810");
+                    StartUi.Click(login1, "BtnYes_Click");
+                    Assert.Equal(DialogResult.OK, login1.DialogResult);
+                }
+                Assert.Equal("start-u1", b.basicInfo.userId);
+                Assert.Equal("断网收银员", b.basicInfo.name);
+                Assert.True(b.isHistoryLoginAccount);
+                Assert.Equal(new object[] { "perms[cashier_frontdesk_jiezhang:create]" }, b.alAuthorityPermission.ToArray());
+            }
+            finally
+            {
+                TestStore.Exec("delete from cm_chain_user where user_id='start-u1'");
+                info.userId = userId; info.name = name; info.loginUserName = login; info.userPwd = pwd;
+                b.alAuthorityPermission = perms; b.isHistoryLoginAccount = false;
+            }
+        }
+
+        [Fact]
+        public void MaintenanceAccountOfTheStoreRow()
+        {
+            TestStore.Load();
+            object old = TestStore.Rows("select maintain_account from cm_rest").Rows[0][0];
+            TestStore.Exec("update cm_rest set maintain_account=@m", new MySqlParameter("@m", EncryptionAndDecryption.Md5Encrypt("8888").ToLower()));
+            try
+            {
+                CmRest rest = new CmRest_BLL().GetRestList();
+                using (frmOffNet offNet = new frmOffNet(rest.restName))
+                {
+                    StartUi.Click(offNet, "BtnYes_Click");
+                    Assert.Equal(DialogResult.OK, offNet.DialogResult);
+                }
+                using (frmMaintainAccount account = new frmMaintainAccount(rest))
+                {
+                    Assert.Equal(rest.loginUserName, StartUi.Get(account, "txtNumber"));
+                    StartUi.Set(account, "txtPwd", "8889");
+                    StartUi.Click(account, "BtnYes_Click");
+                    Assert.Equal("维护账号或密码错误!", StartUi.Get(account, "lbErrorInfo"));
+                    StartUi.Set(account, "txtNumber", "other");
+                    StartUi.Set(account, "txtPwd", "8888");
+                    StartUi.Click(account, "BtnYes_Click");
+                    Assert.NotEqual(DialogResult.OK, account.DialogResult);
+                    StartUi.Set(account, "txtNumber", rest.loginUserName);
+                    StartUi.Click(account, "BtnYes_Click");
+                    Assert.Equal(DialogResult.OK, account.DialogResult);
+                }
+            }
+            finally
+            {
+                TestStore.Exec("update cm_rest set maintain_account=@m", new MySqlParameter("@m", old));
+            }
+        }
+    }
+}
