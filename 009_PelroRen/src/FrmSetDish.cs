@@ -200,7 +200,7 @@ namespace PelroRen
                         string daName1 = "";
                         if (cmDishKey1 == null)
                         {
-                            pnlSetDishes.Controls.Add(setReplaceBtn);
+                            pnlSetDishes.tlpSetDish.Controls.Add(setReplaceBtn, j - (rowIndex * 6), rowIndex);
                             continue;
                         }
 

@@ -35,6 +35,7 @@ namespace PelroRen
         private SerialPort comDevice = null;
         private string charData = "";
         private NorralinScaleSetting scaleSetting = null;
+        private Timer pollTimer = null;
 
         public FrmWeight(string dishName, decimal unitPrice)
         {
@@ -57,6 +58,14 @@ namespace PelroRen
                 comDevice = new SerialPort(scaleSetting.portName, baudRate, Parity.None, 8, StopBits.One);
                 comDevice.DataReceived += new SerialDataReceivedEventHandler(Com_DataReceived);
                 comDevice.Open();
+                //友和秤（DIBAO）需定时发送"$"才回传重量，同电子秤设置的串口检测
+                if (scaleSetting.scaleType == ((int)EnumClass.ScaleType.DIBAO).ToString())
+                {
+                    pollTimer = new Timer();
+                    pollTimer.Interval = 500;
+                    pollTimer.Tick += (s, ev) => { try { comDevice.Write(new byte[] { 0x24 }, 0, 1); } catch { } };
+                    pollTimer.Start();
+                }
             }
             catch (Exception ex)
             {
@@ -152,6 +161,10 @@ namespace PelroRen
         {
             try
             {
+                if (pollTimer != null)
+                {
+                    pollTimer.Stop();
+                }
                 if (comDevice != null && comDevice.IsOpen)
                 {
                     comDevice.Close();

@@ -426,11 +426,11 @@ namespace PelroRen
                 bool isSuccess = CheckOut_Bll.Instance().IsCheckOutSuccess(norralinBill, BillDishesList, norralinBillPaymentList, norralinBillDelivery, isDeliveryOrderedCheckOut, notifyToCloud, BasicClass.myBasicClass.cloudUrlPrefix, isOpenEstiMate,ref isHasEstimateDish);
                 if (isSuccess)
                 {
-                    if (norralinBill.returnType == (int)EnumClass.returnType.returnDish)
+                    if (norralinBill.returnType == (int)EnumClass.returnType.returnBill)
                     {
                         BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.OperationType.RETURN_PRODUCT).ToString(), norralinBill.billNo + "退品结账");
                     }
-                    else if (norralinBill.returnType == (int)EnumClass.returnType.changeDish)
+                    else if (norralinBill.returnType == (int)EnumClass.returnType.returnDish)
                     {
                         BasicClass.myBasicClass.Add_Sys_log(((int)EnumClass.OperationType.CHANGE_DISH).ToString(), norralinBill.billNo + "退换品结账");
                     }

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using MyBLL;
@@ -24,6 +24,7 @@ namespace PelroRen.Tests
     static class BackOffice
     {
         public static readonly string Run = DateTime.Now.ToString("HHmmssfff");
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         static BackOffice()
         {
@@ -63,9 +64,8 @@ namespace PelroRen.Tests
 
         public static object Call(object o, string method, params object[] args)
         {
-            MethodInfo mi = o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (args.Length == 0 && mi.GetParameters().Length == 2) args = new object[] { null, EventArgs.Empty };
-            object r = mi.Invoke(o, args);
+            MethodInfo mi = o.GetType().GetMethod(method, Any);
+            object r = mi.Invoke(o, args.Length == 0 && mi.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
             Application.DoEvents();
             return r;
         }
@@ -73,14 +73,13 @@ namespace PelroRen.Tests
         public static object Get(object o, string field)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (fi != null) return fi.GetValue(o);
-            }
+                if (t.GetField(field, Any) != null) return t.GetField(field, Any).GetValue(o);
             throw new MissingFieldException(o.GetType().Name, field);
         }
 
         public static void Text(object o, string field, string text) { ((Control)Get(o, field)).Text = text; }
+
+        public static string TextOf(object o, string field) { return ((Control)Get(o, field)).Text; }
 
         public static void Index(object o, string field, int index) { ((ComboBox)Get(o, field)).SelectedIndex = index; }
 
@@ -102,30 +101,19 @@ namespace PelroRen.Tests
         /// <summary>Answers the next confirm box (FrmIsMsg) with OK.</summary>
         public static void Confirm() { OnModal<FrmIsMsg>(f => f.DialogResult = DialogResult.OK); }
 
-        /// <summary>Texts of the toasts (ErrorBox / SuccessBox) open now.</summary>
-        public static List<string> Toasts()
-        {
-            return Application.OpenForms.Cast<Form>().Where(f => f is PelroRen.frmError || f is frmSuccess)
-                .SelectMany(f => All(f)).Select(c => c.Text).Where(t => t != "").ToList();
-        }
+        static IEnumerable<Form> ToastForms() { return Application.OpenForms.Cast<Form>().Where(f => f is PelroRen.frmError || f is frmSuccess).ToList(); }
 
-        static IEnumerable<Control> All(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                yield return child;
-                foreach (Control grand in All(child)) yield return grand;
-            }
-        }
+        static IEnumerable<string> Texts(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x.Text }.Concat(Texts(x))); }
+
+        /// <summary>Texts of the toasts (ErrorBox / SuccessBox) open now.</summary>
+        public static List<string> Toasts() { return ToastForms().SelectMany(Texts).Where(t => t != "").ToList(); }
 
         public static void Close(Form m)
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is PelroRen.frmError || f is frmSuccess).ToList()) f.Close();
+            foreach (Form f in ToastForms()) f.Close();
             m.Close();
             Application.DoEvents();
         }
-
-        public static string TextOf(object o, string field) { return ((Control)Get(o, field)).Text; }
 
         /// <summary>Clicks a cell of a page's grid: the row whose first cell shows first, or row index.</summary>
         public static void Cell(object page, string grid, string handler, string column, object row)
@@ -135,38 +123,53 @@ namespace PelroRen.Tests
             Call(page, handler, null, new DataGridViewCellEventArgs(g.Columns[column].Index, index));
         }
 
-        public static string Scalar(string sql, params MySqlParameter[] ps)
+        /// <summary>The rows of a query, each as its values joined by "|".</summary>
+        public static List<string> Lines(string sql, params MySqlParameter[] ps)
         {
-            DataTable dt = TestStore.Rows(sql, ps);
-            return dt.Rows.Count == 0 ? null : dt.Rows[0][0] + "";
+            return TestStore.Rows(sql, ps).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
         }
+
+        public static string Scalar(string sql, params MySqlParameter[] ps) { return Lines(sql, ps).FirstOrDefault(); }
 
         /// <summary>A paid bill of this device with one payment (cash type 1 unless given).</summary>
         public static void Bill(string billId, int status, string deviceNo, string cptName, decimal money, string updateTime = null, string paymentType = "1")
         {
-            string time = updateTime ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            TestStore.Exec("insert into norralin_bill(bill_id,chain_id,rest_id,device_no,bill_no,bill_status,is_shift,real_cost,create_time,update_time,delete_flag) values(@id,'1','1',@dev,@id,@st,'0',@m,@t,@t,0)",
-                P("@id", billId), P("@dev", deviceNo), P("@st", status), P("@m", money), P("@t", time));
-            TestStore.Exec("insert into norralin_bill_payment(dbp_id,bill_id,chain_id,rest_id,device_no,payment_type,cpt_id,cpt_name,money,odd_change,delete_flag) values(@id,@id,'1','1',@dev,@pt,@cpt,@cpt,@m,0,0)",
-                P("@id", billId), P("@dev", deviceNo), P("@pt", paymentType), P("@cpt", cptName), P("@m", money));
+            MySqlParameter[] ps = { P("@id", billId), P("@dev", deviceNo), P("@st", status), P("@m", money), P("@t", updateTime ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), P("@pt", paymentType), P("@cpt", cptName) };
+            TestStore.Exec("insert into norralin_bill(bill_id,chain_id,rest_id,device_no,bill_no,bill_status,is_shift,real_cost,create_time,update_time,delete_flag) values(@id,'1','1',@dev,@id,@st,'0',@m,@t,@t,0);"
+                + "insert into norralin_bill_payment(dbp_id,bill_id,chain_id,rest_id,device_no,payment_type,cpt_id,cpt_name,money,odd_change,delete_flag) values(@id,@id,'1','1',@dev,@pt,@cpt,@cpt,@m,0,0)", ps);
         }
 
         public static void Clean(string prefix)
         {
-            TestStore.Exec("delete from norralin_bill_payment where bill_id like @p", P("@p", prefix + "%"));
-            TestStore.Exec("delete from norralin_bill where bill_id like @p", P("@p", prefix + "%"));
+            TestStore.Exec("delete from norralin_bill_payment where bill_id like @p; delete from norralin_bill where bill_id like @p", P("@p", prefix + "%"));
+        }
+
+        /// <summary>Hands over every bill this device has not handed over yet (as a handover by settlement time does, its record then
+        /// dropped), so the shift that follows holds only the test's own bills, whatever other classes left open.</summary>
+        public static void NewShift()
+        {
+            NorralinShiftRecord record = new NorralinShiftRecord { shiftId = "bo-new-" + Guid.NewGuid().ToString("N"), chainId = "1", restId = "1", deviceNo = "1", name = "收银员", createTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), deleteFlag = 0 };
+            Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail>(), 1, 3, "", "1"));
+            TestStore.Exec("delete from norralin_shift_record where shift_id=@id", P("@id", record.shiftId));
+        }
+
+        /// <summary>Uploads the changes waiting in the given tables, as the program's upload does (only those tables: other classes' rows
+        /// in other tables are no business of these tests).</summary>
+        public static void Upload(params string[] tables)
+        {
+            foreach (string table in tables) Assert.True(new frmUpLoadData(table).UpLoadData(DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss")), table);
         }
 
         public static MySqlParameter P(string name, object value) { return new MySqlParameter(name, value); }
     }
 
-    /// <summary>A port printer on 127.0.0.1 set as this device's front-desk printer; keeps the bytes of each job.</summary>
+    /// <summary>A port printer on 127.0.0.1 set as this device's only front-desk printer; keeps the text of each job.</summary>
     sealed class BackOfficePrinter : IDisposable
     {
+        static readonly Regex Commands = new Regex(@"\x1B\$[\s\S]{2}|\x1DV[\s\S]{2}|(\x1C!|\x1B[!aEMd ]|\x1D[B!])[\s\S]|\x1B[@S]|\x18");
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        readonly List<byte[]> jobs = new List<byte[]>();
+        readonly List<string> jobs = new List<string>();
         readonly string id = "bo-prn-" + Run;
-        static readonly System.Text.RegularExpressions.Regex Commands = new System.Text.RegularExpressions.Regex(@"\x1B\$[\s\S]{2}|\x1DV[\s\S]{2}|(\x1C!|\x1B[!aEMd ]|\x1D[B!])[\s\S]|\x1B[@S]|\x18");
 
         public BackOfficePrinter()
         {
@@ -176,34 +179,28 @@ namespace PelroRen.Tests
                 try
                 {
                     while (true)
-                    {
                         using (TcpClient c = listener.AcceptTcpClient())
                         {
                             MemoryStream ms = new MemoryStream();
                             c.GetStream().CopyTo(ms);
-                            lock (jobs) jobs.Add(ms.ToArray());
+                            lock (jobs) jobs.Add(Commands.Replace(Encoding.GetEncoding("GB18030").GetString(ms.ToArray()), ""));
                         }
-                    }
                 }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
             TestStore.Exec("insert into norralin_printer_setting(printer_id,type,name,status,template,is_driver,printer_ip,no_drive_port_type,is_use_drawer,is_print_rest,is_print_customer,chain_id,rest_id,device_no,delete_flag) "
                 + "values(@id,1,@id,'1','0','0',@ip,'2',0,'1','1','1','1','1',0)", P("@id", id), P("@ip", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port));
             BasicClass.Instance().GetFrontDeskPrintInfo();
+            // printers other classes left for this device are not asked (one that fails would stop the job before this one)
+            BasicClass.Instance().frontDeskPrintList.RemoveAll(p => p.printerId != id);
         }
 
         /// <summary>Text of the jobs printed so far (GB18030, control bytes dropped), waiting for count jobs.</summary>
         public List<string> Tickets(int count)
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.Elapsed.TotalSeconds < 30)
-            {
-                lock (jobs) if (jobs.Count >= count) break;
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
+            TestStore.Pump(() => { lock (jobs) return jobs.Count >= count; }, 30000);
             Thread.Sleep(500);
-            lock (jobs) return jobs.Select(j => Commands.Replace(Encoding.GetEncoding("GB18030").GetString(j), "")).ToList();
+            lock (jobs) return jobs.ToList();
         }
 
         public void Dispose()
@@ -235,21 +232,16 @@ namespace PelroRen.Tests
                         Text(f, "tbPrinterIp", "127.0.0.1");
                         Text(f, "tbPrinterName", name);
                         Call(f, "btnSaves_Click");
-                        if (f.DialogResult != DialogResult.OK)
-                        {
-                            second = f.DialogResult;
-                            toasts = Toasts();
-                            f.Close();
-                        }
+                        if (f.DialogResult == DialogResult.OK) return;
+                        second = f.DialogResult;
+                        toasts = Toasts();
+                        f.Close();
                     });
                     Call(list, "btnAdd_Click");
                 }
-                DataTable rows = TestStore.Rows("select type,is_driver,no_drive_port_type,printer_ip,status from norralin_printer_setting where name=@n and delete_flag=0", P("@n", name));
-                Assert.Equal(1, rows.Rows.Count);
-                Assert.Equal(new object[] { 1, "0", "2", "127.0.0.1", "1" }, rows.Rows[0].ItemArray.Select(v => v is int ? v : v + "").ToArray());
+                Assert.Equal(new[] { "1|0|2|127.0.0.1|1" }, Lines("select type,is_driver,no_drive_port_type,printer_ip,status from norralin_printer_setting where name=@n and delete_flag=0", P("@n", name)));
                 Assert.Contains(BasicClass.Instance().frontDeskPrintList, p => p.Name == name);
-                DataGridView grid = (DataGridView)Get(list, "dgvPrinter");
-                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value + "" == name);
+                Assert.Contains(((DataGridView)Get(list, "dgvPrinter")).Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value + "" == name);
                 // the same name again: the dialog stays open and says so as an error
                 Assert.NotEqual(DialogResult.OK, second);
                 Assert.Contains("已经有该打印机名称", toasts);
@@ -289,7 +281,7 @@ namespace PelroRen.Tests
                 Cell(list, "dgvPrinter", "dgvPrinter_CellContentClick", "edit", id);
                 Assert.False(canSave);
                 Assert.Contains("打印机设置读取失败，不能修改！", toasts);
-                Assert.Equal("2|0|1", Scalar("select concat(template,'|',status,'|',is_use_drawer) from norralin_printer_setting where printer_id=@id", P("@id", id)));
+                Assert.Equal("2|0|1", Scalar("select template,status,is_use_drawer from norralin_printer_setting where printer_id=@id", P("@id", id)));
             }
             finally
             {
@@ -321,10 +313,7 @@ namespace PelroRen.Tests
                     if (f.DialogResult != DialogResult.OK) f.Close();
                 });
                 Call(page, "btnAddLabel_Click");
-                DataTable rows = TestStore.Rows("select type,is_driver,sys_name,template,ppl_id,dishe_category from norralin_printer_setting where name=@n and delete_flag=0", P("@n", label));
-                Assert.Equal(1, rows.Rows.Count);
-                Assert.Equal(new object[] { 3, "1", "POS80", "40*30", pplId }, rows.Rows[0].ItemArray.Take(5).Select(v => v is int ? v : v + "").ToArray());
-                Assert.NotEqual("", rows.Rows[0]["dishe_category"] + "");
+                Assert.Equal(new[] { "3|1|POS80|40*30|" + pplId + "|1" }, Lines("select type,is_driver,sys_name,template,ppl_id,dishe_category<>'' from norralin_printer_setting where name=@n and delete_flag=0", P("@n", label)));
                 Assert.Contains(BasicClass.Instance().printingProductionLineList.Single(l => l.pplId == pplId).kitchenPrinterList, p => p.Name == label);
 
                 Confirm();
@@ -335,8 +324,7 @@ namespace PelroRen.Tests
             }
             finally
             {
-                TestStore.Exec("delete from norralin_printer_setting where name=@n", P("@n", label));
-                TestStore.Exec("delete from norralin_printing_production_line where ppl_name=@n", P("@n", line));
+                TestStore.Exec("delete from norralin_printer_setting where name=@n; delete from norralin_printing_production_line where ppl_name=@l", P("@n", label), P("@l", line));
                 BasicClass.Instance().GetKichenPrintInfo();
                 Close(m);
             }
@@ -357,8 +345,7 @@ namespace PelroRen.Tests
 
                 string ptId = Scalar("select pt_id from norralin_print_template where template_name=@n and template_type='1' and spec='0' and delete_flag=0", P("@n", name));
                 Assert.NotNull(ptId);
-                DataTable fields = TestStore.Rows("select parameter_name,drive_font_size from norralin_print_template_setting where pt_id=@id order by show_seq", P("@id", ptId));
-                Assert.Equal(new[] { "[number]:20", "[billNo]:9", "[molingModeCost]:9" }, fields.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray());
+                Assert.Equal(new[] { "[number]|20", "[billNo]|9", "[molingModeCost]|9" }, Lines("select parameter_name,drive_font_size from norralin_print_template_setting where pt_id=@id order by show_seq", P("@id", ptId)));
                 Assert.Contains(BasicClass.Instance().printTemplateList, t => t.ptId == ptId);
                 // back on the list, which opens it again for editing with its fields
                 Cell(Page<frmPrintTemplate>(m), "dgvTemplate", "dgvTemplate_CellContentClick", "edit", name);
@@ -368,8 +355,7 @@ namespace PelroRen.Tests
             }
             finally
             {
-                TestStore.Exec("delete s from norralin_print_template_setting s join norralin_print_template t on s.pt_id=t.pt_id where t.template_name=@n", P("@n", name));
-                TestStore.Exec("delete from norralin_print_template where template_name=@n", P("@n", name));
+                TestStore.Exec("delete s from norralin_print_template_setting s join norralin_print_template t on s.pt_id=t.pt_id where t.template_name=@n; delete from norralin_print_template where template_name=@n", P("@n", name));
                 BasicClass.Instance().GetPrintTemplate();
                 Close(m);
             }
@@ -390,9 +376,7 @@ namespace PelroRen.Tests
                 Index(scale, "cmbScaleType", 3);
                 ((RadioButton)Get(scale, "rbstart")).Checked = true;
                 Call(scale, "btnSave_Click");
-                DataTable rows = TestStore.Rows("select port_name,scale_type,status,baud_rate from norralin_scale_setting where scale_type<>'-1' and chain_id='1' and rest_id='1' and device_no='1'");
-                Assert.Equal(1, rows.Rows.Count);
-                Assert.Equal("/dev/ttyS0|4|1|9600", string.Join("|", rows.Rows[0].ItemArray));
+                Assert.Equal(new[] { "/dev/ttyS0|4|1|9600" }, Lines("select port_name,scale_type,status,baud_rate from norralin_scale_setting where scale_type<>'-1' and chain_id='1' and rest_id='1' and device_no='1'"));
                 Assert.Equal("4", b.norralinScaleSetting.scaleType);
 
                 frmCustomerDisplaySeting display = Menu<frmCustomerDisplaySeting>(m, "btnCustomerDisplay");
@@ -400,10 +384,9 @@ namespace PelroRen.Tests
                 Text(display, "cbBaudRate", "9600");
                 ((RadioButton)Get(display, "rbstart")).Checked = true;
                 Call(display, "btnSave_Click");
-                Assert.Equal("/dev/ttyUSB7|1", Scalar("select concat(port_name,'|',status) from norralin_scale_setting where scale_type='-1' and device_no='1'"));
+                Assert.Equal("/dev/ttyUSB7|1", Scalar("select port_name,status from norralin_scale_setting where scale_type='-1' and device_no='1'"));
                 Assert.Equal("/dev/ttyUSB7", b.norralinCustomerDisplaySetting.portName);
                 Assert.True((bool)Get(b, "isOpenCustomerDisplay"));
-
             }
             finally
             {
@@ -440,12 +423,12 @@ namespace PelroRen.Tests
                     Confirm();
                     Call(page, "btnShift_Click");
 
-                    DataTable bills = TestStore.Rows("select distinct is_shift,shift_id from norralin_bill where bill_id like @p", P("@p", prefix + "%"));
-                    Assert.Equal(1, bills.Rows.Count);
-                    string shiftId = bills.Rows[0]["shift_id"] + "";
-                    Assert.Equal("1", bills.Rows[0]["is_shift"] + "");
-                    Assert.Equal("收银员|200.00", Scalar("select concat(name,'|',spare_price) from norralin_shift_record where shift_id=@id", P("@id", shiftId)));
-                    Assert.Equal("100.00|95.00|-5.00", Scalar("select concat(carrying_money,'|',stocktaking_money,'|',overflow_money) from norralin_shift_income_detail where shift_id=@id and cpt_name=@c",
+                    List<string> bills = Lines("select distinct is_shift,shift_id from norralin_bill where bill_id like @p", P("@p", prefix + "%"));
+                    Assert.Single(bills);
+                    Assert.StartsWith("1|", bills[0]);
+                    string shiftId = bills[0].Substring(2);
+                    Assert.Equal("收银员|200.00", Scalar("select name,spare_price from norralin_shift_record where shift_id=@id", P("@id", shiftId)));
+                    Assert.Equal("100.00|95.00|-5.00", Scalar("select carrying_money,stocktaking_money,overflow_money from norralin_shift_income_detail where shift_id=@id and cpt_name=@c",
                         P("@id", shiftId), P("@c", cpt)));
                     string ticket = printer.Tickets(1).Single();
                     Assert.Contains(cpt, ticket);
@@ -465,27 +448,28 @@ namespace PelroRen.Tests
         public void ShiftDetail_FromRecordList_ShowsStoredFigures_ReprintNamesShiftPerson()
         {
             BasicClass b = TestStore.Load();
-            string shiftId = "bo-sd-" + Run, now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            string person = "交班人" + Run;
+            string shiftId = "bo-sd-" + Run, now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), person = "交班人" + Run;
             NorralinShiftRecord record = new NorralinShiftRecord
             {
                 shiftId = shiftId, userId = "9", loginUserName = "bo" + Run, name = person, lastShiftTime = "2026-01-01 08:00:00", sparePrice = 50,
-                chainId = "1", restId = "1", deviceNo = "1", createBy = "9", createTime = now, updateBy = "9", updateTime = now, deleteFlag = 0,
+                chainId = "1", restId = "1", deviceNo = "1", createTime = now, deleteFlag = 0,
             };
             NorralinShiftIncomeDetail detail = new NorralinShiftIncomeDetail
             {
                 sidId = shiftId + "-1", shiftId = shiftId, cptId = "c1", paymentType = "1", cptName = "现金", carryingMoney = 88.5m, stocktakingMoney = 90, overflowMoney = 1.5m,
-                chainId = "1", restId = "1", deviceNo = "1", createBy = "9", createTime = now, updateBy = "9", updateTime = now, deleteFlag = 0,
+                chainId = "1", restId = "1", deviceNo = "1", createTime = now, deleteFlag = 0,
             };
-            // one bill of the shift with a whole-bill (member) discount of 8 and a single-item discount of 3
-            Bill(shiftId + "-bill", 1, "1", shiftId, 88.5m);
-            TestStore.Exec("update norralin_bill set member_discount_money=8,single_discount_moeny=3 where bill_id=@id", P("@id", shiftId + "-bill"));
-            // saved as a handover saves it (other classes' untagged bills are tagged too, as any handover does)
-            Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail> { detail }, 1, 3, DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), "0"));
-            Assert.True(new frmUpLoadData("").UpLoadData(DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss")));
-            frmMain m = Open();
+            frmMain m = null;
             try
             {
+                // the shift holds one bill, with a whole-bill (member) discount of 8 and a single-item discount of 3
+                NewShift();
+                Bill(shiftId + "-bill", 1, "1", shiftId, 88.5m);
+                TestStore.Exec("update norralin_bill set member_discount_money=8,single_discount_moeny=3 where bill_id=@id", P("@id", shiftId + "-bill"));
+                // saved as a handover saves it, then uploaded: the record list is the cloud's
+                Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail> { detail }, 1, 3, DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), "0"));
+                Upload("norralin_bill", "norralin_shift_record", "norralin_shift_income_detail");
+                m = Open();
                 using (BackOfficePrinter printer = new BackOfficePrinter())
                 {
                     frmReliefInfo list = Menu<frmReliefInfo>(m, "btnReliefInfo");
@@ -498,12 +482,11 @@ namespace PelroRen.Tests
                     Cell(list, "dgvShift", "dgvShift_CellContentClick", "operation", 0);
 
                     frmShiftRecordDetail page = Page<frmShiftRecordDetail>(m);
-                    Assert.Equal("88.5|90|1.5|50", string.Join("|", new[] { "lbTotal1", "lbStocktakingMoney", "lbOverflowMoney", "labImprest1" }.Select(f => ((Control)Get(page, f)).Text)));
-                    DataGridView income = (DataGridView)Get(page, "dgvShift1");
-                    Assert.Equal("现金：|88.5|90|1.5", string.Join("|", income.Rows[0].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value)));
+                    Assert.Equal("88.5|90|1.5|50", string.Join("|", new[] { "lbTotal1", "lbStocktakingMoney", "lbOverflowMoney", "labImprest1" }.Select(f => TextOf(page, f))));
+                    Func<string, int, int, string> row = (g, i, n) => string.Join("|", ((DataGridView)Get(page, g)).Rows[i].Cells.Cast<DataGridViewCell>().Take(n).Select(c => c.Value));
+                    Assert.Equal("现金：|88.5|90|1.5", row("dgvShift1", 0, 4));
                     Assert.Contains(person, TextOf(page, "lbShiftInfo"));
-                    DataGridView discounts = (DataGridView)Get(page, "dgvShift4");
-                    Assert.Equal("整单折扣|1单|8", string.Join("|", discounts.Rows[3].Cells.Cast<DataGridViewCell>().Take(3).Select(c => c.Value)));
+                    Assert.Equal("整单折扣|1单|8", row("dgvShift4", 3, 3));
 
                     Call(page, "btnRelief_Click");
                     string ticket = printer.Tickets(1).Single();
@@ -513,10 +496,9 @@ namespace PelroRen.Tests
             }
             finally
             {
-                TestStore.Exec("delete from norralin_shift_income_detail where shift_id=@id", P("@id", shiftId));
-                TestStore.Exec("delete from norralin_shift_record where shift_id=@id", P("@id", shiftId));
+                TestStore.Exec("delete from norralin_shift_income_detail where shift_id=@id; delete from norralin_shift_record where shift_id=@id", P("@id", shiftId));
                 Clean(shiftId);
-                Close(m);
+                if (m != null) Close(m);
             }
         }
     }
@@ -530,7 +512,7 @@ namespace PelroRen.Tests
             string cnsId = "bo-cns-" + Run;
             FieldInfo[] slots = typeof(BasicClass).GetFields().Where(f => f.FieldType == typeof(NorralinCallNoSetting)).ToArray();
             object[] before = slots.Select(f => f.GetValue(b)).ToArray();
-            string[] existing = TestStore.Rows("select cns_id from norralin_call_no_setting").Rows.Cast<DataRow>().Select(r => r[0] + "").ToArray();
+            List<string> existing = Lines("select cns_id from norralin_call_no_setting");
             // a call-number row without its range (NULL), as a download may leave it: start still loads it, as "no range"
             TestStore.Exec("insert into norralin_call_no_setting(cns_id,prefix,call_no_begin,call_no_end,set_type,set_information,chain_id,rest_id,device_no,delete_flag) values(@id,'',NULL,NULL,'1','0','1','1','1',0)",
                 P("@id", cnsId));
@@ -548,7 +530,7 @@ namespace PelroRen.Tests
                 Text(page, "tbCallNoEnd", "99");
                 ((List<CheckBox>)Get(page, "switchList")).Single(c => c.Tag + "" == "1").Checked = true;
                 Call(page, "btnSave_Click");
-                Assert.Equal("A|1|99|1", Scalar("select concat(prefix,'|',call_no_begin,'|',call_no_end,'|',set_information) from norralin_call_no_setting where cns_id=@id", P("@id", cnsId)));
+                Assert.Equal("A|1|99|1", Scalar("select prefix,call_no_begin,call_no_end,set_information from norralin_call_no_setting where cns_id=@id", P("@id", cnsId)));
                 Assert.Equal("11", Scalar("select count(*) from norralin_call_no_setting where chain_id='1' and rest_id='1' and device_no='1'"));
                 Assert.Equal("A|99", b.callNoSetting.prefix + "|" + b.callNoSetting.callNoEnd);
             }
@@ -583,8 +565,8 @@ namespace PelroRen.Tests
                 // now is before 23:59:59: the business day is yesterday's
                 b.settlementTime = "23:59:59";
                 b.GetSettlement(ref current, ref start, ref end);
-                DateTime today = DateTime.Today;
-                Assert.Equal(today.AddDays(-1).ToString("yyyy-MM-dd") + "|" + today.AddDays(-1).ToString("yyyy-MM-dd") + " 23:59:59|" + today.ToString("yyyy-MM-dd") + " 23:59:59", current + "|" + start + "|" + end);
+                string today = DateTime.Today.ToString("yyyy-MM-dd"), yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+                Assert.Equal(yesterday + "|" + yesterday + " 23:59:59|" + today + " 23:59:59", current + "|" + start + "|" + end);
             }
             finally
             {
@@ -597,16 +579,15 @@ namespace PelroRen.Tests
         public void ShiftFilters_OnlyThisDevicesClosedBillsSinceShiftStart_CouponsNotCounted()
         {
             TestStore.Load();
-            string prefix = "bo-rule-" + Run, start = DateTime.Now.AddMinutes(-30).ToString("yyyy-MM-dd HH:mm:ss"), old = DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss");
+            string prefix = "bo-rule-" + Run, start = DateTime.Now.AddMinutes(-30).ToString("yyyy-MM-dd HH:mm:ss"), shiftId = prefix + "-shift";
             string[] names = { "paid", "returned", "cancelled", "ordered", "otherDevice", "beforeStart", "coupon" };
             Bill(prefix + "paid", 1, "1", prefix + "paid", 10);
             Bill(prefix + "returned", 3, "1", prefix + "returned", 20);
             Bill(prefix + "cancelled", 4, "1", prefix + "cancelled", 30);
             Bill(prefix + "ordered", 2, "1", prefix + "ordered", 40);
             Bill(prefix + "otherDevice", 1, "2", prefix + "otherDevice", 50);
-            Bill(prefix + "beforeStart", 1, "1", prefix + "beforeStart", 60, old);
+            Bill(prefix + "beforeStart", 1, "1", prefix + "beforeStart", 60, DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss"));
             Bill(prefix + "coupon", 1, "1", prefix + "coupon", 70, null, ((int)MyCommon.EnumClass.PaymentType.COUPON).ToString());
-            string shiftId = prefix + "-shift";
             try
             {
                 DataTable totals = NorralinBillPayMent_BLL.Instance().GetShiftList(1, 3, (int)MyCommon.EnumClass.PaymentType.COUPON, start, "1", "1", "1", "0").Tables[0];
@@ -614,8 +595,7 @@ namespace PelroRen.Tests
 
                 NorralinShiftRecord record = new NorralinShiftRecord { shiftId = shiftId, chainId = "1", restId = "1", deviceNo = "1", name = "收银员", createTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), deleteFlag = 0 };
                 Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail>(), 1, 3, start, "0"));
-                Func<string[]> tagged = () => names.Where(n => Scalar("select shift_id from norralin_bill where bill_id=@id", P("@id", prefix + n)) == shiftId).ToArray();
-                Assert.Equal(new[] { "paid", "returned", "cancelled", "coupon" }, tagged());
+                Assert.Equal(new[] { "paid", "returned", "cancelled", "coupon" }, names.Where(n => Scalar("select shift_id from norralin_bill where bill_id=@id", P("@id", prefix + n)) == shiftId));
                 // handing over by settlement time takes every untagged bill, whatever its time
                 record.shiftId = shiftId + "2";
                 Assert.True(NorralinShiftRecord_BLL.Instance().SaveShiftRecord(record, new List<NorralinShiftIncomeDetail>(), 1, 3, start, "1"));
@@ -627,77 +607,79 @@ namespace PelroRen.Tests
                 TestStore.Exec("delete from norralin_shift_record where shift_id like @id", P("@id", shiftId + "%"));
             }
         }
+
         [Fact]
         public void SalesDetailTicket_ThisShiftsPaidDishesByCategory_WithSubtotals()
         {
             TestStore.Load();
-            string prefix = "bo-sd-" + Run, catA = "甲类" + Run, catB = "乙类" + Run;
-            TestStore.Exec("insert into cm_dish_category(category_id,rest_id,category_name) values(@a,'1',@na),(@b,'1',@nb)",
-                P("@a", prefix + "A"), P("@na", catA), P("@b", prefix + "B"), P("@nb", catB));
-            Bill(prefix + "paid", 1, "1", prefix, 55);
-            Bill(prefix + "returned", 3, "1", prefix, 9);
-            Action<string, string, string, string, decimal, decimal, int, int> dish = (bill, id, name, cat, num, cost, status, setDiv) =>
-                TestStore.Exec("insert into norralin_bill_dishes(bd_id,bill_id,chain_id,rest_id,device_no,dish_id,dish_name,category_id,unit_num,current_total_cost,dish_satus,dish_set_div,delete_flag) values(@bd,@bill,'1','1','1',@id,@n,@c,@num,@cost,@st,@div,0)",
-                    P("@bd", prefix + bill + id), P("@bill", prefix + bill), P("@id", prefix + id), P("@n", name + Run), P("@c", prefix + cat),
-                    P("@num", num), P("@cost", cost), P("@st", status), P("@div", setDiv));
-            dish("paid", "x", "鱼", "A", 2, 20, 0, 1);
-            dish("paid", "y", "虾", "A", 1.5m, 5, 0, 1);
-            dish("paid", "z", "茶", "B", 3, 30, 0, 1);
-            dish("paid", "r", "退菜", "A", 1, 7, 1, 1);
-            dish("paid", "s", "套餐子菜", "B", 1, 0, 0, 3);
-            dish("returned", "w", "退单菜", "A", 4, 9, 0, 1);
-            frmMain m = Open();
+            string r = Run, prefix = "bo-sd-" + r, catA = "甲类" + r, catB = "乙类" + r;
+            frmMain m = null;
             try
             {
+                // a new shift: this shift's bills are the test's own
+                NewShift();
+                TestStore.Exec("insert into cm_dish_category(category_id,rest_id,category_name) values(@a,'1',@na),(@b,'1',@nb)",
+                    P("@a", prefix + "A"), P("@na", catA), P("@b", prefix + "B"), P("@nb", catB));
+                Bill(prefix + "paid", 1, "1", prefix, 55);
+                Bill(prefix + "returned", 3, "1", prefix, 9);
+                Action<string, string, string, string, decimal, decimal, int, int> dish = (bill, id, name, cat, num, cost, status, setDiv) =>
+                    TestStore.Exec("insert into norralin_bill_dishes(bd_id,bill_id,chain_id,rest_id,device_no,dish_id,dish_name,category_id,unit_num,current_total_cost,dish_satus,dish_set_div,delete_flag) values(@bd,@bill,'1','1','1',@id,@n,@c,@num,@cost,@st,@div,0)",
+                        P("@bd", prefix + bill + id), P("@bill", prefix + bill), P("@id", prefix + id), P("@n", name + r), P("@c", prefix + cat),
+                        P("@num", num), P("@cost", cost), P("@st", status), P("@div", setDiv));
+                dish("paid", "x", "鱼", "A", 2, 20, 0, 1);
+                dish("paid", "y", "虾", "A", 1.5m, 5, 0, 1);
+                dish("paid", "z", "茶", "B", 3, 30, 0, 1);
+                dish("paid", "r", "退菜", "A", 1, 7, 1, 1);
+                dish("paid", "s", "套餐子菜", "B", 1, 0, 0, 3);
+                dish("returned", "w", "退单菜", "A", 4, 9, 0, 1);
+                m = Open();
                 using (BackOfficePrinter printer = new BackOfficePrinter())
                 {
                     Call(m, "btnSalesDetail_Click");
-                    string ticket = printer.Tickets(1).Single();
+                    List<string> lines = printer.Tickets(1).Single().Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))).ToList();
                     // each category of this shift's paid dishes (no returned dish, set child or returned bill) with its subtotal
                     Func<string, string> block = cat =>
                     {
-                        List<string> lines = ticket.Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))).ToList();
                         List<string> rest = lines.Skip(lines.IndexOf("【" + cat + "】") + 1).ToList();
                         return string.Join("|", rest.Take(rest.FindIndex(l => l.StartsWith("分类合计")) + 1).Where(l => !l.StartsWith("---")));
                     };
-                    string r = Run;
                     Assert.Equal("虾" + r + " 1.5 5|鱼" + r + " 2 20|分类合计： 3.5 25.00", block(catA));
                     Assert.Equal("茶" + r + " 3 30|分类合计： 3 30.00", block(catB));
                 }
             }
             finally
             {
-                TestStore.Exec("delete from norralin_bill_dishes where bd_id like @p", P("@p", prefix + "%"));
-                TestStore.Exec("delete from cm_dish_category where category_id like @p", P("@p", prefix + "%"));
+                TestStore.Exec("delete from norralin_bill_dishes where bd_id like @p; delete from cm_dish_category where category_id like @p", P("@p", prefix + "%"));
                 Clean(prefix);
-                Close(m);
+                if (m != null) Close(m);
             }
         }
+
         [Fact]
         public void DaySalesTicket_CategoryQuantitiesOfTodaysUploadedBills()
         {
             TestStore.Load();
             string prefix = "bo-day-" + Run;
-            Bill(prefix + "paid", 1, "1", prefix, 12);
-            TestStore.Exec("update norralin_bill set pay_time=now() where bill_id=@id", P("@id", prefix + "paid"));
-            TestStore.Exec("insert into norralin_bill_dishes(bd_id,bill_id,chain_id,rest_id,device_no,dish_id,dish_name,category_id,unit_num,current_total_cost,delete_flag) values(@id,@bill,'1','1','1','d','菜',@cat,2.5,12,0)",
-                P("@id", prefix + "d"), P("@bill", prefix + "paid"), P("@cat", prefix));
-            Assert.True(new frmUpLoadData("").UpLoadData(DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss")));
-            frmMain m = Open();
+            frmMain m = null;
             try
             {
+                Bill(prefix + "paid", 1, "1", prefix, 12);
+                TestStore.Exec("update norralin_bill set pay_time=now() where bill_id=@bill;"
+                    + "insert into norralin_bill_dishes(bd_id,bill_id,chain_id,rest_id,device_no,dish_id,dish_name,category_id,unit_num,current_total_cost,delete_flag) values(@id,@bill,'1','1','1','d','菜',@cat,2.5,12,0)",
+                    P("@id", prefix + "d"), P("@bill", prefix + "paid"), P("@cat", prefix));
+                Upload("norralin_bill", "norralin_bill_dishes");
+                m = Open();
                 using (BackOfficePrinter printer = new BackOfficePrinter())
                 {
                     Call(m, "btnDaySales_Click");
-                    string ticket = printer.Tickets(1).Single();
-                    Assert.Contains(ticket.Split('\n'), l => l.StartsWith(prefix) && l.TrimEnd().EndsWith(" 2.5"));
+                    Assert.Contains(printer.Tickets(1).Single().Split('\n'), l => l.StartsWith(prefix) && l.TrimEnd().EndsWith(" 2.5"));
                 }
             }
             finally
             {
                 TestStore.Exec("delete from norralin_bill_dishes where bd_id like @p", P("@p", prefix + "%"));
                 Clean(prefix);
-                Close(m);
+                if (m != null) Close(m);
             }
         }
     }
@@ -710,10 +692,8 @@ namespace PelroRen.Tests
             BasicClass b = TestStore.Load();
             string prefix = "bo-up-" + Run;
             for (int i = 1; i <= 12; i++)
-            {
                 TestStore.Exec("insert into norralin_update_record(update_id,chain_id,rest_id,device_no,current_version,latest_version,create_time) values(@id,'1','1','1',@cur,'9.9.9',@t)",
                     P("@id", prefix + i), P("@cur", "v" + i), P("@t", new DateTime(2099, 1, 1).AddMinutes(-i)));
-            }
             frmDish dish = new frmDish();
             b.myFrmDish = dish;
             List<string> page1 = null, page2 = null;
@@ -723,9 +703,10 @@ namespace PelroRen.Tests
                 {
                     frmUpgrade page = Menu<frmUpgrade>(m, "btnUpgrade");
                     DataGridView grid = (DataGridView)Get(page, "gridViewUpgrade");
-                    page1 = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["current_version"].Value + "").ToList();
+                    Func<List<string>> versions = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["current_version"].Value + "").ToList();
+                    page1 = versions();
                     Call(Get(page, "pagerUp"), "PageNext_Click");
-                    page2 = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["current_version"].Value + "").ToList();
+                    page2 = versions();
                     Close(m);
                 });
                 Call(dish, "btnMain_Click");
@@ -749,8 +730,7 @@ namespace PelroRen.Tests
             try
             {
                 b.restReportUrl = "http://127.0.0.1:9/";
-                PelroRen.canyin_main.frmError page = Menu<PelroRen.canyin_main.frmError>(m, "btnPaid");
-                Assert.Equal("首页>实收情况", TextOf(page, "labelName"));
+                Assert.Equal("首页>实收情况", TextOf(Menu<PelroRen.canyin_main.frmError>(m, "btnPaid"), "labelName"));
             }
             finally
             {

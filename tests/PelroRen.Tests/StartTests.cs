@@ -100,6 +100,32 @@ namespace PelroRen.Tests
             return done();
         }
 
+        static string[] Xdotool(string args)
+        {
+            Process p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>The names of the visible windows (Mono gives every control its own X window, named by its text).</summary>
+        public static string[] Windows()
+        {
+            return Xdotool("search --onlyvisible --name . getwindowname %@");
+        }
+
+        /// <summary>Clicks the visible control of that text (xdotool), if there is one.</summary>
+        public static bool Click(string text)
+        {
+            string[] ids = Xdotool("search --onlyvisible --name ."), names = Windows();
+            int i = Array.IndexOf(names, text);
+            if (i < 0 || ids.Length != names.Length) return false;
+            Xdotool("mousemove --window " + ids[i] + " 5 5 click 1");
+            return true;
+        }
+
+        public bool ProgramRunning { get { return program != null && !program.HasExited; } }
+
         public void Dispose()
         {
             if (program != null && !program.HasExited) { program.Kill(); program.WaitForExit(10000); }
@@ -112,6 +138,38 @@ namespace PelroRen.Tests
     /// <summary>The start job in the program's own process.</summary>
     public class StartProgram
     {
+        [Fact]
+        public void NewStoreStartsInTrialWithTrialDataToTheOrderingScreen()
+        {
+            DataSet trialDishes = new DataSet();
+            trialDishes.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TrialData", "cm_dish_key.xml"));
+            using (StartRun run = new StartRun())
+            {
+                run.StartProgram();
+                // the binding dialog (the cloud refuses or is away): 试用, until the trial store row is there
+                Assert.True(StartRun.Until(() =>
+                {
+                    StartRun.Click("试用");
+                    try { return run.Rows("select * from cm_rest where mac_address='0a2d5271-e614-11e7-bbab-54ee750129e5'").Rows.Count == 1; }
+                    catch (MySqlException) { return false; }
+                }, 90000));
+                // the trial data imported, then 开店营业: 开始营业 with the spare cash the dialog offers
+                Assert.True(StartRun.Until(() => run.Rows("select * from cm_dish_key").Rows.Count == trialDishes.Tables[0].Rows.Count, 30000));
+                Assert.True(StartRun.Until(() => { StartRun.Click("开始营业"); return run.Rows("select * from norralin_spare_cash").Rows.Count == 1; }, 30000));
+
+                DataRow rest = run.Rows("select * from cm_rest").Rows[0];
+                Assert.Equal(new object[] { "1", "1", "1", "轻餐邦", "5.0.3" }, new[] { rest["chain_id"], rest["rest_id"], rest["device_no"], rest["rest_name"], rest["sql_version"] });
+                Assert.True(run.Rows("select * from cm_dish_category").Rows.Count > 0);
+                Assert.Equal(1, run.Rows("select * from norralin_rest_sys_log where notes='试用账号登录成功！'").Rows.Count);
+                // the ordering screen: the program goes on running and shows the bill list and its total
+                System.Threading.Thread.Sleep(3000);
+                Assert.True(run.ProgramRunning);
+                string[] windows = StartRun.Windows();
+                Assert.Contains("序号", windows);
+                Assert.Contains("合计：", windows);
+            }
+        }
+
         [Fact]
         public void UpgradesDatabaseFromDBUpdateFilesNewerThanTheStoreRow()
         {

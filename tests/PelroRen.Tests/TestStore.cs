@@ -50,7 +50,11 @@ namespace PelroRen.Tests
                     {
                         cols += (i > 0 ? "," : "") + row.Table.Columns[i].ColumnName;
                         vals += (i > 0 ? "," : "") + "@p" + i;
-                        ps[i] = new MySqlParameter("@p" + i, row[i]);
+                        // the file's markers, as the program's import (frmCloudData) reads them
+                        object value = row[i];
+                        if ("CANYIN_NULL".Equals(value)) value = DBNull.Value;
+                        if ("CANYIN_EMPTY".Equals(value)) value = "";
+                        ps[i] = new MySqlParameter("@p" + i, value);
                     }
                     Exec("insert into " + table + "(" + cols + ") values(" + vals + ")", ps);
                 }

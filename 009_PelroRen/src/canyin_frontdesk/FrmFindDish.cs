@@ -566,16 +566,15 @@ namespace PelroRen.canyin_frontdesk
                 }
                 else
                 {
-                    // A single match is taken at once unless it is marked isEstimate. A marked
-                    // match is shown in the grid and an error is raised.
+                    // A single match is taken at once unless it is sold out. A sold-out match
+                    // is shown in the grid and an error is raised.
                     bool singleResult = this.dishKeyList.Count == 1;
                     if (singleResult)
                     {
                         this.pnlNoDish.SendToBack();
                         CmDishKey cmDishKey = this.dishKeyList[0];
-                        bool isEstimate = cmDishKey.isEstimate;
-                        // Note that this refusal checks only isEstimate. BtnYes_Click also
-                        // requires estimateAmount <= 0 before it refuses a dish.
+                        // A limited dish is refused only when nothing is left, as in BtnYes_Click.
+                        bool isEstimate = cmDishKey.isEstimate && cmDishKey.estimateAmount <= 0;
                         if (isEstimate)
                         {
                             this.pnlNoDish.SendToBack();
