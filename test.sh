@@ -13,7 +13,7 @@ CP=${TEST_CLOUD_PORT:-18090}
 mono stubs/CloudServer/bin/Debug/CloudServer.exe --port "$CP" >"$D/cloud.log" 2>&1 &
 CLOUD_PID=$!
 export TEST_CLOUD_URL="http://127.0.0.1:$CP/"
-timeout 2400 xvfb-run -a dotnet test PelroRen.sln --no-build -nologo 2>&1 | tee "$D/test.log"
+timeout 2400 xvfb-run -a dotnet test PelroRen.sln --no-build -nologo -m:1 2>&1 | tee "$D/test.log"
 rc=${PIPESTATUS[0]}
 scripts/mariadb.sh stop "$D"
 kill $CLOUD_PID 2>/dev/null

@@ -72,6 +72,7 @@ namespace MyData.Tests
             Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from cm_transaction where nop='delete' and nid_value in ('" + old.billId + "','" + oldPayment.dbpId + "')")));
             Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from cm_transaction where nid_value='" + sent + "'")));
             Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from cm_transaction where nid_value='" + unsent + "'")));
+            Db.Exec("delete from cm_transaction where nid_value='" + unsent + "'");
         }
     }
 }

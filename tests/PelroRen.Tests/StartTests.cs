@@ -357,9 +357,11 @@ namespace PelroRen.Tests
                     StartUi.Click(account, "BtnYes_Click");
                     Assert.Equal(DialogResult.OK, account.DialogResult);
                 }
+                Assert.True(BasicClass.Instance().blMaintainAccountLogin);
             }
             finally
             {
+                BasicClass.Instance().blMaintainAccountLogin = false;
                 TestStore.Exec("update cm_rest set maintain_account=@m", new MySqlParameter("@m", old));
             }
         }
