@@ -93,6 +93,9 @@ namespace CloudServer
         public string applyDishDesc = "";
         public string applyRestDesc = "";
         public string couponNotes = "";
+        /// <summary>适用菜品/品类：空 全部 1 按菜品规格（daId）2 按品类（categoryId）</summary>
+        public string dishOrCategory = "";
+        public List<string> dishOrCategoryList = new List<string>();
         /// <summary>0 未使用 1 已使用</summary>
         public string status = "0";
         public string verifyRestName = "";

@@ -105,7 +105,8 @@ namespace CloudServer
                 { "couponTypeName", c.couponTypeName }, { "couponType", c.couponType }, { "couponMoney", c.couponMoney },
                 { "couponDiscount", c.couponDiscount }, { "applyMoney", c.applyMoney }, { "validityDateBegin", c.validityDateBegin },
                 { "validityDateEnd", c.validityDateEnd }, { "verifyRestName", c.verifyRestName }, { "applyDishDesc", c.applyDishDesc },
-                { "applyRestDesc", c.applyRestDesc }, { "couponNotes", c.couponNotes }, { "isUsed", c.status }
+                { "applyRestDesc", c.applyRestDesc }, { "couponNotes", c.couponNotes }, { "isUsed", c.status },
+                { "dishOrCategory", c.dishOrCategory }, { "dishOrCategoryList", new JArray(c.dishOrCategoryList) }
             };
         }
 
