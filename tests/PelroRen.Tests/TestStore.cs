@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using MyBLL;
 using MyDBUtility;
@@ -23,6 +24,27 @@ namespace PelroRen.Tests
     public static class TestStore
     {
         static bool loaded;
+        static System.Threading.Timer watchdog;
+        static readonly System.Collections.Generic.Dictionary<Form, DateTime> modalSince = new System.Collections.Generic.Dictionary<Form, DateTime>();
+
+        /// <summary>
+        /// A dialog that a test does not answer would block the whole run: one left open a minute is closed on
+        /// its own thread, and the test that opened it fails on what it finds instead of hanging.
+        /// </summary>
+        static void Watch(object state)
+        {
+            try
+            {
+                System.Collections.Generic.List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.IsDisposed).ToList();
+                foreach (Form f in modalSince.Keys.Except(open).ToList()) modalSince.Remove(f);
+                foreach (Form f in open)
+                {
+                    if (!modalSince.ContainsKey(f)) modalSince[f] = DateTime.Now;
+                    else if (DateTime.Now - modalSince[f] > TimeSpan.FromSeconds(60)) f.BeginInvoke(new Action(f.Close));
+                }
+            }
+            catch (Exception) { }
+        }
 
         public static string Cloud
         {
@@ -33,6 +55,7 @@ namespace PelroRen.Tests
         {
             BasicClass basic = BasicClass.Instance();
             if (loaded) return basic;
+            watchdog = new System.Threading.Timer(Watch, null, 5000, 5000);
             DbHelperMySQL.connectionString = Environment.GetEnvironmentVariable("TEST_DB_CONN");
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TrialData");
             foreach (string file in Directory.GetFiles(dir, "*.xml"))
