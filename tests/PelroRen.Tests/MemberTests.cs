@@ -23,10 +23,7 @@ namespace PelroRen.Tests
 
         public static frmDish Dish()
         {
-            BasicClass b = TestStore.Load();
-            frmDish dish = new frmDish();
-            b.myFrmDish = dish;
-            dish.Show();
+            frmDish dish = TestStore.ShowDish();
             Application.DoEvents();
             return dish;
         }

@@ -126,6 +126,22 @@ namespace PelroRen.Tests
             return DbHelperMySQL.Query(sql, ps).Tables[0];
         }
 
+        /// <summary>
+        /// Shows a new ordering screen. The program opens one a run, and with it the service-status checker, a
+        /// thread that never ends; the tests open one a test, so they show it as the trial version does, without
+        /// that thread: dozens of them would go on calling the cloud for screens already closed.
+        /// </summary>
+        public static frmDish ShowDish()
+        {
+            BasicClass b = Load();
+            frmDish dish = new frmDish();
+            b.myFrmDish = dish;
+            b.isTrialVesrion = true;
+            try { dish.Show(); }
+            finally { b.isTrialVesrion = false; }
+            return dish;
+        }
+
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
         public static bool Pump(Func<bool> until, int milliseconds = 5000)
         {
