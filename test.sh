@@ -13,8 +13,18 @@ CP=${TEST_CLOUD_PORT:-18090}
 mono stubs/CloudServer/bin/Debug/CloudServer.exe --port "$CP" >"$D/cloud.log" 2>&1 &
 CLOUD_PID=$!
 export TEST_CLOUD_URL="http://127.0.0.1:$CP/"
-timeout 2400 xvfb-run -a dotnet test PelroRen.sln --no-build -nologo -m:1 2>&1 | tee "$D/test.log"
-rc=${PIPESTATUS[0]}
+# one project at a time; a test host that crashes or hangs (Mono under X, now and then) gets one
+# more run, a failed test does not
+rc=0; : >"$D/test.log"
+for p in tests/*/*.Tests.csproj; do
+  for try in 1 2; do
+    timeout 900 xvfb-run -a dotnet test "$p" --no-build -nologo 2>&1 | tee "$D/one.log"
+    r=${PIPESTATUS[0]}
+    { [ $r = 124 ] || grep -q "Test Run Aborted" "$D/one.log"; } && [ $try = 1 ] || break
+    echo "test host crashed or hung: $p runs again"
+  done
+  cat "$D/one.log" >>"$D/test.log"; [ $r = 0 ] || rc=$r
+done
 scripts/mariadb.sh stop "$D"
 kill $CLOUD_PID 2>/dev/null
 sed -n -E 's/.*Failed: +([0-9]+), Passed: +([0-9]+), Skipped: +([0-9]+).*/\2 \1 \3/p' "$D/test.log" |
