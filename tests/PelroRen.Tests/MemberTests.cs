@@ -25,6 +25,7 @@ namespace PelroRen.Tests
         {
             frmDish dish = TestStore.ShowDish();
             Application.DoEvents();
+            Errors(); // left by the test before
             return dish;
         }
 
@@ -83,12 +84,12 @@ namespace PelroRen.Tests
             Assert.False(open, "the dialog did not open");
         }
 
-        // messages shown by ErrorBox
+        // messages shown by ErrorBox (each closes itself 1.5 s later); those read are hidden
         public static string Errors()
         {
-            string text = string.Join("|", Application.OpenForms.OfType<frmError>().Select(f => Get<Label>(f, "lbInfo").Text));
-            foreach (frmError f in Application.OpenForms.OfType<frmError>().ToList()) f.Hide();
-            return text;
+            List<frmError> shown = Application.OpenForms.OfType<frmError>().Where(f => f.Visible).ToList();
+            foreach (frmError f in shown) f.Hide();
+            return string.Join("|", shown.Select(f => Get<Label>(f, "lbInfo").Text));
         }
 
         public static ApiMember_ReciveMemberInfo Cloud(string cardNoOrMobile)
