@@ -12,18 +12,19 @@ using Newtonsoft.Json;
 namespace PelroRen
 {
     /// <summary>
-    /// 收银员登录：联网时向总部验证，断网时用本机登录过的账号（cm_chain_user）验证
+    /// 收银员登录：联网时向总部验证，断网时用本机登录过的账号（cm_chain_user）验证；
+    /// 维护账号登录（frmMaintainAccount）用同一界面，只换验证（Login）
     /// </summary>
     public class FrmLogin : MyFrmBox
     {
         private MyControl.LabelTx labelTx1;
         private MyControl.LabelTx labelTx2;
         private System.Windows.Forms.Label lbRestName;
-        private System.Windows.Forms.TextBox txtPwd;
-        private System.Windows.Forms.TextBox txtNumber;
+        protected System.Windows.Forms.TextBox txtPwd;
+        protected System.Windows.Forms.TextBox txtNumber;
         public MyButton BtnYes;
         public MyButton BtnCancle;
-        private System.Windows.Forms.Label lbErrorInfo;
+        protected System.Windows.Forms.Label lbErrorInfo;
         private MyControl.LoginKeyBoard loginKeyBoard1;
         private System.ComponentModel.IContainer components = null;
         /// <summary>
@@ -72,7 +73,7 @@ namespace PelroRen
             this.Close();
         }
 
-        private void BtnYes_Click(object sender, EventArgs e)
+        protected void BtnYes_Click(object sender, EventArgs e)
         {
             lbErrorInfo.Text = "";
             string userName = txtNumber.Text.Trim();
@@ -89,6 +90,14 @@ namespace PelroRen
                 lbErrorInfo.Text = "密码不能为空!";
                 return;
             }
+            Login(userName, userPassword);
+        }
+
+        /// <summary>
+        /// 验证账号和密码（均不为空），成功时记下登录人并以OK关闭
+        /// </summary>
+        protected virtual void Login(string userName, string userPassword)
+        {
             CmRest cmRest = BasicClass.Instance().cmRest;
             string md5Pwd = EncryptionAndDecryption.Md5Encrypt(userPassword).ToLower();
             CmChainUser chainUser = new CmChainUser();
