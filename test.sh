@@ -2,7 +2,7 @@
 # Builds the solution and runs every test project under Mono, against a throwaway MariaDB.
 # Prints the closing line "N passed, N failed, N skipped".
 cd "$(dirname "$0")"
-export LANG=zh_CN.UTF-8 MONO_IOMAP=all DOTNET_CLI_UI_LANGUAGE=en VSLANG=1033
+export LANG=zh_CN.UTF-8 MONO_IOMAP=all DOTNET_CLI_UI_LANGUAGE=en VSLANG=1033 FONTCONFIG_FILE=$PWD/scripts/fonts.conf
 dotnet build PelroRen.sln -nologo -v q -clp:ErrorsOnly || exit 1
 D=$(mktemp -d /tmp/pelroren-test.XXXX); P=${TEST_DB_PORT:-3317}
 scripts/mariadb.sh start "$D" "$P" || { cat "$D"/*.log; exit 1; }

@@ -291,6 +291,30 @@ namespace PelroRen.Tests
     /// <summary>The offline logins of the start page: a history account (cm_chain_user) or the store's maintenance account.</summary>
     public class StartOfflineLogin
     {
+        /// <summary>
+        /// Laid out for a 6x12 font (AutoScaleMode.Font): with the test script's fonts (those of run.sh) the form keeps
+        /// its designed size, so the keyboard's last row lies inside its panel, and its keys type into the focused box.
+        /// </summary>
+        [Fact]
+        public void LoginFormAtItsDesignedSize_KeyboardsLastRowTypes()
+        {
+            using (FrmLogin login = new FrmLogin(true, "测试门店"))
+            {
+                login.Show();
+                TestStore.Pump(() => false, 300);
+                Assert.Equal(new System.Drawing.Size(930, 676), login.ClientSize);
+                Control board = (Control)typeof(FrmLogin).GetField("loginKeyBoard1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login);
+                Button z = (Button)board.Controls.Find("btnZ", true)[0];
+                Assert.True(board.ClientRectangle.Contains(board.RectangleToClient(z.RectangleToScreen(z.ClientRectangle))));
+                login.Activate();
+                ((Control)typeof(FrmLogin).GetField("txtNumber", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login)).Focus();
+                TestStore.Pump(() => false, 100);
+                // a click (MyButton is not selectable, so PerformClick does nothing)
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(z, new object[] { EventArgs.Empty });
+                Assert.Equal("z", StartUi.Get(login, "txtNumber"));
+            }
+        }
+
         [Fact]
         public void HistoryAccountLogsInOnlyWithItsPassword()
         {
