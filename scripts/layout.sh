@@ -37,6 +37,11 @@ if [ -d "$ROOT/009_PelroRen/TrialData" ]; then
   rm -f "$RUN/canyinBackup/TrialData.zip"
   (cd "$ROOT/009_PelroRen/TrialData" && python3 -c "import zipfile,glob,sys; z=zipfile.ZipFile(sys.argv[1],'w',zipfile.ZIP_DEFLATED); [z.write(f) for f in sorted(glob.glob('*.xml'))]" "$RUN/canyinBackup/TrialData.zip")
 fi
+# the installer's registry key that the updater records each version in (Mono keeps it under /etc/mono/registry):
+# the shipped version 5.0.3, sequence 55, when no install made it
+csharp -e 'var p = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{PELTERIX-STORE-44A2-9D07-2DD617F2B1BA}";
+  if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(p) == null) { var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(p);
+  k.SetValue("DisplayVersion", "5.0.3"); k.SetValue("VersionNum", "55"); k.Close(); }'
 for d in 009_PelroRen/bin/Debug 007_MyUpdate/bin/Debug stubs/UnZip/bin/Debug; do
   [ -d "$ROOT/$d" ] && cp -r "$ROOT/$d/." "$RUN/ValteFen/"
 done

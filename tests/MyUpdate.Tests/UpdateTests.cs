@@ -22,6 +22,7 @@ namespace MyUpdate.Tests
         public UpdateTests()
         {
             Directory.CreateDirectory(tempDir);
+            Registry.LocalMachine.DeleteSubKeyTree(KeyPath, false);
             iniPath = Path.Combine(installPath, "UpdateConfig.INI");
             targetFile = Path.Combine(installPath, "UpdateTarget.txt");
             File.WriteAllText(targetFile, "old");

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -58,7 +59,7 @@ namespace PelroRen.Tests
             File.WriteAllText(config, File.ReadAllText(config).Replace("Port=3306;", "Port=" + Port + ";"));
         }
 
-        ProcessStartInfo Info(string file, string args, string dir)
+        public ProcessStartInfo Info(string file, string args, string dir)
         {
             ProcessStartInfo info = new ProcessStartInfo(file, args) { UseShellExecute = false, WorkingDirectory = dir, RedirectStandardOutput = true, RedirectStandardError = true };
             info.EnvironmentVariables["MYSQL_HOME"] = Path.Combine(Dir, "mysql");
@@ -175,10 +176,8 @@ namespace PelroRen.Tests
         {
             using (StartRun run = new StartRun())
             {
-                string dbUpdate = Path.Combine(run.Dir, "ValteFen", "DBUpdate");
-                Directory.CreateDirectory(dbUpdate);
-                File.WriteAllText(Path.Combine(dbUpdate, "update_5.0.2.xml"), "<NewDataSet><line><sql>update cm_rest set rest_name='旧版本脚本'</sql></line></NewDataSet>");
-                File.WriteAllText(Path.Combine(dbUpdate, "update_5.0.3.xml"), "<NewDataSet><line><sql>update cm_rest set sql_version='5.0.3', rest_code='S503'</sql></line><line><sql></sql></line></NewDataSet>");
+                // beside the shipped update_5.0.3.xml, a script no newer than the store's version, which is passed over
+                File.WriteAllText(Path.Combine(run.Dir, "ValteFen", "DBUpdate", "update_5.0.2.xml"), "<NewDataSet><line><sql>update cm_rest set rest_name='旧版本脚本'</sql></line></NewDataSet>");
                 run.StartDatabase();
                 run.Exec("insert into cm_rest(rest_id,chain_id,rest_code,rest_name,device_no,mac_address,is_cross_day,settlement_time,moling_mode,login_username,user_id,name,create_time,data_version,sql_version) "
                     + "values('1','1','S001','升级门店','1','02:00:00:00:00:09',0,'00:00',0,'admin','1','收银员',now(),'1','5.0.2')");
@@ -188,7 +187,52 @@ namespace PelroRen.Tests
                 DataRow record = run.Rows("select * from norralin_update_record").Rows[0];
                 Assert.Equal(new object[] { "5.0.2", "5.0.3", "1", "1" }, new[] { record["current_version"], record["latest_version"], record["chain_id"], record["device_no"] });
                 DataRow rest = run.Rows("select * from cm_rest").Rows[0];
-                Assert.Equal(new object[] { "5.0.3", "S503", "升级门店" }, new[] { rest["sql_version"], rest["rest_code"], rest["rest_name"] });
+                Assert.Equal(new object[] { "5.0.3", "升级门店" }, new[] { rest["sql_version"], rest["rest_name"] });
+                System.Threading.Thread.Sleep(3000);
+                Assert.True(run.ProgramRunning);
+            }
+        }
+
+        /// <summary>
+        /// MyUpdate.exe as the README runs it, beside the running program: it stops that program (a mono process whose
+        /// command line names ValteFen.exe), unpacks the package over the folder, records the version in the
+        /// installer's key that the run layout made, and starts the program again.
+        /// </summary>
+        [Fact]
+        public void UpdaterStopsTheProgramReplacesItsFilesAndStartsItAgain()
+        {
+            const string KeyPath = "Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{PELTERIX-STORE-44A2-9D07-2DD617F2B1BA}";
+            using (StartRun run = new StartRun())
+            {
+                string folder = Path.Combine(run.Dir, "ValteFen"), zip = Path.Combine(run.Dir, "5.0.4.zip");
+                using (System.IO.Compression.ZipArchive archive = System.IO.Compression.ZipFile.Open(zip, System.IO.Compression.ZipArchiveMode.Create))
+                using (StreamWriter writer = new StreamWriter(archive.CreateEntry("Readme_5.0.4.txt").Open())) writer.Write("5.0.4");
+                Func<int[]> programs = () => Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(id => id.All(char.IsDigit)).Where(id =>
+                {
+                    try { return File.ReadAllText("/proc/" + id + "/cmdline").Contains("ValteFen.exe") && File.ReadAllText("/proc/" + id + "/environ").Contains(run.Dir); }
+                    catch (Exception) { return false; }
+                }).Select(int.Parse).ToArray();
+                // the key as the updater wrote it (read anew: Mono keeps a key's values from when it was opened)
+                Func<string> installed = () => { using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyPath)) return key.GetValue("DisplayVersion") + "|" + key.GetValue("VersionNum"); };
+                Assert.Equal("5.0.3|55", installed());
+                try
+                {
+                    run.StartProgram();
+                    System.Threading.Thread.Sleep(3000);
+                    int[] before = programs();
+                    Assert.Single(before);
+                    Process updater = Process.Start(run.Info("mono", "MyUpdate.exe \"" + zip + "\u0003" + "5.0.4\u000356\"", folder));
+                    Assert.True(updater.WaitForExit(60000));
+                    Assert.False(run.ProgramRunning);
+                    Assert.Equal("5.0.4", File.ReadAllText(Path.Combine(folder, "Readme_5.0.4.txt")));
+                    Assert.Equal("5.0.4|56", installed());
+                    Assert.True(StartRun.Until(() => programs().Except(before).Any(), 10000));
+                }
+                finally
+                {
+                    foreach (int id in programs()) try { Process.GetProcessById(id).Kill(); } catch (Exception) { }
+                    using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyPath, true)) { key.SetValue("DisplayVersion", "5.0.3"); key.SetValue("VersionNum", "55"); }
+                }
             }
         }
     }

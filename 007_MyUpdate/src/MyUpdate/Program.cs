@@ -134,15 +134,21 @@ namespace MyUpdate
                 }
 
                 // Stops every valtefen process (the main program's assembly ValteFen) before the update window opens. The name match
-                // ignores case and surrounding spaces.
+                // ignores case and surrounding spaces; under Mono the process is mono's, and its command line names ValteFen.exe.
+                // A process that ends while the list is read is passed over.
                 Process[] Allprocess = Process.GetProcesses();
                 ArrayList al = new ArrayList();
                 foreach (Process p in Allprocess)
                 {
-                    if (p.ProcessName.ToLower().Trim() == "valtefen")
+                    try
                     {
-                        p.Kill();
+                        if (p.ProcessName.ToLower().Trim() == "valtefen" || (p.ProcessName.StartsWith("mono") && File.ReadAllText("/proc/" + p.Id + "/cmdline").ToLower().Contains("valtefen.exe")))
+                        {
+                            p.Kill();
+                        }
                     }
+                    catch (InvalidOperationException) { }
+                    catch (IOException) { }
                 }
 
                 Application.Run(new FrmMain(zipFile, FileVer, FileVerSeq));
