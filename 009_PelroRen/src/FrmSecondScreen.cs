@@ -40,8 +40,24 @@ namespace PelroRen
             {
                 return;
             }
+            // Mono 的 DrawToBitmap 不画面板里的控件（菜品行是空白的），这里按位置画出各行（表头、菜品行、分隔线）的背景和其中标签的文字
             Bitmap bmp = new Bitmap(pnlBill.Width, pnlBill.Height);
-            pnlBill.DrawToBitmap(bmp, new Rectangle(0, 0, pnlBill.Width, pnlBill.Height));
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(pnlBill.BackColor);
+                foreach (Control row in pnlBill.Controls)
+                {
+                    using (SolidBrush brush = new SolidBrush(row.BackColor))
+                    {
+                        g.FillRectangle(brush, row.Bounds);
+                    }
+                    foreach (Label lb in row.Controls)
+                    {
+                        TextFormatFlags align = lb.TextAlign == ContentAlignment.MiddleCenter ? TextFormatFlags.HorizontalCenter : lb.TextAlign == ContentAlignment.MiddleRight ? TextFormatFlags.Right : TextFormatFlags.Left;
+                        TextRenderer.DrawText(g, lb.Text, lb.Font, new Rectangle(row.Left + lb.Left, row.Top + lb.Top, lb.Width, lb.Height), lb.ForeColor, align | TextFormatFlags.VerticalCenter);
+                    }
+                }
+            }
             Image old = picBill.Image;
             picBill.Image = bmp;
             if (old != null)

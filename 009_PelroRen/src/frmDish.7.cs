@@ -244,6 +244,11 @@ namespace PelroRen
             if ((BasicClass.Instance().onLineBillSetting.setInformation ?? "") == "1")
             {
                 this.picNewOnLineBill.Location = new Point(-100, 5);
+                // 开始页面只在设置已启用时创建云订单页面，后台本次启用的在这里创建
+                if (BasicClass.Instance().myFrmOnLineBill == null)
+                {
+                    BasicClass.Instance().myFrmOnLineBill = new GarbeFen.FrmOnLineBill(BasicClass.Instance().onLineBillUrl);
+                }
 
                 // The start position is set only on the first open.
                 if (!BasicClass.Instance().myFrmOnLineBill.isInitLocation)
