@@ -119,6 +119,7 @@ namespace MyControl
             if (rbBig.Checked == true)
             {
                 printTemplateSetting.driveFontSize = 20;
+                printTemplateSetting.noDriveFontSize = 96;
             }
         }
 
@@ -127,6 +128,7 @@ namespace MyControl
             if (rbNormal.Checked == true)
             {
                 printTemplateSetting.driveFontSize = 14;
+                printTemplateSetting.noDriveFontSize = 48;
             }
         }
 
@@ -135,6 +137,7 @@ namespace MyControl
             if (rbSmall.Checked == true)
             {
                 printTemplateSetting.driveFontSize = 9;
+                printTemplateSetting.noDriveFontSize = 12;
             }
         }
     }

@@ -156,17 +156,17 @@ namespace MyDAL
         }
 
         /// <summary>
-        /// 当班账单的支付方式汇总（列：cpt_name, money, cpt_id）：本机未交班的结账单和退单，
+        /// 当班账单的支付方式汇总（列：cpt_name, money, cpt_id, payment_type）：本机未交班的结账单和退单，
         /// 不含代金券；isShiftBySettlementTime 为 "1" 时不限开始时间
         /// </summary>
         public DataSet GetShiftList(int billStatus_CheckOut, int billStatus_RetrunOrder, int paymentType_COUPON, string startTime, string chainId, string restId, string deviceNo, string isShiftBySettlementTime)
         {
-            string sql = "select p.cpt_name,sum(p.money-ifnull(p.odd_change,0)) as money,p.cpt_id from norralin_bill_payment p inner join norralin_bill b on p.bill_id=b.bill_id where b.is_shift=0 and b.delete_flag=0 and b.bill_status in (@billStatusCheckOut,@billStatusRetrunOrder) and p.payment_type<>@paymentTypeCoupon and b.chain_id=@chainId and b.rest_id=@restId and b.device_no=@deviceNo ";
+            string sql = "select p.cpt_name,sum(p.money-ifnull(p.odd_change,0)) as money,p.cpt_id,p.payment_type from norralin_bill_payment p inner join norralin_bill b on p.bill_id=b.bill_id where b.is_shift=0 and b.delete_flag=0 and b.bill_status in (@billStatusCheckOut,@billStatusRetrunOrder) and p.payment_type<>@paymentTypeCoupon and b.chain_id=@chainId and b.rest_id=@restId and b.device_no=@deviceNo ";
             if (isShiftBySettlementTime != "1")
             {
                 sql += " and b.update_time>=@startTime ";
             }
-            sql += " group by p.cpt_id,p.cpt_name ";
+            sql += " group by p.payment_type,p.cpt_id,p.cpt_name ";
             MySqlParameter[] parameters = {
                     new MySqlParameter("@billStatusCheckOut", billStatus_CheckOut),
                     new MySqlParameter("@billStatusRetrunOrder", billStatus_RetrunOrder),

@@ -937,7 +937,8 @@ namespace PelroRen
         {
             try
             {
-                System.Diagnostics.Process.Start(url);
+                //Mono 6.8 的 Process.Start(url) 找到 xdg-open 后并不运行它：直接由 xdg-open 打开默认浏览器
+                System.Diagnostics.Process.Start("xdg-open", url);
 
             }
             catch (Exception ex)

@@ -83,13 +83,13 @@ namespace PelroRen.Tests
 
         public static void Index(object o, string field, int index) { ((ComboBox)Get(o, field)).SelectedIndex = index; }
 
-        /// <summary>When a dialog of type T opens (ShowDialog blocks the caller), runs drive on it.</summary>
+        /// <summary>When a dialog of type T opens (ShowDialog blocks the caller), runs drive on it (the topmost, when dialogs are stacked).</summary>
         public static void OnModal<T>(Action<T> drive) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.Modal);
                 if (f == null) return;
                 timer.Stop();
                 timer.Dispose();
@@ -163,7 +163,7 @@ namespace PelroRen.Tests
         public static MySqlParameter P(string name, object value) { return new MySqlParameter(name, value); }
     }
 
-    /// <summary>A port printer on 127.0.0.1 set as this device's only front-desk printer; keeps the text of each job.</summary>
+    /// <summary>A port printer on 127.0.0.1 set as this device's only front-desk printer (with a print template if given); keeps the text of each job.</summary>
     sealed class BackOfficePrinter : IDisposable
     {
         static readonly Regex Commands = new Regex(@"\x1B\$[\s\S]{2}|\x1DV[\s\S]{2}|(\x1C!|\x1B[!aEMd ]|\x1D[B!])[\s\S]|\x1B[@S]|\x18");
@@ -171,7 +171,7 @@ namespace PelroRen.Tests
         readonly List<string> jobs = new List<string>();
         readonly string id = "bo-prn-" + Run;
 
-        public BackOfficePrinter()
+        public BackOfficePrinter(string ptId = "")
         {
             listener.Start();
             new Thread(() =>
@@ -183,24 +183,24 @@ namespace PelroRen.Tests
                         {
                             MemoryStream ms = new MemoryStream();
                             c.GetStream().CopyTo(ms);
-                            lock (jobs) jobs.Add(Commands.Replace(Encoding.GetEncoding("GB18030").GetString(ms.ToArray()), ""));
+                            lock (jobs) jobs.Add(Encoding.GetEncoding("GB18030").GetString(ms.ToArray()));
                         }
                 }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
-            TestStore.Exec("insert into norralin_printer_setting(printer_id,type,name,status,template,is_driver,printer_ip,no_drive_port_type,is_use_drawer,is_print_rest,is_print_customer,chain_id,rest_id,device_no,delete_flag) "
-                + "values(@id,1,@id,'1','0','0',@ip,'2',0,'1','1','1','1','1',0)", P("@id", id), P("@ip", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port));
+            TestStore.Exec("insert into norralin_printer_setting(printer_id,type,name,status,template,is_driver,printer_ip,no_drive_port_type,is_use_drawer,is_print_rest,is_print_customer,is_print_store_system,pt_id,chain_id,rest_id,device_no,delete_flag) "
+                + "values(@id,1,@id,'1','0','0',@ip,'2',0,'1','1','1',@pt,'1','1','1',0)", P("@id", id), P("@ip", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port), P("@pt", ptId));
             BasicClass.Instance().GetFrontDeskPrintInfo();
             // printers other classes left for this device are not asked (one that fails would stop the job before this one)
             BasicClass.Instance().frontDeskPrintList.RemoveAll(p => p.printerId != id);
         }
 
-        /// <summary>Text of the jobs printed so far (GB18030, control bytes dropped), waiting for count jobs.</summary>
-        public List<string> Tickets(int count)
+        /// <summary>Text of the jobs printed so far (GB18030, control bytes dropped unless commands), waiting for count jobs.</summary>
+        public List<string> Tickets(int count, bool commands = false)
         {
             TestStore.Pump(() => { lock (jobs) return jobs.Count >= count; }, 30000);
             Thread.Sleep(500);
-            lock (jobs) return jobs.ToList();
+            lock (jobs) return jobs.Select(j => commands ? j : Commands.Replace(j, "")).ToList();
         }
 
         public void Dispose()
@@ -292,6 +292,58 @@ namespace PelroRen.Tests
         }
 
         [Fact]
+        public void FrontDeskPrinter_HeaderAndFooterImagesBrowsed_CopiedPreviewedSaved()
+        {
+            string name = "图片" + Run, dir = Path.Combine(Path.GetTempPath(), "bo-img-" + Run);
+            Directory.CreateDirectory(dir);
+            string[] files = { Path.Combine(dir, "head" + Run + ".png"), Path.Combine(dir, "foot" + Run + ".png") };
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(8, 8))
+                foreach (string file in files) image.Save(file);
+            string[] copies = files.Select(f => Path.Combine(BasicClass.Instance().ticketImagePath, Path.GetFileName(f))).ToArray();
+            List<string> previews = new List<string>();
+            frmMain m = Open();
+            try
+            {
+                frmPrinterList list = Menu<frmPrinterList>(m, "btnPrinter");
+                OnModal<frmPrintFrontDesk>(f =>
+                {
+                    Index(f, "CbIsDiver", 1);
+                    Index(f, "cbNoDrivePortType", 1);
+                    Text(f, "tbPrinterIp", "127.0.0.1");
+                    Text(f, "tbPrinterName", name);
+                    // 页眉图片 and 页脚图片: 浏览, the file typed into the file dialog and opened
+                    string[] buttons = { "btnBrower_Click", "btnLic_Click" }, pictures = { "picHeader", "picFoot" };
+                    for (int i = 0; i < 2; i++)
+                    {
+                        string file = files[i];
+                        OnModal<Form>(d =>
+                        {
+                            object dialog = Get(d, "owner");
+                            ((Control)Get(dialog, "fileNameComboBox")).Text = file;
+                            ((Button)Get(dialog, "openSaveButton")).PerformClick();
+                        });
+                        Call(f, buttons[i]);
+                        previews.Add(((PictureBox)Get(f, pictures[i])).ImageLocation);
+                    }
+                    Call(f, "btnSaves_Click");
+                    if (f.DialogResult != DialogResult.OK) f.Close();
+                });
+                Call(list, "btnAdd_Click");
+                Assert.Equal(copies, previews);
+                Assert.All(copies, c => Assert.True(File.Exists(c), c));
+                Assert.Equal(copies[0] + "|" + copies[1], Scalar("select concat(header_image_url,'|',foot_image_url) from norralin_printer_setting where name=@n and delete_flag=0", P("@n", name)));
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_printer_setting where name=@n", P("@n", name));
+                BasicClass.Instance().GetFrontDeskPrintInfo();
+                foreach (string file in copies) File.Delete(file);
+                Directory.Delete(dir, true);
+                Close(m);
+            }
+        }
+
+        [Fact]
         public void ProductionLine_WithLabelPrinter_SavedAndDeletedTogether()
         {
             string line = "线" + Run, label = "标签" + Run;
@@ -362,6 +414,47 @@ namespace PelroRen.Tests
         }
     }
 
+    public class BackOfficeTemplatePrintTests
+    {
+        [Fact]
+        public void CheckOutTemplate_BigBillNo_PrintsDoubleSizeOnPortPrinter()
+        {
+            string name = "大字" + Run, ptId = null;
+            frmMain m = Open();
+            frmDish dish = null;
+            try
+            {
+                Call(Menu<frmPrintTemplate>(m, "btnPrintTemplate"), "btnAdd_Click");
+                frmCheckOutTemplate page = Page<frmCheckOutTemplate>(m);
+                Text(page, "tbPrinterName", name);
+                // 单号 (the second field, 小 on a new template) set to 大
+                ((RadioButton)Get(((Panel)Get(page, "pnlList")).Controls[1], "rbBig")).Checked = true;
+                Call(page, "btnSave_Click");
+                ptId = Scalar("select pt_id from norralin_print_template where template_name=@n", P("@n", name));
+                Close(m);
+                using (BackOfficePrinter printer = new BackOfficePrinter(ptId))
+                {
+                    dish = CheckOutDriver.Dish("101");
+                    CheckOutDriver.CheckOut(dish, new Dictionary<string, Action<Form>>
+                    {
+                        { "frmCheckOut", f => { CheckOutDriver.Pay(f, "1", "100"); CheckOutDriver.Settle(f); } },
+                        { "FrmOddChange", CheckOutDriver.Close },
+                    });
+                    // the bill number line in double width and height (FS ! 12, ESC ! 32), the others as the layout sets them
+                    string ticket = printer.Tickets(1, true)[0];
+                    Assert.Matches("\x1C!\x0C\x1B! [^\n]*单号：", ticket);
+                    Assert.Matches("\x1C!\x00\x1B!\x00[^\n]*收银员：", ticket);
+                }
+            }
+            finally
+            {
+                TestStore.Exec("delete from norralin_print_template_setting where pt_id=@id; delete from norralin_print_template where template_name=@n", P("@id", ptId), P("@n", name));
+                BasicClass.Instance().GetPrintTemplate();
+                if (dish != null) dish.Close();
+            }
+        }
+    }
+
     public class BackOfficeDeviceTests
     {
         [Fact]
@@ -428,7 +521,7 @@ namespace PelroRen.Tests
                     Assert.StartsWith("1|", bills[0]);
                     string shiftId = bills[0].Substring(2);
                     Assert.Equal("收银员|200.00", Scalar("select name,spare_price from norralin_shift_record where shift_id=@id", P("@id", shiftId)));
-                    Assert.Equal("100.00|95.00|-5.00", Scalar("select carrying_money,stocktaking_money,overflow_money from norralin_shift_income_detail where shift_id=@id and cpt_name=@c",
+                    Assert.Equal("1|100.00|95.00|-5.00", Scalar("select payment_type,carrying_money,stocktaking_money,overflow_money from norralin_shift_income_detail where shift_id=@id and cpt_name=@c",
                         P("@id", shiftId), P("@c", cpt)));
                     string ticket = printer.Tickets(1).Single();
                     Assert.Contains(cpt, ticket);
@@ -722,6 +815,32 @@ namespace PelroRen.Tests
             {
                 TestStore.Exec("delete from norralin_update_record where update_id like @p", P("@p", prefix + "%"));
                 dish.Close();
+            }
+        }
+
+        [Fact]
+        public void ReportPage_OpensInTheSystemBrowser()
+        {
+            BasicClass b = TestStore.Load();
+            frmMain m = Open();
+            List<System.Diagnostics.Process> browsers = new List<System.Diagnostics.Process>();
+            try
+            {
+                Call(m, "btnPaid_Click", m.Controls.Find("btnPaid", true)[0], EventArgs.Empty);
+                // a process other than the opener itself (xdg-open) shows the store's 实收情况 page
+                string url = b.restReportUrl + string.Format(Lanvetro8Config.btnPaidPath, "1", "1", "1", "1");
+                Func<System.Diagnostics.Process, bool> shows = p =>
+                {
+                    try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(url) && p.ProcessName != "xdg-open"; }
+                    catch (Exception) { return false; }
+                };
+                TestStore.Pump(() => (browsers = System.Diagnostics.Process.GetProcesses().Where(shows).ToList()).Count > 0, 15000);
+                Assert.NotEmpty(browsers);
+            }
+            finally
+            {
+                foreach (System.Diagnostics.Process p in browsers) p.Kill();
+                Close(m);
             }
         }
 

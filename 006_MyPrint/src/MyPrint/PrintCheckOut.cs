@@ -589,8 +589,8 @@ namespace MyPrint
 
                 StringAlignment printStringFormat = Forms.Instance().GetTextHorizontalAlignment(string.Format("{0}", drItem["horizontal_alignment"]));
                 // With a custom template, a field listed in it prints only when its isDisplay is
-                // "1", and uses the template's font size. Fields not listed in the template print
-                // as the default layout sets them.
+                // "1", and uses the template's font sizes (driver and no-driver). Fields not listed
+                // in the template print as the default layout sets them.
                 if (isCustomPrint)
                 {
                     if (printDocument.printerSetting.templateSettingList.ContainsKey(parameterName1))
@@ -601,6 +601,7 @@ namespace MyPrint
                             continue;
                         }
                         drItem["font_size"] = ptSetting.driveFontSize;
+                        noDriveFontSize = ptSetting.noDriveFontSize.ToString();
                     }
                 }
                 Font textFont = Forms.Instance().GetTextFont(string.Format("{0},{1},{2}", drItem["font_family"], drItem["font_size"], drItem["font_style"]));      //设置打印内容的字体信息

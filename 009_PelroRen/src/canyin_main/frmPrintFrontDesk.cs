@@ -577,7 +577,7 @@ namespace PelroRen.canyin_main
                         }
                         this.tbPicPath.Text = dialog.FileName;
                         //计算复制图片后的地址
-                        string newImageUrl = BasicClass.Instance().ticketImagePath + dialog.FileName.Substring(dialog.FileName.LastIndexOf("\\"));
+                        string newImageUrl = Path.Combine(BasicClass.Instance().ticketImagePath, Path.GetFileName(dialog.FileName));
 
                         // Overwrite is on, so picking a file with the same name as an earlier
                         // image replaces it.
@@ -849,7 +849,7 @@ namespace PelroRen.canyin_main
                         }
                         this.tbHeaderPath.Text = dialog.FileName;
                         //计算复制图片后的地址
-                        string newImageUrl = BasicClass.Instance().ticketImagePath + dialog.FileName.Substring(dialog.FileName.LastIndexOf("\\"));
+                        string newImageUrl = Path.Combine(BasicClass.Instance().ticketImagePath, Path.GetFileName(dialog.FileName));
 
                         System.IO.File.Copy(dialog.FileName, newImageUrl, true);
                         this.picHeader.Tag = newImageUrl;

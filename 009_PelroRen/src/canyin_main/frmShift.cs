@@ -59,6 +59,7 @@ namespace PelroRen.canyin_main
                     MyShiftTotal shiftTotal = new MyShiftTotal();
                     shiftTotal.cptId = row["cpt_id"] + "";
                     shiftTotal.cptName = row["cpt_name"] + "";
+                    shiftTotal.paymentType = row["payment_type"] + "";
                     shiftTotal.payMoney = money;
                     // 实点金额默认等于应收，收银员按实际清点修改
                     shiftTotal.stocktakingMoney = money;
