@@ -764,6 +764,7 @@ namespace PelroRen
             this.btn7.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn7.Margin = new System.Windows.Forms.Padding(1);
             this.btn7.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn7.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn7.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn7.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn7.Click += new System.EventHandler(this.btn_Click);
@@ -777,6 +778,7 @@ namespace PelroRen
             this.btn8.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn8.Margin = new System.Windows.Forms.Padding(1);
             this.btn8.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn8.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn8.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn8.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn8.Click += new System.EventHandler(this.btn_Click);
@@ -790,6 +792,7 @@ namespace PelroRen
             this.btn9.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn9.Margin = new System.Windows.Forms.Padding(1);
             this.btn9.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn9.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn9.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn9.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn9.Click += new System.EventHandler(this.btn_Click);
@@ -803,6 +806,7 @@ namespace PelroRen
             this.btn100.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn100.Margin = new System.Windows.Forms.Padding(1);
             this.btn100.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFF3E6");
+            this.btn100.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn100.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn100.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn100.Click += new System.EventHandler(this.btnBigRMB_Click);
@@ -816,6 +820,7 @@ namespace PelroRen
             this.btn4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn4.Margin = new System.Windows.Forms.Padding(1);
             this.btn4.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn4.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn4.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn4.Click += new System.EventHandler(this.btn_Click);
@@ -829,6 +834,7 @@ namespace PelroRen
             this.btn5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn5.Margin = new System.Windows.Forms.Padding(1);
             this.btn5.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn5.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn5.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn5.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn5.Click += new System.EventHandler(this.btn_Click);
@@ -842,6 +848,7 @@ namespace PelroRen
             this.btn6.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn6.Margin = new System.Windows.Forms.Padding(1);
             this.btn6.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn6.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn6.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn6.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn6.Click += new System.EventHandler(this.btn_Click);
@@ -855,6 +862,7 @@ namespace PelroRen
             this.btn50.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn50.Margin = new System.Windows.Forms.Padding(1);
             this.btn50.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFF3E6");
+            this.btn50.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn50.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn50.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn50.Click += new System.EventHandler(this.btnBigRMB_Click);
@@ -868,6 +876,7 @@ namespace PelroRen
             this.btn1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn1.Margin = new System.Windows.Forms.Padding(1);
             this.btn1.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn1.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn1.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn1.Click += new System.EventHandler(this.btn_Click);
@@ -881,6 +890,7 @@ namespace PelroRen
             this.btn2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn2.Margin = new System.Windows.Forms.Padding(1);
             this.btn2.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn2.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn2.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn2.Click += new System.EventHandler(this.btn_Click);
@@ -894,6 +904,7 @@ namespace PelroRen
             this.btn3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn3.Margin = new System.Windows.Forms.Padding(1);
             this.btn3.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn3.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn3.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn3.Click += new System.EventHandler(this.btn_Click);
@@ -907,6 +918,7 @@ namespace PelroRen
             this.btn20.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn20.Margin = new System.Windows.Forms.Padding(1);
             this.btn20.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFF3E6");
+            this.btn20.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn20.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn20.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn20.Click += new System.EventHandler(this.btnBigRMB_Click);
@@ -920,6 +932,7 @@ namespace PelroRen
             this.btn0.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn0.Margin = new System.Windows.Forms.Padding(1);
             this.btn0.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btn0.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn0.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn0.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn0.Click += new System.EventHandler(this.btn_Click);
@@ -933,6 +946,7 @@ namespace PelroRen
             this.btnDot.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnDot.Margin = new System.Windows.Forms.Padding(1);
             this.btnDot.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btnDot.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btnDot.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnDot.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnDot.Click += new System.EventHandler(this.btn_Click);
@@ -946,6 +960,7 @@ namespace PelroRen
             this.btnClear.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnClear.Margin = new System.Windows.Forms.Padding(1);
             this.btnClear.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFFFFF");
+            this.btnClear.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btnClear.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnClear.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnClear.Click += new System.EventHandler(this.btn_Click);
@@ -959,6 +974,7 @@ namespace PelroRen
             this.btn10.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btn10.Margin = new System.Windows.Forms.Padding(1);
             this.btn10.BackColor = System.Drawing.ColorTranslator.FromHtml("#FFF3E6");
+            this.btn10.ForeColor = System.Drawing.Color.FromArgb(85, 85, 85);
             this.btn10.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btn10.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btn10.Click += new System.EventHandler(this.btnBigRMB_Click);
