@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -232,6 +233,15 @@ namespace PelroRen.Tests
             frmMember page = Lookup(dish, "13800000001");
             Call(page, "btnCardOpen_Click");
             CardOpen open = page.cardOpen;
+            // every field and button of the page is on it and is what a click on its middle reaches
+            Action<Control> reachable = c =>
+            {
+                Point p = c.PointToScreen(new Point(c.Width / 2, c.Height / 2));
+                Control hit = page;
+                for (Control next = page; next != null; next = next.GetChildAtPoint(next.PointToClient(p), GetChildAtPointSkip.Invisible)) hit = next;
+                Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))) && (hit == c || c.Contains(hit)), c.Name + " " + c.Text);
+            };
+            foreach (Control c in DishDriver.All(open).Where(c => c.Visible && (c is TextBoxBase || c is ComboBox || c is ButtonBase || c is PictureBox))) reachable(c);
             string mobile = NewMobile();
             Get<TextBox>(open, "tbMobile").Text = mobile;
             Get<TextBox>(open, "tbName").Text = "新会员";
@@ -247,6 +257,10 @@ namespace PelroRen.Tests
             // 勾了“开卡成功进入点餐界面”：会员页查出新会员
             Assert.Equal(mobile, page.reciveMemberInfo.mobile);
             Assert.Equal("", Get<TextBox>(open, "tbMobile").Text);
+            // back on the member tab its search is reachable again
+            Call(page, "btnMember_Click");
+            reachable(page.memberList1.tbCardNo);
+            reachable(Get<Control>(page.memberList1, "btnFind"));
         }
 
         [Fact]

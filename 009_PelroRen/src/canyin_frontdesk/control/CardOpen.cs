@@ -336,6 +336,8 @@ namespace PelroRen.canyin_frontdesk.control
             // 
             // recPayInfo
             // 
+            //支付面板按默认字体布局（与充值窗体相同），不继承开卡页的22像素字体而放大
+            this.recPayInfo.Font = Control.DefaultFont;
             this.recPayInfo.Location = new Point(0, 200);
             this.recPayInfo.Name = "recPayInfo";
             this.recPayInfo.Size = new Size(916, 310);
