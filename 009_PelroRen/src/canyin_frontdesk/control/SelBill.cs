@@ -79,14 +79,21 @@ namespace PelroRen.canyin_frontdesk.control
                     //未结账的外送单（不限营业日）
                     DataTable dtOrdered = NorralinBill_BLL.Instance().GetSelDeliveryBill(billNo, (int)billType, (int)EnumClass.returnType.normal, (int)EnumClass.BillStatus.ordered, chainId, restId, 0, pageNum);
                     AddRows(dtOrdered, true);
-                    //本营业日已结账的外送单
-                    DataTable dtCheckOut = NorralinBill_BLL.Instance().GetSelDeliveryBill(billNo, (int)billType, (int)EnumClass.returnType.normal, (int)EnumClass.BillStatus.checkOut, chainId, restId, startTime, endTime, 0, pageNum);
-                    AddRows(dtCheckOut, true);
+                    //本营业日已结账的外送单（含有退品的账单）
+                    foreach (EnumClass.returnType returnType in Enum.GetValues(typeof(EnumClass.returnType)))
+                    {
+                        DataTable dtCheckOut = NorralinBill_BLL.Instance().GetSelDeliveryBill(billNo, (int)billType, (int)returnType, (int)EnumClass.BillStatus.checkOut, chainId, restId, startTime, endTime, 0, pageNum);
+                        AddRows(dtCheckOut, true);
+                    }
                 }
                 else
                 {
-                    DataTable dt = NorralinBill_BLL.Instance().GetSelBill(billNo, (int)billType, (int)EnumClass.returnType.normal, (int)EnumClass.BillStatus.checkOut, chainId, restId, startTime, endTime, 0, pageNum);
-                    AddRows(dt, false);
+                    //各退单类型的已结账账单（正常、退单、退品、退换品）
+                    foreach (EnumClass.returnType returnType in Enum.GetValues(typeof(EnumClass.returnType)))
+                    {
+                        DataTable dt = NorralinBill_BLL.Instance().GetSelBill(billNo, (int)billType, (int)returnType, (int)EnumClass.BillStatus.checkOut, chainId, restId, startTime, endTime, 0, pageNum);
+                        AddRows(dt, false);
+                    }
                 }
             }
             catch (Exception ex)
