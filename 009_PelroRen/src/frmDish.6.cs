@@ -680,6 +680,8 @@ namespace PelroRen
 
                 FillSecondScreenData();
             }
+            //退品窗口关闭后焦点回到编码框，F1结账等快捷键才能收到
+            this.tbCode.Focus();
         }
 
         private void btnSetDish_Click(object sender, EventArgs e)
