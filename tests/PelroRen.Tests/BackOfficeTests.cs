@@ -584,7 +584,7 @@ namespace PelroRen.Tests
                     // 打印 and 返回 on the page, inside the back office's panel (the page at its designed size)
                     Panel panel = (Panel)Get(m, "pnlMain");
                     foreach (Control button in new[] { (Control)Get(page, "btnPrint"), (Control)Get(page, "btnCancle") })
-                        Assert.True(panel.ClientRectangle.Contains(panel.RectangleToClient(button.RectangleToScreen(button.ClientRectangle))), button.Text);
+                        Assert.True(TestStore.Inside(panel, button), button.Text);
                     Call(page, "btnRelief_Click");
                     string ticket = printer.Tickets(1).Single();
                     Assert.Contains(person, ticket);

@@ -239,7 +239,7 @@ namespace PelroRen.Tests
                 Point p = c.PointToScreen(new Point(c.Width / 2, c.Height / 2));
                 Control hit = page;
                 for (Control next = page; next != null; next = next.GetChildAtPoint(next.PointToClient(p), GetChildAtPointSkip.Invisible)) hit = next;
-                Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))) && (hit == c || c.Contains(hit)), c.Name + " " + c.Text);
+                Assert.True(TestStore.Inside(page, c) && (hit == c || c.Contains(hit)), c.Name + " " + c.Text);
             };
             foreach (Control c in DishDriver.All(open).Where(c => c.Visible && (c is TextBoxBase || c is ComboBox || c is ButtonBase || c is PictureBox))) reachable(c);
             string mobile = NewMobile();

@@ -347,11 +347,11 @@ namespace PelroRen.Tests
                 login.Show();
                 TestStore.Pump(() => false, 300);
                 Assert.Equal(new System.Drawing.Size(930, 676), login.ClientSize);
-                Control board = (Control)typeof(FrmLogin).GetField("loginKeyBoard1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login);
+                Control board = (Control)BackOffice.Get(login, "loginKeyBoard1");
                 Button z = (Button)board.Controls.Find("btnZ", true)[0];
-                Assert.True(board.ClientRectangle.Contains(board.RectangleToClient(z.RectangleToScreen(z.ClientRectangle))));
+                Assert.True(TestStore.Inside(board, z));
                 login.Activate();
-                ((Control)typeof(FrmLogin).GetField("txtNumber", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login)).Focus();
+                ((Control)BackOffice.Get(login, "txtNumber")).Focus();
                 TestStore.Pump(() => false, 100);
                 // a click (MyButton is not selectable, so PerformClick does nothing)
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(z, new object[] { EventArgs.Empty });

@@ -142,6 +142,12 @@ namespace PelroRen.Tests
             return dish;
         }
 
+        /// <summary>Whether the control lies wholly inside the client area of outer (an ancestor of it).</summary>
+        public static bool Inside(Control outer, Control c)
+        {
+            return outer.ClientRectangle.Contains(outer.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)));
+        }
+
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
         public static bool Pump(Func<bool> until, int milliseconds = 5000)
         {
