@@ -299,9 +299,10 @@ namespace PelroRen.Tests
             string[] files = { Path.Combine(dir, "head" + Run + ".png"), Path.Combine(dir, "foot" + Run + ".png") };
             using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(8, 8))
                 foreach (string file in files) image.Save(file);
-            string[] copies = files.Select(f => Path.Combine(BasicClass.Instance().ticketImagePath, Path.GetFileName(f))).ToArray();
             List<string> previews = new List<string>();
             frmMain m = Open();
+            // where the program copies them: its ticketImage folder, set when the store is loaded
+            string[] copies = files.Select(f => Path.Combine(BasicClass.Instance().ticketImagePath, Path.GetFileName(f))).ToArray();
             try
             {
                 frmPrinterList list = Menu<frmPrinterList>(m, "btnPrinter");
