@@ -109,9 +109,9 @@ namespace MyBLL
         private CmDishKey GetModel(DataRow drItem)
         {
             CmDishKey cmDishKey = new CmDishKey();
-            // The dish id is filled only when the row has a size id; otherwise dishId stays at its
+            // The dish id is filled whenever the row has one; otherwise dishId stays at its
             // default and later lookups by id fall back to an empty string.
-            if (!string.IsNullOrEmpty(drItem["da_id"] + ""))
+            if (!string.IsNullOrEmpty(drItem["dish_id"] + ""))
             {
                 cmDishKey.dishId = drItem["dish_id"] + "";
             }
@@ -641,13 +641,17 @@ namespace MyBLL
             bool flag = false;
             try
             {
-                // The substring match also hits ids that contain madsId inside a longer id; the
-                // Replace below removes only exact "id," entries.
+                // The substring match also hits ids that contain madsId inside a longer id; such
+                // rows are skipped, and the Replace below removes only exact "id," entries.
                 DataRow[] drs = dtCmDishKey.Select("mads_id like '%" + madsId + "%'");
                 if (drs != null)
                 {
                     foreach (DataRow dr in drs)
                     {
+                        if (!("," + dr["mads_id"]).Contains("," + madsId + ","))
+                        {
+                            continue;
+                        }
                         // The price goes back to base and the discount resets even when other
                         // promotion ids remain on the row.
                         dr["dish_discount_type"] = 0;
@@ -671,6 +675,10 @@ namespace MyBLL
                 {
                     foreach (DataRow dr in drs)
                     {
+                        if (!("," + dr["mads_id"]).Contains("," + madsId + ","))
+                        {
+                            continue;
+                        }
                         dr["dish_discount_type"] = 0;
                         dr["discount_rate"] = 100;
                         dr["mads_id"] = (dr["mads_id"] + "").Replace(madsId + ",", "");
