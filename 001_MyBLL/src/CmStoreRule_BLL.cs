@@ -61,7 +61,7 @@ namespace MyBLL
                     rmodel.couponCount = coupon_count;
                     decimal coupon_money = 0M;
                     decimal.TryParse("" + drow["coupon_money"], out coupon_money);
-                    rmodel.couponMoney = coupon_count;//返回整数
+                    rmodel.couponMoney = (int)coupon_money;//返回整数
                     rmodel.couponName = "" + drow["coupon_name"];
                     rmodel.couponId = "" + drow["coupon_id"];
                     smodel.srCouponRelationList.Add(rmodel);
