@@ -41,7 +41,7 @@ namespace MyBLL
         public bool Update(MyModel.NorralinRestSysLog model)
         {
 
-            return dal.Add(model);
+            return dal.Update(model);
         }
         #endregion  BasicMethod
 

@@ -22,5 +22,14 @@ namespace MyDAL
             int rows = DbHelperMySQL.ExecuteSql(model.GetInsertSql(model));
             return rows > 0;
         }
+
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public bool Update(MyModel.NorralinRestSysLog model)
+        {
+            int rows = DbHelperMySQL.ExecuteSql(model.GetUpdateSql(model));
+            return rows > 0;
+        }
     }
 }
