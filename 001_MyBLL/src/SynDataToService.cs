@@ -135,7 +135,7 @@ namespace MyBLL
                 // 14:07:09. last_shift_time is left in its raw form.
                 if (dtXml.Columns[i].DataType.Name == "MySqlDateTime" || dtXml.Columns[i].DataType.Name.ToLower().IndexOf("datetime") > -1)
                 {
-                    if (dtXml.Columns[i].ColumnName != "last_shift_time")
+                    if (dtXml.Columns[i].ColumnName != "last_shift_time" && !"CANYIN_NULL".Equals(value) && !"CANYIN_EMPTY".Equals(value))
                     {
                         try
                         {
@@ -143,8 +143,8 @@ namespace MyBLL
                         }
                         catch
                         {
-                            // A value that cannot be read as a date, including the null or empty
-                            // markers, is sent as the current time.
+                            // A value that cannot be read as a date is sent as the current time;
+                            // the null or empty markers are kept as they are.
                             value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         }
                     }

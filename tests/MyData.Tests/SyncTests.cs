@@ -37,6 +37,9 @@ namespace MyData.Tests
             Assert.Contains("<bill_id><![CDATA[" + bill.billId + "]]></bill_id>", xml);
             Assert.Contains("<mb_id><![CDATA[CANYIN_NULL]]></mb_id>", xml);
             Assert.Contains("<create_time><![CDATA[" + bill.createTime + "]]></create_time>", xml);
+            // an empty date column goes up as NULL, not as the upload time
+            detail.Rows[0]["pay_time"] = DBNull.Value;
+            Assert.Contains("<pay_time><![CDATA[CANYIN_NULL]]></pay_time>", SynDataToService.Instance().combineXML(detail));
 
             string id = row["id"].ToString();
             Assert.True(SynDataToService.Instance().AlterTransactionData(id, xml));
