@@ -61,8 +61,16 @@ public class Config
         {
             //创建一个节点
             if (this.xdoc == null) return;
-            // Always appends a new element, even when the section already exists, so calling this
-            // twice leaves duplicates; ReadString returns the first one that has the key.
+            foreach (XmlNode xe in xdoc.DocumentElement.GetElementsByTagName(section))
+            {
+                XmlNode existing = xe.Attributes.GetNamedItem(key);
+                if (existing != null)
+                {
+                    existing.Value = strVal;
+                    return;
+                }
+            }
+            // Appends a new element only when no existing section holds the key.
             XmlNode newElem = xdoc.CreateElement(section);
 
             newElem.Attributes.Append(xdoc.CreateAttribute(key));
