@@ -64,9 +64,8 @@ public class Lanvetro8Config
     public static string GetTimeStamp(string datetime)
     {
         DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-        // The parsed time is treated as if it were UTC, so a local time string is offset by the
-        // zone difference compared with the no-argument overload.
-        TimeSpan toNow = new TimeSpan(Convert.ToDateTime(datetime).Ticks - new System.DateTime(1970, 1, 1, 0, 0, 0).Ticks);
+        // The parsed time is converted to UTC, consistent with the no-argument overload.
+        TimeSpan toNow = new TimeSpan(Convert.ToDateTime(datetime).ToUniversalTime().Ticks - new System.DateTime(1970, 1, 1, 0, 0, 0).Ticks);
         return (long)toNow.TotalMilliseconds + "";
     }
 
