@@ -173,7 +173,7 @@ namespace MyCommon
                     FStream.Flush();
                     FStream.Close();
                 }
-                if (haveDownLoadFileSize == FileLength)
+                if (haveDownLoadFileSize > 0 && haveDownLoadFileSize == FileLength)
                 {
                     downLoadState.Text = "10";
                     return;
