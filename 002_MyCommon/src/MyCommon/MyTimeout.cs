@@ -26,7 +26,7 @@ namespace MyCommon
             try
             {
 
-                mTimeoutObject.Reset();
+                mTimeoutObject = new System.Threading.ManualResetEvent(false);
                 mBoTimeout = true;
                 Do.BeginInvoke(
                   new AsyncCallback(
