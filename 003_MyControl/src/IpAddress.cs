@@ -27,10 +27,10 @@ namespace MyControl
             bool state3 = true;
             // Four groups of one to three digits; leading zeros like 010 pass.
             System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}$");
-            state1 = regex.IsMatch(txtIpaddress.Text);
+            state1 = regex.IsMatch(IpStr);
             if (state1)
             {
-                foreach (string s in txtIpaddress.Text.Split('.'))
+                foreach (string s in IpStr.Split('.'))
                 {
                     // The regex caps each part at three digits, so the conversion cannot overflow;
                     // every part above 255, such as 256, shows its own message.
