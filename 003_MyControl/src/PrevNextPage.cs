@@ -128,11 +128,13 @@ namespace MyControl
         public void Bind()
         {
             //计算总页数
+            int requestedPage = this.PageCurrent;
             if (this._EventPaging != null)
             {
-                // The owner gets the requested page, before it is clamped, and returns the total
-                // item count. Assigning NMax recomputes PageCount. If several handlers are
-                // attached, only the last one's return value is kept.
+                // The owner first gets the requested page, and is asked again below if the page
+                // is clamped to another page; it returns the total item count. Assigning NMax recomputes
+                // PageCount. If several handlers are attached, only the last one's return value
+                // is kept.
                 this.NMax = this._EventPaging(new EventPagingArg(this.PageCurrent));
             }
 
@@ -146,6 +148,10 @@ namespace MyControl
             if (PageCount == 1)
             {
                 PageCurrent = 1;
+            }
+            if (this._EventPaging != null && PageCurrent != requestedPage && PageCurrent > 0)
+            {
+                this.NMax = this._EventPaging(new EventPagingArg(this.PageCurrent));
             }
             PagePrev.Enabled = true;
             PagePrev.Enabled = true;
