@@ -189,8 +189,8 @@ namespace MyDAL
             // Marks every bill not yet handed over with the shift id, regardless of store or
             // device.
             string sql = "update norralin_bill set is_shift=1 , shift_id='{0}'  where  is_shift='0' ";
-            // isshift fills {0}, but the text uses only {0}, so shiftid is never placed.
-            sql = string.Format(sql, EscapeSql(isshift), EscapeSql(shiftid));
+            // shiftid fills {0}; isshift is passed but the text does not place it.
+            sql = string.Format(sql, EscapeSql(shiftid), EscapeSql(isshift));
             int rows = DbHelperMySQL.ExecuteSql(sql.ToString());
             if (rows > 0)
             {
