@@ -77,9 +77,10 @@ namespace MyDAL
                 string sql = string.Format(" update norralin_spare_cash set is_close_shop='1' , update_by='{0}'  where  is_close_shop='0' ", MySql.Data.MySqlClient.MySqlHelper.EscapeString(updateby ?? ""));
                 DbHelperMySQL.ExecuteSql(sql);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                Log.BugInfo("闭店操作更新数据库失败!", "", "");
+                Log.BugInfo("闭店操作更新数据库失败!", ex.ToString(), "");
+                return false;
             }
             return true;
         }
