@@ -158,9 +158,9 @@ namespace MyPrint
                 string[] sDirs = Directory.GetFiles(customeModelPathDirectory);
                 foreach (string strPath in sDirs)
                 {
-                    // The path is lower-cased before the suffix check, so a chainId with capital
-                    // letters never matches and its files are deleted.
-                    if (!strPath.ToLower().EndsWith("_" + chainId + ".xml"))
+                    // The path and the suffix are both lower-cased before the suffix check, so
+                    // letter case in chainId does not matter.
+                    if (!strPath.ToLower().EndsWith(("_" + chainId + ".xml").ToLower()))
                     {
                         try
                         {
