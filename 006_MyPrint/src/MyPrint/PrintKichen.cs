@@ -18,6 +18,7 @@ namespace MyPrint
     public class PrintKichen
     {
         public static PrintKichen myPrintKichen = null;
+        private static readonly object noDriverPortLock = new object();
         /// <summary>
         /// Creates the single instance on first call and returns that same one afterwards.
         /// </summary>
@@ -241,9 +242,16 @@ namespace MyPrint
                         }
                         else//否则，只打印一张
                         {
-                            // A whole-order printer adds exactly one ticket whatever the dishes
-                            // are.
-                            sumOfFoodAndMachine += 1;
+                            // A whole-order printer adds exactly one ticket when at least one of
+                            // its dishes is printed.
+                            foreach (NorralinBillDishes item in printKichenModel.billDishesList)
+                            {
+                                if ((printerSetting.disheCategory + ",").IndexOf(item.categoryId + ",") > -1 && item.dishSetDiv != 2 && item.dishSatus != 1)
+                                {
+                                    sumOfFoodAndMachine += 1;
+                                    break;
+                                }
+                            }
                         }
                     }
                 }
@@ -803,20 +811,23 @@ namespace MyPrint
         /// </summary>
         private void NoDriverPrintKichen(MyPrintDocument printDocument)
         {
-            while (true)
+            lock (noDriverPortLock)
             {
-                if (BeiYangOPOS.isStart)
+                while (true)
                 {
-                    Thread.Sleep(100);
+                    if (BeiYangOPOS.isStart)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    else
+                    {
+                        break;
+                    }
                 }
-                else
-                {
-                    break;
-                }
+                // The flag is claimed before the try, and the finally block always releases it,
+                // including on the early returns below.
+                BeiYangOPOS.isStart = true;
             }
-            // The flag is claimed before the try, and the finally block always releases it,
-            // including on the early returns below.
-            BeiYangOPOS.isStart = true;
             BeiYangOPOS beiYangOPOS = new BeiYangOPOS();
             try
             {
