@@ -19,6 +19,7 @@ namespace MyPrint
         #endregion
         #region 线程变量
         private static Thread thFrontDeskTicket = null;
+        private static readonly object isStartLock = new object();
         #endregion
 
         public static PrintRechargeBill Instance()
@@ -177,13 +178,17 @@ namespace MyPrint
         {
 
             // isStart is a static flag shared by every no-driver print. This loop waits until no
-            // other print holds the port, then takes it. The wait and the set are two separate
-            // steps, so two threads that both see false can both go ahead.
+            // other print holds the port, then takes it. The check and the set are done together
+            // under a lock, so only one thread can take the port at a time.
             while (true)
             {
-                if (BeiYangOPOS.isStart == false)
+                lock (isStartLock)
                 {
-                    break;
+                    if (BeiYangOPOS.isStart == false)
+                    {
+                        BeiYangOPOS.isStart = true;
+                        break;
+                    }
                 }
                 System.Threading.Thread.Sleep(100);
             }
