@@ -172,8 +172,8 @@ namespace MyPrint
             IntPtr rtnVal = BeiYangOPOS.POS_SetMode(0x00);
             if (rtnVal.ToString() != beiYangOPOS.POS_SUCCESS.ToString())
             {
-                // This early return leaves the port open, because ClosePrinterPort is called only
-                // at the end.
+                // The port is closed before this early return so later jobs can open it.
+                beiYangOPOS.ClosePrinterPort();
                 return;
             }
             int print_x = 0;
