@@ -378,12 +378,12 @@ public class PrintCommand
                 // and "ab中c" give "ab中" (4 columns), then "c".
                 if (Convert.ToInt32(ss[0]) > 255)
                 { // char[2]
-                    if (sumlen + 2 > len)
+                    if (sumlen + 2 > len && i > 0)
                     {
                         // Once the next char would overflow len, the prefix becomes a segment and
                         // the scan restarts on the remainder with its counters reset. A
-                        // double-width char with len 1 can never fit, so the loop would keep
-                        // adding empty segments and never end.
+                        // double-width char that starts a segment is always taken, so with len 1
+                        // it forms a segment of its own.
                         fAlCHN.Add(str.Substring(0, i));
                         str = str.Substring(i);
                         i = 0;
@@ -436,16 +436,15 @@ public class PrintCommand
                         // Every segment is padded with spaces to len columns. PadLeft on an empty
                         // string just builds the padding, so the side it goes on comes from the
                         // concatenation order.
-                        fAlCHN[j] = newStr + newCharForNull.PadLeft(len - newLen, ' ');
+                        fAlCHN[j] = newStr + newCharForNull.PadLeft(Math.Max(len - newLen, 0), ' ');
                         break;
                     case 1:
-                        // For centring, both sides get (len - newLen) / 2 spaces. When the gap is
-                        // odd, the line ends one column short; for example, a gap of 3 pads 1 and
-                        // 1.
-                        fAlCHN[j] = newCharForNull.PadLeft((len - newLen) / 2, ' ') + newStr + newCharForNull.PadLeft((len - newLen) / 2, ' ');
+                        // For centring, the left side gets (len - newLen) / 2 spaces and the right
+                        // side the rest; for example, a gap of 3 pads 1 and 2.
+                        fAlCHN[j] = newCharForNull.PadLeft(Math.Max((len - newLen) / 2, 0), ' ') + newStr + newCharForNull.PadLeft(Math.Max(len - newLen - (len - newLen) / 2, 0), ' ');
                         break;
                     case 2:
-                        fAlCHN[j] = newCharForNull.PadLeft(len - newLen, ' ') + newStr;
+                        fAlCHN[j] = newCharForNull.PadLeft(Math.Max(len - newLen, 0), ' ') + newStr;
                         break;
                     // Any location other than 0, 1 or 2 leaves segments unpadded.
                     default:

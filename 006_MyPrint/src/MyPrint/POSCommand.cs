@@ -309,7 +309,7 @@ namespace MyPrint
                     newstr = newstr + lstr.PadLeft(len - intstrlen, ' ');
                     break;
                 case 1:
-                    newstr = lstr.PadLeft((len - intstrlen) / 2, ' ') + newstr + lstr.PadLeft((len - intstrlen) / 2, ' ');
+                    newstr = lstr.PadLeft((len - intstrlen) / 2, ' ') + newstr + lstr.PadLeft(len - intstrlen - (len - intstrlen) / 2, ' ');
                     break;
                 case 2:
                     newstr = lstr.PadLeft((len - intstrlen), ' ') + newstr;
@@ -377,7 +377,7 @@ namespace MyPrint
                     newstr = newstr + lstr.PadRight(intstrlen, ' ');
                     break;
                 case 1:
-                    newstr = lstr.PadLeft(intstrlen / 2, ' ') + newstr + lstr.PadRight(intstrlen / 2, ' ');
+                    newstr = lstr.PadLeft(intstrlen / 2, ' ') + newstr + lstr.PadRight(intstrlen - intstrlen / 2, ' ');
                     break;
                 case 2:
                     newstr = lstr.PadLeft((intstrlen), ' ') + newstr;
