@@ -35,7 +35,7 @@ namespace MyUpdate
                 {
                     ProcessStartInfo processStartInfo = new ProcessStartInfo();
                     processStartInfo.FileName = Application.ExecutablePath;
-                    processStartInfo.Arguments = string.Join(" ", args);
+                    processStartInfo.Arguments = args.Length == 0 ? "" : "\"" + string.Join("\" \"", args) + "\"";
                     processStartInfo.Verb = "runas";
                     Process.Start(processStartInfo);
                     //关闭当前非管理员权限的实例
