@@ -267,18 +267,24 @@ namespace PelroRen
                 }
             }
             timingTransferStatus = 2;
-            frmUpLoadData mdc = new frmUpLoadData("");
-            //上传数据
-            string uploadTime;
-            uploadTime = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss");
-            if (mdc.isHasUpLoadData(uploadTime))
+            try
             {
-                if (CheckNetStatus.CheckServeStatus())
+                frmUpLoadData mdc = new frmUpLoadData("");
+                //上传数据
+                string uploadTime;
+                uploadTime = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss");
+                if (mdc.isHasUpLoadData(uploadTime))
                 {
-                    mdc.UpLoadData(uploadTime);
+                    if (CheckNetStatus.CheckServeStatus())
+                    {
+                        mdc.UpLoadData(uploadTime);
+                    }
                 }
             }
-            timingTransferStatus = 1;
+            finally
+            {
+                timingTransferStatus = 1;
+            }
 
         }
         public string Week(string weekName)
