@@ -45,14 +45,14 @@ namespace PelroRen
                     // lists, and every lookup and edit must keep the trailing comma.
                     if (item.isPrice == "1")
                     {
-                        if (rdcIdArrayPrice.IndexOf(item.dishId + ",") > -1)
+                        if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
                         {
                             dishRemarkList.Add(item);
                         }
                     }
                     else
                     {
-                        if (rdcIdArray.IndexOf(item.cdrId + ",") > -1)
+                        if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
                         {
                             dishRemarkList.Add(item);
                         }
@@ -62,7 +62,7 @@ namespace PelroRen
                 {
                     if (item.isPrice == "1")
                     {
-                        if (rdcIdArrayPrice.IndexOf(item.dishId + ",") > -1)
+                        if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
                         {
                             if (!justContainsDishRemark(item.cdrId))
                             {
@@ -72,7 +72,7 @@ namespace PelroRen
                     }
                     else
                     {
-                        if (rdcIdArray.IndexOf(item.cdrId + ",") > -1)
+                        if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
                         {
                             if (!justContainsDishRemark(item.cdrId))
                             {
@@ -125,7 +125,7 @@ namespace PelroRen
         {
             try
             {
-                if (currentPage == 1)
+                if (currentPage == 1 || currentPage < sumPage)
                 {
                     btnGroupPage.Tag = "+";
                     btnGroupPage.MouseDownImage = ImageResources.Group_PageRight;
@@ -230,8 +230,8 @@ namespace PelroRen
         /// <param name="e"></param>
         private void btnGroupPage_Click(object sender, EventArgs e)
         {
-            // Tag "+" means the button pages forward. On any page after the first it turns into a
-            // back button, so with three or more pages it only steps between page 1 and page 2.
+            // Tag "+" means the button pages forward. On the last page it turns into a back
+            // button that returns to page 1.
             if (Convert.ToString(btnGroupPage.Tag) == "+")
             {
                 if ((currentPage + 1) > sumPage)
@@ -248,7 +248,7 @@ namespace PelroRen
                 {
                     return;
                 }
-                currentPage--;
+                currentPage = 1;
                 DisplayDishGroup();
             }
         }
@@ -290,7 +290,7 @@ namespace PelroRen
                     btnRemark.Margin = new System.Windows.Forms.Padding(0, 0, 10, 5);
                     if (item.isPrice == "1")
                     {
-                        if (rdcIdArrayPrice.IndexOf(item.dishId + ",") > -1)
+                        if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
                         {
                             
                             btnRemark.SetSelectedStatus();
@@ -298,7 +298,7 @@ namespace PelroRen
                     }
                     else
                     {
-                        if (rdcIdArray.IndexOf(item.cdrId + ",") > -1)
+                        if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
                         {
                             
                             btnRemark.SetSelectedStatus();
@@ -377,14 +377,14 @@ namespace PelroRen
                 btnRemark.Margin = new System.Windows.Forms.Padding(0, 0, 10, 5);
                 if (item.isPrice == "1")
                 {
-                    if (rdcIdArrayPrice.IndexOf(item.dishId + ",") > -1)
+                    if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
                     {
                         btnRemark.SetSelectedStatus();
                     }
                 }
                 else
                 {
-                    if (rdcIdArray.IndexOf(item.cdrId + ",") > -1)
+                    if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
                     {
                         btnRemark.SetSelectedStatus();
                     }
@@ -435,16 +435,16 @@ namespace PelroRen
             {
                 if ((btnRemark.cmDishRemark.isPrice ?? "") == "1")
                 {
-                    if (rdcIdArrayPrice.IndexOf(btnRemark.cmDishRemark.dishId + ",") > -1)
+                    if (("," + rdcIdArrayPrice).IndexOf("," + btnRemark.cmDishRemark.dishId + ",") > -1)
                     {
-                        rdcIdArrayPrice = rdcIdArrayPrice.Replace(btnRemark.cmDishRemark.dishId + ",", "");
+                        rdcIdArrayPrice = ("," + rdcIdArrayPrice).Replace("," + btnRemark.cmDishRemark.dishId + ",", ",").Substring(1);
                     }
                 }
                 else
                 {
-                    if (rdcIdArray.IndexOf(btnRemark.cmDishRemark.cdrId + ",") > -1)
+                    if (("," + rdcIdArray).IndexOf("," + btnRemark.cmDishRemark.cdrId + ",") > -1)
                     {
-                        rdcIdArray = rdcIdArray.Replace(btnRemark.cmDishRemark.cdrId + ",", "");
+                        rdcIdArray = ("," + rdcIdArray).Replace("," + btnRemark.cmDishRemark.cdrId + ",", ",").Substring(1);
                     }
                 }
                 foreach (CmDishRemark item in dishRemarkList)
@@ -462,14 +462,14 @@ namespace PelroRen
             {
                 if ((btnRemark.cmDishRemark.isPrice ?? "") == "1")
                 {
-                    if (rdcIdArrayPrice.IndexOf(btnRemark.cmDishRemark.dishId + ",") == -1)
+                    if (("," + rdcIdArrayPrice).IndexOf("," + btnRemark.cmDishRemark.dishId + ",") == -1)
                     {
                         rdcIdArrayPrice = rdcIdArrayPrice + btnRemark.cmDishRemark.dishId + ",";
                     }
                 }
                 else
                 {
-                    if (rdcIdArray.IndexOf(btnRemark.cmDishRemark.cdrId + ",") == -1)
+                    if (("," + rdcIdArray).IndexOf("," + btnRemark.cmDishRemark.cdrId + ",") == -1)
                     {
                         rdcIdArray = rdcIdArray + btnRemark.cmDishRemark.cdrId + ",";
                     }

@@ -645,7 +645,7 @@ namespace PelroRen
 			}
 			// Id lists end every id with a comma, for example "a1,b2,". Searching for id + ","
 			// makes a repeat tap on the same remark do nothing.
-			if (text2.IndexOf(text3 + ",") <= -1)
+			if (("," + text2).IndexOf("," + text3 + ",") <= -1)
 			{
 				if (text != "")
 				{
