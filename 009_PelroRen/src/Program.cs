@@ -128,7 +128,11 @@ namespace PelroRen
                     IgnoreCertificateErrors = false,
                     // 从本地取css,js等文件
                     PackLoadingDisabled = false,
+#if DEBUG
                     RemoteDebuggingPort = 9000
+#else
+                    RemoteDebuggingPort = 0
+#endif
                 };
                 // Initialize must come after ExecuteProcess and before any browser form is
                 // created.
