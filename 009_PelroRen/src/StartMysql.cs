@@ -139,12 +139,10 @@ namespace PelroRen
         {
             //如果客户端关闭失败的情况下不是客户端崩掉或者没有关闭
             bool IsExists = false;
-            // Waits until no "mysqld" process is left, or until one whose executable path equals
-            // MysqlPath is found.
+            // Scans the "mysqld" processes once for one whose executable path equals MysqlPath.
             Process[] pp;
             Process tp;
-            // With other mysqld processes still running from a different path, this loop polls
-            // every 100 ms with no upper bound.
+            // Other mysqld processes running from a different path do not hold up the restart.
             while (true)
             {
                 pp = Process.GetProcessesByName("mysqld");
@@ -157,24 +155,32 @@ namespace PelroRen
                 {
                     //获得进程对象，以用来操作  
                     tp = var;
-                    // Reading MainModule can throw for processes the client may not access, and
-                    // the handler does not catch it.
-                    if (tp.ProcessName.ToLower().Trim() == "mysqld" && tp.MainModule.FileName == MysqlPath)
+                    // Reading MainModule can throw for processes the client may not access; such
+                    // processes are skipped.
+                    try
                     {
-                        IsExists = true;
-                        break;
+                        if (tp.ProcessName.ToLower().Trim() == "mysqld" && string.Equals(tp.MainModule.FileName, MysqlPath, StringComparison.OrdinalIgnoreCase))
+                        {
+                            IsExists = true;
+                            break;
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
                 if (IsExists)
                 {
                     break;
                 }
-                System.Threading.Thread.Sleep(100);
+                break;
             }
             if (!IsExists)
             {
                 //或者客户端进程不在重新启动
                 myProcess.Start();
+                myProcess.BeginErrorReadLine();
+                myProcess.BeginOutputReadLine();
                 Log.BugInfo("重新启动MYSQL进程！", "", "");
                 //崩溃重启时调用专门的接口告诉后台
                 ClExceptionRecord paramInfo = new ClExceptionRecord();
