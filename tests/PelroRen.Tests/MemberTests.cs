@@ -510,6 +510,7 @@ namespace PelroRen.Tests
             BasicClass b = TestStore.Load();
             List<CmStoreRule> rules = b.cmStoreRuleList;
             CmIntegralRule integral = b.integralRule;
+            List<CmPaymentType> payTypes = b.cmPaymentTypeRechargeList;
             try
             {
                 // 门店下发的充值规则和积分规则，按 BasicClass.InitInfo 的方式读入
@@ -518,6 +519,7 @@ namespace PelroRen.Tests
                 TestStore.Exec("insert into cm_integral_rule(irule_id,rest_id,exchange_integral,is_recharge_integral,exchange_type,exchange_money) values('MTI','1',2,'1','0',0)");
                 b.cmStoreRuleList = MyBLL.CmStoreRule_BLL.Instance().GetStoreRuleList("1", "1");
                 b.integralRule = MyBLL.CmMember_BLL.Instance().GetCmIntegralRule("1");
+                b.cmPaymentTypeRechargeList = new List<CmPaymentType>(payTypes) { new CmPaymentType { paymentType = "2", paymentName = "银行卡" } };
                 frmRecMember rec = new frmRecMember("5001", "13800000001", true, false);
                 RecPayInfo pay = Get<RecPayInfo>(rec, "recPayInfo1");
                 TextBox money = Get<TextBox>(pay, "txtMoney");
@@ -542,6 +544,13 @@ namespace PelroRen.Tests
                 pay.isCanIntegralFlag = false;
                 money.Text = "300";
                 Assert.Equal("0", label("lblJiFen"));
+
+                // 支付方式合计：清空一个输入0的金额框，其余框只计一次
+                MemberPayway[] ways = pay.panelPayMethod.Controls.OfType<MemberPayway>().ToArray();
+                ways[1].tbValue.Text = "50";
+                ways[0].tbValue.Text = "0";
+                Assert.Equal("", ways[0].tbValue.Text);
+                Assert.Equal("50", label("label1"));
                 rec.Dispose();
             }
             finally
@@ -551,6 +560,7 @@ namespace PelroRen.Tests
                 TestStore.Exec("delete from cm_integral_rule where irule_id='MTI'");
                 b.cmStoreRuleList = rules;
                 b.integralRule = integral;
+                b.cmPaymentTypeRechargeList = payTypes;
             }
         }
 

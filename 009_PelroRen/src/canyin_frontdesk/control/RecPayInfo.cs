@@ -460,6 +460,7 @@ namespace PelroRen.canyin_frontdesk.control
                     if (Num == 0)
                     {
                         memberPayway.tbValue.Text = "";
+                        return;
                     }
                     payCardMoeny += Num;
                 }
