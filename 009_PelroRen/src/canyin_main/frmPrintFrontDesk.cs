@@ -564,7 +564,7 @@ namespace PelroRen.canyin_main
                     if (fileInfo.Length <= 1048576)
                     {
                         //清除旧圖片
-                        if (!string.IsNullOrEmpty(this.picFoot.Tag + ""))
+                        if (!string.IsNullOrEmpty(this.picFoot.Tag + "") && (this.picFoot.Tag + "") != this.norralinPrinterSetting.footImageUrl)
                         {
                             try
                             {
@@ -836,7 +836,7 @@ namespace PelroRen.canyin_main
                     if (fileInfo.Length <= 1048576)
                     {
                         //清除旧圖片
-                        if (!string.IsNullOrEmpty(this.picHeader.Tag + ""))
+                        if (!string.IsNullOrEmpty(this.picHeader.Tag + "") && (this.picHeader.Tag + "") != this.norralinPrinterSetting.headerImageUrl)
                         {
                             try
                             {
