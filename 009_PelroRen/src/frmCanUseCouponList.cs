@@ -528,6 +528,10 @@ namespace PelroRen
                         {
                             this.selGiftCoupon.Add(btn.memberCoupon.mcoId, frm.selectedDishName);
                         }
+                        else
+                        {
+                            this.selGiftCoupon[btn.memberCoupon.mcoId] = frm.selectedDishName;
+                        }
                         btn.SetDishName(frm.selectedDishName);
                     }
                     else
