@@ -920,13 +920,13 @@ namespace PelroRen
 
                                 // A card that allows discount takes priority over member price,
                                 // and only one of the two is applied.
-                                if ((reciveMemberInfo.memberCardClass.isCanDiscount ?? "") == "1")
+                                if (reciveMemberInfo.memberCardClass != null && (reciveMemberInfo.memberCardClass.isCanDiscount ?? "") == "1")
                                 {
                                     isCanDiscount = true;
                                 }
                                 else
                                 {
-                                    if ((reciveMemberInfo.memberCardClass.isCanMemberPrice ?? "") == "1")
+                                    if (reciveMemberInfo.memberCardClass != null && (reciveMemberInfo.memberCardClass.isCanMemberPrice ?? "") == "1")
                                     {
                                         isCanMemberPrice = true;
                                     }
@@ -935,7 +935,7 @@ namespace PelroRen
                                 BasicClass.Instance().myFrmDish.norralinBillDishesList = (List<NorralinBillDishes>)CloneObject.Clone(oldBillDishesList);
                                 BasicClass.Instance().myFrmDish.UseGiftCoupon(reciveMemberInfo.hsSelectGiftDishes, ref realTotalCost,
                                                                                     ref oriTotalCost, ref memberPriceDiscountCost, ref memberDiscountCost,
-                                                                                    isCanMemberPrice, isCanDiscount, reciveMemberInfo.memberCardClass.discount);
+                                                                                    isCanMemberPrice, isCanDiscount, reciveMemberInfo.memberCardClass != null ? reciveMemberInfo.memberCardClass.discount : 100);
                                 // The checkout copy of the dishes is rebuilt from the order screen
                                 // after the gifts are applied. The method returns here, so the
                                 // plain discount below does not run.

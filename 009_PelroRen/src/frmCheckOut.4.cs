@@ -417,7 +417,7 @@ namespace PelroRen
             else if (reciveMemberInfo.cardType == "2")
             {
                 pnlConsume.BringToFront();
-                string consumeCardNo = frmPayMemberCard.reciveMemberInfo.cardNo;
+                string consumeCardNo = reciveMemberInfo.cardNo;
                 // Only the first four characters and those from the thirteenth on stay visible; a
                 // 16-digit number shows 4 + 8 stars + 4. The number must be at least 12 characters
                 // long or Substring throws.
@@ -425,9 +425,9 @@ namespace PelroRen
                 lbConsumeCardNo.Text = consumeCardNo;
                 // The full number and mcId are kept in Tag and AccessibleDescription for later
                 // use.
-                lbConsumeCardNo.Tag = frmPayMemberCard.reciveMemberInfo.cardNo;
-                lbConsumeCardNo.AccessibleDescription = frmPayMemberCard.reciveMemberInfo.mcId;
-                lbConsumeCardBalance.Text = frmPayMemberCard.reciveMemberInfo.currentBalance;
+                lbConsumeCardNo.Tag = reciveMemberInfo.cardNo;
+                lbConsumeCardNo.AccessibleDescription = reciveMemberInfo.mcId;
+                lbConsumeCardBalance.Text = reciveMemberInfo.currentBalance;
             }
             tbPaymoney.Focus();
             MemberPaymentClick();
@@ -727,7 +727,7 @@ namespace PelroRen
                 }
                 // Member discount or member price is applied only when no whole-bill discount is
                 // active.
-                if (string.IsNullOrEmpty(Convert.ToString(lbDiscountName.Tag)))
+                if (string.IsNullOrEmpty(Convert.ToString(lbDiscountName.Tag)) && reciveMemberInfo.memberCardClass != null)
                 {
                     if (reciveMemberInfo.memberCardClass.isCanDiscount == "1") //会员折
                     {
@@ -760,13 +760,13 @@ namespace PelroRen
                 else
                 {
                     CanUseCoupon(false);
-                    if (reciveMemberInfo.memberCardClass.isCanDiscount == "1") //会员折
+                    if (reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanDiscount == "1") //会员折
                     {
                         isMemberDiscount = true;
                     }
                     else
                     {
-                        if (reciveMemberInfo.memberCardClass.isCanMemberPrice == "1")//会员价
+                        if (reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanMemberPrice == "1")//会员价
                         {
                             isMenbrerPrice = true;
                         }
@@ -774,7 +774,7 @@ namespace PelroRen
                 }
                 // UseGiftCoupon rewrites the totals through ref; the dish list is then copied from
                 // the dish form.
-                BasicClass.Instance().myFrmDish.UseGiftCoupon(reciveMemberInfo.hsSelectGiftDishes, ref realTotalCost, ref oriTotalCost, ref memberPriceDiscountCost, ref memberDiscountCost, isMenbrerPrice, isMemberDiscount, reciveMemberInfo.memberCardClass.discount);
+                BasicClass.Instance().myFrmDish.UseGiftCoupon(reciveMemberInfo.hsSelectGiftDishes, ref realTotalCost, ref oriTotalCost, ref memberPriceDiscountCost, ref memberDiscountCost, isMenbrerPrice, isMemberDiscount, reciveMemberInfo.memberCardClass != null ? reciveMemberInfo.memberCardClass.discount : 100);
                 BillDishesList = (List<MyModel.NorralinBillDishes>)MyCommon.CloneObject.Clone(BasicClass.Instance().myFrmDish.norralinBillDishesList);
                 ComputePayInfo(false);
             }

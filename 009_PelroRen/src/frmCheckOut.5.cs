@@ -157,11 +157,11 @@ namespace PelroRen
                 {
                     CanUseCoupon(false);
 
-                    if (reciveMemberInfo.memberCardClass.isCanDiscount == "1")
+                    if (reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanDiscount == "1")
                     {
                         MemberDiscount(reciveMemberInfo.memberCardClass.discount);
                     }
-                    else if (reciveMemberInfo.memberCardClass.isCanMemberPrice == "1")
+                    else if (reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanMemberPrice == "1")
                     {
                         memberPriceDiscount();
                     }
@@ -318,13 +318,13 @@ namespace PelroRen
 
             if (string.IsNullOrEmpty(lbDiscountName.Tag + ""))
             {
-                if (reciveMemberInfo.memberCardClass.isCanDiscount == "1")
+                if (reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanDiscount == "1")
                 {
                     // After the coupon is removed the member discount or member price is applied
                     // again, but only if its amount is still 0, so it isn't applied twice.
                     if (memberDiscountCost == 0) MemberDiscount(reciveMemberInfo.memberCardClass.discount);
                 }
-                else if (reciveMemberInfo.memberCardClass.isCanMemberPrice == "1")
+                else if (reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanMemberPrice == "1")
                 {
                     if (memberPriceDiscountCost == 0) memberPriceDiscount();
                 }
