@@ -100,6 +100,10 @@ namespace PelroRen
                                 {
                                     NorralinBillDishes vv = norralinBillDish;
                                     FillGiveDishInfo(vv, 3, false);
+                                    if (vv.isEstimate)
+                                    {
+                                        ChangeDishEstimateAmount(vv.unitNum * -1, vv.dishId, null);
+                                    }
                                     if (vv.dishSetDiv == 2)
                                     {
                                         string parentGuid = vv.bdId;
@@ -113,6 +117,10 @@ namespace PelroRen
                                             NorralinBillDishes cc = norralinBillDishesList[iss];
                                             if (cc.dishSetDiv == 3 && cc.parentBdId == parentGuid)
                                             {
+                                                if (cc.isEstimate)
+                                                {
+                                                    ChangeDishEstimateAmount(cc.unitNum * -1, cc.dishId, null);
+                                                }
                                                 norralinBillDishesList.Remove(cc);
                                                 iss--;
                                             }
@@ -695,7 +703,7 @@ namespace PelroRen
         {
             try
             {
-                if (currentDishGroupPage == 1)
+                if (currentDishGroupPage == 1 || currentDishGroupPage < sumDishGroupPage)
                 {
                     btnGroupPage.Tag = "+";
                     btnGroupPage.MouseDownImage = ImageResources.Group_PageRight;
@@ -788,9 +796,8 @@ namespace PelroRen
 
         private void btnGroupPage_Click(object sender, EventArgs e)
         {
-            // Page 1 carries "+" and pages forward one page. Every later page carries "-" and
-            // pages back one, so with more than two pages the forward button never goes beyond
-            // page 2.
+            // Every page before the last carries "+" and pages forward one page. The last page
+            // carries "-" and goes back to page 1.
             if ((string)btnGroupPage.Tag == "+")
             {
                 if (currentDishGroupPage + 1 > sumDishGroupPage)
@@ -811,7 +818,7 @@ namespace PelroRen
                 }
                 else
                 {
-                    currentDishGroupPage = currentDishGroupPage - 1;
+                    currentDishGroupPage = 1;
                     DisplayDishGroup();
                 }
             }
