@@ -370,7 +370,7 @@ namespace PelroRen
                     {
                         if (alDishInfos.ContainsKey(norralinBillDish.dishId))
                         {
-                            norralinBillDish.isEstimate = true;
+                            norralinBillDish.isEstimate = (alDishInfos[norralinBillDish.dishId].ToString().Split(Convert.ToChar(3))[0] ?? "") == "TRUE";
                             // The per-dish info is one string split on char 3 into four fields:
                             // the flag "TRUE"/"FALSE", the branch, the accumulated count and the
                             // stock amount. The count field grows for each repeated dishId. For
@@ -786,7 +786,7 @@ namespace PelroRen
                             {
                                 if (norralinBillDish.isEstimate)
                                 {
-                                    ChangeDishEstimateAmount(newUnitNum - norralinBillDish.unitNum, norralinBillDish.dishId, null);
+                                    ChangeDishEstimateAmount(norralinBillDish.unitNum / oriUnitNum * newUnitNum - norralinBillDish.unitNum, norralinBillDish.dishId, null);
                                 }
                                 // Set children scale by the same ratio as their parent. The
                                 // estimate adjustment above runs first, because it needs the child
