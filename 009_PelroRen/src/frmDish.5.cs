@@ -89,54 +89,65 @@ namespace PelroRen
 			{
 				if (CheckNetStatus.CheckServeStatus())
 				{
-					this.pbNet.Image = ImageResources.internet_status_on;
+					this.RunOnUiThread(() => this.pbNet.Image = ImageResources.internet_status_on);
 				}
 				else
 				{
-					this.pbNet.Image = ImageResources.internet_status_off;
+					this.RunOnUiThread(() => this.pbNet.Image = ImageResources.internet_status_off);
 				}
 				if (BasicClass.Instance().ConnectionServerStatus(BasicClass.Instance().cloudUrlPrefix))
 				{
-					this.pbStatus1.Image = ImageResources.service_statust_on;
+					this.RunOnUiThread(() => this.pbStatus1.Image = ImageResources.service_statust_on);
 				}
 				else
 				{
-					this.pbStatus1.Image = ImageResources.service_statust_off;
+					this.RunOnUiThread(() => this.pbStatus1.Image = ImageResources.service_statust_off);
 				}
 				if (BasicClass.Instance().ConnectionServerStatus(BasicClass.Instance().memberApiUrl))
 				{
-					this.pbStatus2.Image = ImageResources.service_statust_on;
+					this.RunOnUiThread(() => this.pbStatus2.Image = ImageResources.service_statust_on);
 				}
 				else
 				{
-					this.pbStatus2.Image = ImageResources.service_statust_off;
+					this.RunOnUiThread(() => this.pbStatus2.Image = ImageResources.service_statust_off);
 				}
 				if (BasicClass.Instance().ConnectionServerStatus(BasicClass.Instance().cloudTransactionUrl + "/api/"))
 				{
-					this.pbStatus3.Image = ImageResources.service_statust_on;
+					this.RunOnUiThread(() => this.pbStatus3.Image = ImageResources.service_statust_on);
 				}
 				else
 				{
-					this.pbStatus3.Image = ImageResources.service_statust_off;
+					this.RunOnUiThread(() => this.pbStatus3.Image = ImageResources.service_statust_off);
 				}
 				if (BasicClass.Instance().ConnectionServerStatus(BasicClass.Instance().restReportUrl + "/api/"))
 				{
-					this.pbStatus4.Image = ImageResources.service_statust_on;
+					this.RunOnUiThread(() => this.pbStatus4.Image = ImageResources.service_statust_on);
 				}
 				else
 				{
-					this.pbStatus4.Image = ImageResources.service_statust_off;
+					this.RunOnUiThread(() => this.pbStatus4.Image = ImageResources.service_statust_off);
 				}
 				// This prefix gets "api/" with no leading slash, while the others get "/api/".
 				if (BasicClass.Instance().ConnectionServerStatus(BasicClass.Instance().waimaiApiUrl + "api/"))
 				{
-					this.pbStatus5.Image = ImageResources.onLineBill_statust_on;
+					this.RunOnUiThread(() => this.pbStatus5.Image = ImageResources.onLineBill_statust_on);
 				}
 				else
 				{
-					this.pbStatus5.Image = ImageResources.onLineBill_statust_off;
+					this.RunOnUiThread(() => this.pbStatus5.Image = ImageResources.onLineBill_statust_off);
 				}
 				Thread.Sleep(30000);
+			}
+		}
+
+		private void RunOnUiThread(Action action)
+		{
+			try
+			{
+				base.BeginInvoke(action);
+			}
+			catch (InvalidOperationException)
+			{
 			}
 		}
 
@@ -318,7 +329,7 @@ namespace PelroRen
 					// buttons.
 					if (flag && this.selDishGroupBtn != null)
 					{
-						this.btnDishGroup_Click(this.selDishGroupBtn, null);
+						base.Invoke(new Action(() => this.btnDishGroup_Click(this.selDishGroupBtn, null)));
 					}
 				}
 				catch (Exception exMsg)
