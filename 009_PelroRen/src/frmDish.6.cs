@@ -153,9 +153,8 @@ namespace PelroRen
                             nNorralinBD.parentBdId = strBdId;
                             nNorralinBD.gaveNum = 0;
 
-                            // Remark lines keep the original child's bdId as remarkDishId, not the
-                            // new clone's id.
-                            AddPriceRemark(dishNum, nNorralinBD, norralinBD.bdId);
+                            // Remark lines take the new clone's bdId as remarkDishId.
+                            AddPriceRemark(dishNum, nNorralinBD, nNorralinBD.bdId);
 
                             //新增账单菜
                             norralinBillDishesList.Add(nNorralinBD);
