@@ -25,11 +25,14 @@ namespace PelroRen
         private void Form1_Load(object sender, System.EventArgs e)
         {
             System.Timers.Timer t1 = new System.Timers.Timer(1500);//实例化Timer类
+            t1.AutoReset = false;
+            t1.SynchronizingObject = this;
             t1.Elapsed += new System.Timers.ElapsedEventHandler(timer2_Elapsed);//到达时间的时候执行事件
             t1.Start();//启动定时器
         }
         private void timer2_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
+            ((System.Timers.Timer)sender).Dispose();
             this.Close();
         }
 
