@@ -83,7 +83,7 @@ namespace PelroRen
             }
 
             string httpUrl = string.Format(BasicClass.Instance().cloudUrlPrefix + Lanvetro8Config.temporaryauthority, BasicClass.Instance().basicInfo.chainId, BasicClass.Instance().basicInfo.restId,
-                     userID, userPassword, perm);
+                     Uri.EscapeDataString(userID), Uri.EscapeDataString(userPassword), perm);
             try
             {
                 string strResponse = "";
