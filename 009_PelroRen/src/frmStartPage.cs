@@ -193,7 +193,16 @@ namespace PelroRen
             Process[] allProcessInfo = Process.GetProcessesByName("mysqld");
             foreach (Process myProcessInfo in allProcessInfo)
             {
-                if (myProcessInfo.ProcessName.ToLower().Trim() == "mysqld" && myProcessInfo.MainModule.FileName == MysqlPath)
+                string modulePath = "";
+                try
+                {
+                    modulePath = myProcessInfo.MainModule.FileName;
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                if (myProcessInfo.ProcessName.ToLower().Trim() == "mysqld" && string.Equals(modulePath, MysqlPath, StringComparison.OrdinalIgnoreCase))
                 {
                     StartMysql.Instance().ROpenProcess(myProcessInfo, MysqlPath, "--console");
                     isHasStart = true;
@@ -481,6 +490,10 @@ namespace PelroRen
                             }
                             RowIndex++;
                         }
+                    }
+                    if (!updateStatus)
+                    {
+                        break;
                     }
                 }
                 if (!updateStatus)
