@@ -2,7 +2,7 @@
 # Lays out the run folder the program expects (DESIGN.md "Run"), shared by ./run.sh and the tests:
 #   RUN/mysql/bin/mysqld.exe   a copy of MariaDB's server (the stand-in for the bundled MySQL), configured by
 #                              RUN/mysql/my.cnf (read through MYSQL_HOME), data in RUN/mysql/data with light_store
-#   RUN/canyinBackup/          downloads; TrialData.zip made from 009_PelroRen/TrialData/*.xml
+#   RUN/canyinBackup/          downloads; TrialData.zip made from PelroRen/TrialData/*.xml
 #   RUN/ValteFen/              the built program with its settings files, MyUpdate.exe and UnZip.exe
 # Usage: scripts/layout.sh RUN [PORT]
 set -e
@@ -33,16 +33,16 @@ if [ ! -d "$M/data/mysql" ]; then
   mariadb --no-defaults --socket="$M/mysqld.sock" -uroot light_store <"$ROOT/database/light_store.sql"
   mariadb-admin --no-defaults --socket="$M/mysqld.sock" -uroot shutdown
 fi
-if [ -d "$ROOT/009_PelroRen/TrialData" ]; then
+if [ -d "$ROOT/PelroRen/TrialData" ]; then
   rm -f "$RUN/canyinBackup/TrialData.zip"
-  (cd "$ROOT/009_PelroRen/TrialData" && python3 -c "import zipfile,glob,sys; z=zipfile.ZipFile(sys.argv[1],'w',zipfile.ZIP_DEFLATED); [z.write(f) for f in sorted(glob.glob('*.xml'))]" "$RUN/canyinBackup/TrialData.zip")
+  (cd "$ROOT/PelroRen/TrialData" && python3 -c "import zipfile,glob,sys; z=zipfile.ZipFile(sys.argv[1],'w',zipfile.ZIP_DEFLATED); [z.write(f) for f in sorted(glob.glob('*.xml'))]" "$RUN/canyinBackup/TrialData.zip")
 fi
 # the installer's registry key that the updater records each version in (Mono keeps it under /etc/mono/registry):
 # the shipped version 5.0.3, sequence 55, when no install made it
 csharp -e 'var p = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{PELTERIX-STORE-44A2-9D07-2DD617F2B1BA}";
   if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(p) == null) { var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(p);
   k.SetValue("DisplayVersion", "5.0.3"); k.SetValue("VersionNum", "55"); k.Close(); }'
-for d in 009_PelroRen/bin/Debug 007_MyUpdate/bin/Debug stubs/UnZip/bin/Debug; do
+for d in PelroRen/bin/Debug MyUpdate/bin/Debug stubs/UnZip/bin/Debug; do
   [ -d "$ROOT/$d" ] && cp -r "$ROOT/$d/." "$RUN/ValteFen/"
 done
 exit 0

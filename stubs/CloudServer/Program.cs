@@ -1,6 +1,6 @@
 // A stand-in for the chain's cloud server: one small HTTP server on 127.0.0.1 that answers the paths the
 // POS program builds from BasicClass.cloudUrlPrefix, memberApiUrl, cloudTransactionUrl, restReportUrl and
-// waimaiApiUrl (the path constants in 002_MyCommon/src/Lanvetro8Config.cs), with the JSON fields the
+// waimaiApiUrl (the path constants in MyCommon/src/Lanvetro8Config.cs), with the JSON fields the
 // program reads. Answers are computed from the request and a small state seeded from seed.json.
 // Device binding (bindmac, checkbindingstatus) is always refused.
 //

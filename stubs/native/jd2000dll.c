@@ -1,4 +1,4 @@
-/* A stand-in for JD2000DLL.Dll, the caller-ID phone box's driver (imported by 002_MyCommon JDAPI.cs).
+/* A stand-in for JD2000DLL.Dll, the caller-ID phone box's driver (imported by MyCommon JDAPI.cs).
  * No phone box is attached here: the device opens and never rings, so the number callback is kept
  * but never called. Mapped from MyCommon.dll.config. */
 #include <stddef.h>

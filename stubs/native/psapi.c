@@ -1,4 +1,4 @@
-/* A stand-in for psapi.dll's EmptyWorkingSet (imported by 002_MyCommon ClearMemory.cs).
+/* A stand-in for psapi.dll's EmptyWorkingSet (imported by MyCommon ClearMemory.cs).
  * Linux has no working set to empty; the nearest is giving the C heap's free pages back to the
  * system, which is done for this process (the handle of another process cannot be reached from
  * here). Mapped from MyCommon.dll.config. */

@@ -1,4 +1,4 @@
-/* A stand-in for winInet.dll's InternetGetConnectedState (imported by 002_MyCommon CheckNetStatus.cs).
+/* A stand-in for winInet.dll's InternetGetConnectedState (imported by MyCommon CheckNetStatus.cs).
  * It really checks for a network interface that is up, running, not loopback and has an address,
  * and reports it as a LAN connection. Mapped from MyCommon.dll.config. */
 #define _GNU_SOURCE
