@@ -159,23 +159,23 @@ namespace PelroRen
 		private bool JustMmarketingActivityTime(string startTime, string endTime, string isCrossDay)
 		{
 			bool result = false;
-			string text = "";
-			string text2 = "";
+			string secondStart = "";
+			string secondEnd = "";
 			// A cross-day window is split in two. For example, start 22:00 and end 02:00 gives
 			// 22:00–24:00 plus 00:00–02:00. "24:00" sorts after every real "HH:mm", so the first
 			// part runs to midnight.
 			if (isCrossDay == "1")
 			{
 				// An end of "00:00" already means midnight, so only the first part is needed and
-				// text stays empty.
+				// secondStart stays empty.
 				if (endTime == "00:00")
 				{
 					endTime = "24:00";
 				}
 				else
 				{
-					text = "00:00";
-					text2 = endTime;
+					secondStart = "00:00";
+					secondEnd = endTime;
 					endTime = "24:00";
 				}
 			}
@@ -185,7 +185,7 @@ namespace PelroRen
 				result = true;
 			}
 			// The second part is checked only when the first missed and a split was made.
-			if (!result && !string.IsNullOrEmpty(text) && string.Compare(currentTime, text) >= 0 && string.Compare(currentTime, text2) <= 0)
+			if (!result && !string.IsNullOrEmpty(secondStart) && string.Compare(currentTime, secondStart) >= 0 && string.Compare(currentTime, secondEnd) <= 0)
 			{
 				result = true;
 			}
@@ -203,7 +203,7 @@ namespace PelroRen
 			{
 				try
 				{
-					bool flag = false;
+					bool isPriceChanged = false;
 					// The thread ends only when nothing is applied and nothing is pending.
 					// ExecMarkettingActivity starts a new one when activities arrive.
 					if (this.alUsedMarketingActivity.Count == 0 && BasicClass.Instance().marketingActivityList.Count == 0)
@@ -216,31 +216,31 @@ namespace PelroRen
 					while (i < this.alUsedMarketingActivity.Count)
 					{
 						CmMarketingActivity cmMarketingActivity = (CmMarketingActivity)this.alUsedMarketingActivity[i];
-						bool flag2 = this.JustMmarketingActivityTime(cmMarketingActivity.startTime, cmMarketingActivity.endTime, cmMarketingActivity.isCrossDay);
-						string text = Convert.ToDateTime(cmMarketingActivity.endDate).ToString("yyyy-MM-dd");
+						bool isInDailyWindow = this.JustMmarketingActivityTime(cmMarketingActivity.startTime, cmMarketingActivity.endTime, cmMarketingActivity.isCrossDay);
+						string lastDay = Convert.ToDateTime(cmMarketingActivity.endDate).ToString("yyyy-MM-dd");
 						// For a cross-day activity the final window ends on the day after endDate.
 						// Take an end time of 02:00: the last instant is 02:00 on the day
 						// following endDate.
 						if (cmMarketingActivity.isCrossDay == "1")
 						{
-							text = Convert.ToDateTime(cmMarketingActivity.endDate).AddDays(1.0).ToString("yyyy-MM-dd");
+							lastDay = Convert.ToDateTime(cmMarketingActivity.endDate).AddDays(1.0).ToString("yyyy-MM-dd");
 						}
-						DateTime tmpdtend = Convert.ToDateTime(text + " " + cmMarketingActivity.endTime);
+						DateTime tmpdtend = Convert.ToDateTime(lastDay + " " + cmMarketingActivity.endTime);
 						TimeSpan tmpe = DateTime.Now - tmpdtend;
 						DateTime tmpdtstart = Convert.ToDateTime(cmMarketingActivity.effectDay + " " + cmMarketingActivity.startTime);
 						TimeSpan tmps = DateTime.Now - tmpdtstart;
-						bool flag3 = false;
+						bool isOtherWeekday = false;
 						// activityType 1 is tied to a single weekday and is cancelled on any other
 						// day.
 						if (cmMarketingActivity.activityType == 1 && BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) != cmMarketingActivity.weekDay)
 						{
-							flag3 = true;
+							isOtherWeekday = true;
 						}
-						if (!flag2 || tmpe.TotalMinutes > 0.0 || flag3 || tmps.TotalMilliseconds < 0.0)
+						if (!isInDailyWindow || tmpe.TotalMinutes > 0.0 || isOtherWeekday || tmps.TotalMilliseconds < 0.0)
 						{
 							CmDishKey_BLL.Instance().CancelMarketingActivity(cmMarketingActivity.madsId, cmMarketingActivity.activityType);
 							this.alUsedMarketingActivity.Remove(cmMarketingActivity);
-							flag = true;
+							isPriceChanged = true;
 							// After Remove shifts later items down, i-- cancels the i++ below so
 							// the item now at i is not skipped.
 							i--;
@@ -255,26 +255,26 @@ namespace PelroRen
 					}
 					// After any cancellation, every activity still applied and still valid is
 					// applied again.
-					if (flag)
+					if (isPriceChanged)
 					{
 						for (int j = 0; j < this.alUsedMarketingActivity.Count; j++)
 						{
 							CmMarketingActivity cmMarketingActivity2 = (CmMarketingActivity)this.alUsedMarketingActivity[j];
-							bool flag4 = this.JustMmarketingActivityTime(cmMarketingActivity2.startTime, cmMarketingActivity2.endTime, cmMarketingActivity2.isCrossDay);
-							string text2 = Convert.ToDateTime(cmMarketingActivity2.endDate).ToString("yyyy-MM-dd");
+							bool isInDailyWindow = this.JustMmarketingActivityTime(cmMarketingActivity2.startTime, cmMarketingActivity2.endTime, cmMarketingActivity2.isCrossDay);
+							string lastDay = Convert.ToDateTime(cmMarketingActivity2.endDate).ToString("yyyy-MM-dd");
 							if (cmMarketingActivity2.isCrossDay == "1")
 							{
-								text2 = Convert.ToDateTime(cmMarketingActivity2.endDate).AddDays(1.0).ToString("yyyy-MM-dd");
+								lastDay = Convert.ToDateTime(cmMarketingActivity2.endDate).AddDays(1.0).ToString("yyyy-MM-dd");
 							}
 							DateTime tmpdtstart = Convert.ToDateTime(cmMarketingActivity2.effectDay + " " + cmMarketingActivity2.startTime);
 							TimeSpan tmps = DateTime.Now - tmpdtstart;
-							DateTime tmpdtend = Convert.ToDateTime(text2 + " " + cmMarketingActivity2.endTime);
+							DateTime tmpdtend = Convert.ToDateTime(lastDay + " " + cmMarketingActivity2.endTime);
 							TimeSpan tmpe = DateTime.Now - tmpdtend;
-							if (flag4 && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity2.activityType != 1 || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity2.weekDay))
+							if (isInDailyWindow && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity2.activityType != 1 || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity2.weekDay))
 							{
-								bool flag5 = false;
-								CmDishKey_BLL.Instance().SetMarketingActivity(cmMarketingActivity2.dishId, cmMarketingActivity2.daId, cmMarketingActivity2.activityType, cmMarketingActivity2.madsId, cmMarketingActivity2.discount, cmMarketingActivity2.specialPrice, cmMarketingActivity2.createTime, ref flag5);
-								flag = true;
+								bool hasDish = false;
+								CmDishKey_BLL.Instance().SetMarketingActivity(cmMarketingActivity2.dishId, cmMarketingActivity2.daId, cmMarketingActivity2.activityType, cmMarketingActivity2.madsId, cmMarketingActivity2.discount, cmMarketingActivity2.specialPrice, cmMarketingActivity2.createTime, ref hasDish);
+								isPriceChanged = true;
 							}
 						}
 					}
@@ -285,24 +285,24 @@ namespace PelroRen
 						CmMarketingActivity cmMarketingActivity = BasicClass.Instance().marketingActivityList[j];
 						if (!this.alUsedMarketingActivity.Contains(cmMarketingActivity))
 						{
-							bool flag4 = this.JustMmarketingActivityTime(cmMarketingActivity.startTime, cmMarketingActivity.endTime, cmMarketingActivity.isCrossDay);
-							string text2 = Convert.ToDateTime(cmMarketingActivity.endDate).ToString("yyyy-MM-dd");
+							bool isInDailyWindow = this.JustMmarketingActivityTime(cmMarketingActivity.startTime, cmMarketingActivity.endTime, cmMarketingActivity.isCrossDay);
+							string lastDay = Convert.ToDateTime(cmMarketingActivity.endDate).ToString("yyyy-MM-dd");
 							if (cmMarketingActivity.isCrossDay == "1")
 							{
-								text2 = Convert.ToDateTime(cmMarketingActivity.endDate).AddDays(1.0).ToString("yyyy-MM-dd");
+								lastDay = Convert.ToDateTime(cmMarketingActivity.endDate).AddDays(1.0).ToString("yyyy-MM-dd");
 							}
 							DateTime tmpdtstart = Convert.ToDateTime(cmMarketingActivity.effectDay + " " + cmMarketingActivity.startTime);
 							TimeSpan tmps = DateTime.Now - tmpdtstart;
-							DateTime tmpdtend = Convert.ToDateTime(text2 + " " + cmMarketingActivity.endTime);
+							DateTime tmpdtend = Convert.ToDateTime(lastDay + " " + cmMarketingActivity.endTime);
 							TimeSpan tmpe = DateTime.Now - tmpdtend;
-							if (flag4 && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity.activityType != 1 || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity.weekDay))
+							if (isInDailyWindow && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity.activityType != 1 || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity.weekDay))
 							{
-								bool flag5 = false;
-								CmDishKey_BLL.Instance().SetMarketingActivity(cmMarketingActivity.dishId, cmMarketingActivity.daId, cmMarketingActivity.activityType, cmMarketingActivity.madsId, cmMarketingActivity.discount, cmMarketingActivity.specialPrice, cmMarketingActivity.createTime, ref flag5);
-								// When SetMarketingActivity reports failure through flag5, the
+								bool hasDish = false;
+								CmDishKey_BLL.Instance().SetMarketingActivity(cmMarketingActivity.dishId, cmMarketingActivity.daId, cmMarketingActivity.activityType, cmMarketingActivity.madsId, cmMarketingActivity.discount, cmMarketingActivity.specialPrice, cmMarketingActivity.createTime, ref hasDish);
+								// When SetMarketingActivity reports failure through hasDish, the
 								// activity is removed from the pending list. j-- keeps the loop on
 								// the next item.
-								if (!flag5)
+								if (!hasDish)
 								{
 									BasicClass.Instance().marketingActivityList.Remove(cmMarketingActivity);
 									j--;
@@ -310,7 +310,7 @@ namespace PelroRen
 								else
 								{
 									this.alUsedMarketingActivity.Add(cmMarketingActivity);
-									flag = true;
+									isPriceChanged = true;
 								}
 							}
 							else
@@ -327,7 +327,7 @@ namespace PelroRen
 					}
 					// The selected dish group is redrawn so that changed prices show on the
 					// buttons.
-					if (flag && this.selDishGroupBtn != null)
+					if (isPriceChanged && this.selDishGroupBtn != null)
 					{
 						base.Invoke(new Action(() => this.btnDishGroup_Click(this.selDishGroupBtn, null)));
 					}
@@ -471,7 +471,7 @@ namespace PelroRen
 		/// </summary>
 		private void btnMember_Click(object sender, EventArgs e)
 		{
-			bool flag = false;
+			bool isBillCleared = false;
 			if (this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.Member)
 			{
 				if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.JieGua)
@@ -494,7 +494,7 @@ namespace PelroRen
 						this.pnlBottom1.Location = new Point(0, base.Height - 368);
 					}
 					this.ClearBillAll(false);
-					flag = true;
+					isBillCleared = true;
 				}
 				this.rigthKeyStatus = EnumClass.DishPageRigthKeyStatus.Member;
 				this.btnMember.BackColor = this.selectedBackColor;
@@ -530,7 +530,7 @@ namespace PelroRen
 				this.myFrmMember.memberList1.tbCardNo.Focus();
 				this.myFrmMember.BringToFront();
 				// The bill was cleared above, so the second screen is reset to match.
-				if (flag)
+				if (isBillCleared)
 				{
 					this.FillSecondScreenData();
 					this.FillSecondScreenRemark("");
@@ -544,7 +544,7 @@ namespace PelroRen
 		/// </summary>
 		private void btnJieGua_Click(object sender, EventArgs e)
 		{
-			bool flag = false;
+			bool isBillCleared = false;
 			if (!(this.lbGuaDanCount.Text == "0") && !(this.lbGuaDanCount.Text == ""))
 			{
 				if (this.rigthKeyStatus != EnumClass.DishPageRigthKeyStatus.JieGua)
@@ -561,7 +561,7 @@ namespace PelroRen
 							this.pnlBottom1.Location = new Point(0, base.Height - 368);
 						}
 						this.ClearBillAll(false);
-						flag = true;
+						isBillCleared = true;
 					}
 					else if (this.rigthKeyStatus == EnumClass.DishPageRigthKeyStatus.Member)
 					{
@@ -607,7 +607,7 @@ namespace PelroRen
 					this.jieGuaBill.Visible = true;
 					this.jieGuaBill.BringToFront();
 					// Same as for members: a cleared lookup bill also resets the second screen.
-					if (flag)
+					if (isBillCleared)
 					{
 						this.FillSecondScreenData();
 						this.FillSecondScreenRemark("");
@@ -643,58 +643,57 @@ namespace PelroRen
 		/// </summary>
 		private void AddDishRemark(CmDishRemark cmDishRemark)
 		{
-			string text = this.selBillDishItem.norralinBillDish.rdcNameArray ?? "";
-			string text2 = this.selBillDishItem.norralinBillDish.rdcIdArray ?? "";
-			string text3 = cmDishRemark.cdrId;
-			bool flag = false;
+			string remarkNames = this.selBillDishItem.norralinBillDish.rdcNameArray ?? "";
+			string remarkIds = this.selBillDishItem.norralinBillDish.rdcIdArray ?? "";
+			string remarkId = cmDishRemark.cdrId;
+			bool isPriced = false;
 			if (cmDishRemark.isPrice == "1")
 			{
-				flag = true;
-				text = (this.selBillDishItem.norralinBillDish.rdcNameArraysPrice ?? "");
-				text2 = (this.selBillDishItem.norralinBillDish.rdcIdArrayPrice ?? "");
-				text3 = cmDishRemark.dishId;
+				isPriced = true;
+				remarkNames = (this.selBillDishItem.norralinBillDish.rdcNameArraysPrice ?? "");
+				remarkIds = (this.selBillDishItem.norralinBillDish.rdcIdArrayPrice ?? "");
+				remarkId = cmDishRemark.dishId;
 			}
 			// Id lists end every id with a comma, for example "a1,b2,". Searching for id + ","
 			// makes a repeat tap on the same remark do nothing.
-			if (("," + text2).IndexOf("," + text3 + ",") <= -1)
+			if (("," + remarkIds).IndexOf("," + remarkId + ",") <= -1)
 			{
-				if (text != "")
+				if (remarkNames != "")
 				{
 					// Names are joined with a full-width semicolon, and so is the displayed
 					// DishRemarkName.
-					text += "；";
+					remarkNames += "；";
 				}
-				text += cmDishRemark.name;
-				text2 = text2 + text3 + ",";
+				remarkNames += cmDishRemark.name;
+				remarkIds = remarkIds + remarkId + ",";
 				if (string.IsNullOrEmpty(this.selBillDishItem.DishRemarkName))
 				{
 					this.selBillDishItem.DishRemarkName = cmDishRemark.name;
 				}
 				else
 				{
-					BillDishItem billDishItem = this.selBillDishItem;
-					billDishItem.DishRemarkName = billDishItem.DishRemarkName + "；" + cmDishRemark.name;
+					this.selBillDishItem.DishRemarkName += "；" + cmDishRemark.name;
 				}
-				if (flag)
+				if (isPriced)
 				{
-					this.selBillDishItem.norralinBillDish.rdcIdArrayPrice = text2;
+					this.selBillDishItem.norralinBillDish.rdcIdArrayPrice = remarkIds;
 					this.selBillDishItem.norralinBillDish.isHasRemarkDish = "1";
-					this.selBillDishItem.norralinBillDish.rdcNameArraysPrice = text;
-					bool flag2 = false;
+					this.selBillDishItem.norralinBillDish.rdcNameArraysPrice = remarkNames;
+					bool isReturned = false;
 					// Quantity of the add-on: 1 for a weighed parent, otherwise the parent's
 					// unitNum. For a parent with dishSatus 1 the add-on copies that status, and a
 					// weighed one uses -1.
-					decimal num = new decimal(1);
+					decimal remarkDishNum = new decimal(1);
 					if (!this.selBillDishItem.norralinBillDish.isWeigh)
 					{
-						num = this.selBillDishItem.norralinBillDish.unitNum;
+						remarkDishNum = this.selBillDishItem.norralinBillDish.unitNum;
 					}
 					if (this.selBillDishItem.norralinBillDish.dishSatus == 1)
 					{
-						flag2 = true;
+						isReturned = true;
 						if (this.selBillDishItem.norralinBillDish.isWeigh)
 						{
-							num = new decimal(-1);
+							remarkDishNum = new decimal(-1);
 						}
 					}
 					NorralinBillDishes norralinBillDishes = new NorralinBillDishes();
@@ -713,7 +712,7 @@ namespace PelroRen
 					norralinBillDishes.childrenDishCount = 0;
 					norralinBillDishes.isRemarkDish = "1";
 					norralinBillDishes.isHasRemarkDish = "0";
-					if (flag2)
+					if (isReturned)
 					{
 						norralinBillDishes.dishSatus = 1;
 					}
@@ -736,7 +735,7 @@ namespace PelroRen
 					norralinBillDishes.duaId = cmDishRemark.duaId;
 					norralinBillDishes.discount = 100;
 					norralinBillDishes.discountType = 0;
-					norralinBillDishes.unitNum = num;
+					norralinBillDishes.unitNum = remarkDishNum;
 					norralinBillDishes.unitId = cmDishRemark.unitId;
 					norralinBillDishes.unitName = cmDishRemark.unitName;
 					norralinBillDishes.isWeigh = false;
@@ -770,8 +769,8 @@ namespace PelroRen
 					// priced remarks.
 					return;
 				}
-				this.selBillDishItem.norralinBillDish.rdcIdArray = text2;
-				this.selBillDishItem.norralinBillDish.rdcNameArray = text;
+				this.selBillDishItem.norralinBillDish.rdcIdArray = remarkIds;
+				this.selBillDishItem.norralinBillDish.rdcNameArray = remarkNames;
 			}
 		}
 
