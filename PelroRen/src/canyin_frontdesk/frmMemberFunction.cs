@@ -100,65 +100,65 @@ namespace PelroRen.canyin_frontdesk
             this.reciveMemberInfo = reciveMemberInfo;
             SetTitle("会员功能");
             HideBtnClose();
-            decimal num = default(decimal);
-            // A missing or unparsable balance leaves num at 0, so the label shows "0" and nothing
+            decimal balance = default(decimal);
+            // A missing or unparsable balance leaves balance at 0, so the label shows "0" and nothing
             // is thrown. "0.##" drops trailing zeros: 12.50 shows as "12.5", 12.00 as "12".
-            decimal.TryParse(reciveMemberInfo.currentBalance, out num);
-            lblCardBalance.Text = num.ToString("0.##");
+            decimal.TryParse(reciveMemberInfo.currentBalance, out balance);
+            lblCardBalance.Text = balance.ToString("0.##");
             lblCardCreate.Text = reciveMemberInfo.cardIssueTime;
             lblCardIntegral.Text = reciveMemberInfo.currentIntegral;
-            string text = "";
+            string cardNo = "";
             // The card number is shown only for a physical card ("1"). For any other value the
             // label stays blank even when cardNo is set.
             if (!string.IsNullOrEmpty(reciveMemberInfo.cardNo) && reciveMemberInfo.isPhysicalCard == "1")
             {
-                text = reciveMemberInfo.cardNo;
+                cardNo = reciveMemberInfo.cardNo;
             }
-            lblCardNo.Text = text;
+            lblCardNo.Text = cardNo;
             lblMemberGrowthValue.Text = reciveMemberInfo.memberGrowthValue;
             lblMemberLevel.Text = reciveMemberInfo.memberLevel;
-            string text2 = reciveMemberInfo.mobile ?? "";
+            string mobile = reciveMemberInfo.mobile ?? "";
             CmMemberCardClass cmMemberCardClass = reciveMemberInfo.memberCardClass;
-            string text3 = "";
+            string cardFunctions = "";
             lbCardClass.Text = "";
             if (cmMemberCardClass != null)
             {
                 if (cmMemberCardClass.isCanPaid == "1")
                 {
-                    text3 = "储值,";
+                    cardFunctions = "储值,";
                 }
                 if (cmMemberCardClass.isCanIntegral == "1")
                 {
-                    text3 = text3 + "积分,";
+                    cardFunctions = cardFunctions + "积分,";
                 }
                 if (cmMemberCardClass.isCanMemberPrice == "1")
                 {
-                    text3 = text3 + "会员价,";
+                    cardFunctions = cardFunctions + "会员价,";
                 }
                 if (cmMemberCardClass.isCanDiscount == "1")
                 {
                     // Only this entry has no trailing comma, so the perks string has a trailing
                     // comma whenever discount is off. Example with stored value and points only:
                     // "储值,积分,".
-                    text3 = text3 + "会员折扣(" + cmMemberCardClass.discount.ToString() + "%)";
+                    cardFunctions = cardFunctions + "会员折扣(" + cmMemberCardClass.discount.ToString() + "%)";
                 }
                 lbCardClass.Text = cmMemberCardClass.name;
             }
-            lbCardFunc.Text = text3;
-            lblMobile.Text = text2;
+            lbCardFunc.Text = cardFunctions;
+            lblMobile.Text = mobile;
             // The name goes through CharClass.GetChar with 8 before display, so the label width
             // stays bounded.
             lbName.Text = CharClass.GetChar(reciveMemberInfo.name, 8, "");
-            decimal num2 = default(decimal);
-            decimal.TryParse(reciveMemberInfo.frozenAmount, out num2);
-            decimal num3 = default(decimal);
-            decimal.TryParse(reciveMemberInfo.currentBalance, out num3);
+            decimal frozen = default(decimal);
+            decimal.TryParse(reciveMemberInfo.frozenAmount, out frozen);
+            decimal available = default(decimal);
+            decimal.TryParse(reciveMemberInfo.currentBalance, out available);
             // Available = balance - frozen. Example: balance "100", frozen "10" gives 90. A failed
             // parse leaves that value at 0, so an unparsable frozen amount shows the whole balance
             // as available.
-            num3 -= num2;
-            lbAvailableMoney.Text = num3.ToString("0.##");
-            lbForzenMoney.Text = num2.ToString("0.##");
+            available -= frozen;
+            lbAvailableMoney.Text = available.ToString("0.##");
+            lbForzenMoney.Text = frozen.ToString("0.##");
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -168,18 +168,9 @@ namespace PelroRen.canyin_frontdesk
 
         private void btnRecharge_Click(object sender, EventArgs e)
         {
-            int num;
-            if (reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanIntegral == "1")
-            {
-                num = 1;
-            }
-            else
-            {
-                num = 0;
-            }
             // Points are offered in the top-up dialog only when the card class exists and allows
             // points.
-            bool open_integral = num != 0;
+            bool open_integral = reciveMemberInfo.memberCardClass != null && reciveMemberInfo.memberCardClass.isCanIntegral == "1";
             frmRecMember frmRecMember = new frmRecMember(reciveMemberInfo.mbId, reciveMemberInfo.mobile, open_integral, checkOutForm: true);
             frmRecMember.StartPosition = FormStartPosition.CenterParent;
             if (frmRecMember.ShowDialog(this) == DialogResult.OK)
@@ -187,8 +178,7 @@ namespace PelroRen.canyin_frontdesk
                 // The caller's member object is updated in place with the new points and balance,
                 // so the caller sees the new values once this dialog returns OK.
                 reciveMemberInfo.currentIntegral = frmRecMember.currentIntegral;
-                decimal num2 = frmRecMember.currentBalance;
-                reciveMemberInfo.currentBalance = num2.ToString("0.##");
+                reciveMemberInfo.currentBalance = frmRecMember.currentBalance.ToString("0.##");
                 isRefreshMember = true;
                 // Setting DialogResult closes this dialog straight after a successful top-up, so
                 // the labels here are never refreshed.
@@ -213,8 +203,7 @@ namespace PelroRen.canyin_frontdesk
             if (frmIntegralExchange.ShowDialog(this) == DialogResult.OK)
             {
                 isRefreshMember = true;
-                int num = frmIntegralExchange.currentIntegral;
-                reciveMemberInfo.currentIntegral = num.ToString();
+                reciveMemberInfo.currentIntegral = frmIntegralExchange.currentIntegral.ToString();
                 DialogResult = DialogResult.OK;
             }
         }
@@ -240,17 +229,16 @@ namespace PelroRen.canyin_frontdesk
         {
             // This repeats the constructor's available-balance calculation and rereads the stored
             // strings, so any frozen amount updated earlier in this session is included.
-            decimal num = default(decimal);
-            decimal.TryParse(reciveMemberInfo.frozenAmount, out num);
+            decimal frozen = default(decimal);
+            decimal.TryParse(reciveMemberInfo.frozenAmount, out frozen);
             decimal currentBalance = default(decimal);
             decimal.TryParse(reciveMemberInfo.currentBalance, out currentBalance);
-            currentBalance -= num;
-            frmMemberFrozen frmMemberFrozen = new frmMemberFrozen(reciveMemberInfo.mcId, num, currentBalance);
+            currentBalance -= frozen;
+            frmMemberFrozen frmMemberFrozen = new frmMemberFrozen(reciveMemberInfo.mcId, frozen, currentBalance);
             frmMemberFrozen.StartPosition = FormStartPosition.CenterParent;
             if (frmMemberFrozen.ShowDialog(this) == DialogResult.OK)
             {
-                decimal num2 = frmMemberFrozen.frozenAmount;
-                reciveMemberInfo.frozenAmount = num2.ToString("0.##");
+                reciveMemberInfo.frozenAmount = frmMemberFrozen.frozenAmount.ToString("0.##");
                 DialogResult = DialogResult.OK;
             }
         }
