@@ -47,7 +47,7 @@ namespace MyBLL
                     foreach (NorralinBillPayment norralinBillPayment in norralinBillPaymentList)
                     {
                         //1：现金 51：积分 4：代金券 新增微信优惠券直接现金到账的时候，对cml_bill_payment里插入isRealMoney字重写
-                        if (norralinBillPayment.paymentType == "51" || norralinBillPayment.paymentType == "4")
+                        if (norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.ALIPAY_DISCOUNT).ToString() || norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.COUPON).ToString())
                         {
                             norralinBillPayment.isRealMoney = "0";
                         }
@@ -56,7 +56,7 @@ namespace MyBLL
                             norralinBillPayment.isRealMoney = "1";
                         }
                         //当支付方式是现金时，修改cmlBillPamenet的oddChange
-                        if (norralinBillPayment.paymentType == "1")
+                        if (norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.CASH).ToString())
                         {
                             norralinBillPayment.oddChange = norralinBill.oddChange;
                         }
@@ -64,7 +64,7 @@ namespace MyBLL
                         {
                             norralinBillPayment.oddChange = 0;
                         }
-                        if (norralinBillPayment.paymentType == "4")
+                        if (norralinBillPayment.paymentType == ((int)EnumClass.PaymentType.COUPON).ToString())
                         {
                             //判断是否是会员消费
                             isVoucherConsume = isVoucherConsume + norralinBillPayment.money;

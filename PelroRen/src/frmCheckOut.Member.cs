@@ -542,7 +542,7 @@ namespace PelroRen
                     continue;
                 // The first button with payment type 6 or 3 is pressed, and the search stops
                 // there.
-                if (cmPaymentType.paymentType == 6.ToString() || cmPaymentType.paymentType == 3.ToString())
+                if (cmPaymentType.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString() || cmPaymentType.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString())
                 {
                     btnPayment_Click(item, null);
                     break;

@@ -101,12 +101,12 @@ namespace PelroRen
                             // auto-clicked. Auto-clicking them would start a member lookup or a
                             // scan charge without the operator asking for one.
                             if (//微信支付(支付宝反扫),支付宝条码,富友支付刷卡,现在支付刷卡
-                                cmPaymentType.paymentType == 6.ToString() ||
-                                cmPaymentType.paymentType == 3.ToString() ||
-                                cmPaymentType.paymentType == 9.ToString() ||
-                                cmPaymentType.paymentType == 7.ToString() ||
-                                cmPaymentType.paymentType == 11.ToString() ||
-                                cmPaymentType.paymentType == 16.ToString())
+                                cmPaymentType.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString() ||
+                                cmPaymentType.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString() ||
+                                cmPaymentType.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString() ||
+                                cmPaymentType.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString() ||
+                                cmPaymentType.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString() ||
+                                cmPaymentType.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
                             {
                                 _isCLickPayment = false;
                             }
@@ -208,10 +208,10 @@ namespace PelroRen
             // Scan-to-pay types take the barcode path. This path charges the remote service at
             // once and then settles the bill.
             if (//微信支付(支付宝反扫),支付宝条码,富友支付刷卡
-             payment.paymentType == 7.ToString() ||
-             payment.paymentType == 9.ToString() ||
-             payment.paymentType == 11.ToString() ||
-             payment.paymentType == 16.ToString())
+             payment.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString() ||
+             payment.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString() ||
+             payment.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString() ||
+             payment.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
             {
                 // A scan charge cannot be negative, so a refund-style bill is rejected here.
                 if (Convert.ToDecimal(lbPayableCostValue.Text) < 0)
@@ -243,7 +243,7 @@ namespace PelroRen
 
                     foreach (NorralinBillPayment cmlbillPayment in selPaymentList)
                     {
-                        if (cmlbillPayment.paymentType == 3.ToString())//会员卡支付
+                        if (cmlbillPayment.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString())//会员卡支付
                         { 
                             if (cmlbillPayment.money > 0) {
                                 isCheckPwd = true;
@@ -309,19 +309,19 @@ namespace PelroRen
                 // This label is used only in log lines. The other scan type ends up with an empty
                 // label.
                 string paymentTypeStr = "";
-                if (payment.paymentType == 7.ToString())
+                if (payment.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString())
                 {//微信条码
                     paymentTypeStr = "微信刷卡支付";
                 }
-                else if (payment.paymentType == 9.ToString())
+                else if (payment.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString())
                 {//支付宝条码
                     paymentTypeStr = "支付宝条码支付";
                 }
-                else if (payment.paymentType == 11.ToString())
+                else if (payment.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString())
                 {//现在支付刷卡
                     paymentTypeStr = "现在支付刷卡";
                 }
-                else if (payment.paymentType == 16.ToString())
+                else if (payment.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
                 {//富友支付刷卡
                     paymentTypeStr = "富友支付刷卡";
                 }
@@ -376,7 +376,7 @@ namespace PelroRen
                         // An Alipay barcode payment may come back with a platform discount. In
                         // that case only totalAmount minus discountMoney is booked to the scan
                         // payment, and the discount is added as its own payment line.
-                        if (payment.paymentType == 9.ToString() && !frmWxScanPay.isAbnormalCheck)
+                        if (payment.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString() && !frmWxScanPay.isAbnormalCheck)
                         {//支付宝条码支付优惠后的支付总额计算是否正确
                             OnlineScanPayResult alipayScanPayResult = frmWxScanPay.AlipayScanPayResult;
                             if (!string.IsNullOrEmpty(alipayScanPayResult.discountCptId))
@@ -474,7 +474,7 @@ namespace PelroRen
             {
                 // Member card and member points share one path. The card type of the attached
                 // member decides which one is used.
-                if (payment.paymentType == 3.ToString() || payment.paymentType == 6.ToString())//会员卡或微信积分支付
+                if (payment.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString() || payment.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString())//会员卡或微信积分支付
                 {
                     if (Convert.ToDecimal(lbPayableCostValue.Text) < 0)
                     {

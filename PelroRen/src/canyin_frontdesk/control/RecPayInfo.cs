@@ -357,10 +357,10 @@ namespace PelroRen.canyin_frontdesk.control
                 {
                     CmPaymentType item = BasicClass.Instance().cmPaymentTypeRechargeList[i];
                     // These four types never get a button on this panel.
-                    if (item.paymentType == 6.ToString()
-                        || item.paymentType == 3.ToString()
-                        || item.paymentType == 4.ToString()
-                        || item.paymentType == 51.ToString())
+                    if (item.paymentType == ((int)EnumClass.PaymentType.CONSUM_CARD).ToString()
+                        || item.paymentType == ((int)EnumClass.PaymentType.MEMBER_CARD).ToString()
+                        || item.paymentType == ((int)EnumClass.PaymentType.COUPON).ToString()
+                        || item.paymentType == ((int)EnumClass.PaymentType.ALIPAY_DISCOUNT).ToString())
                     {
                         continue;
                     }
@@ -399,10 +399,10 @@ namespace PelroRen.canyin_frontdesk.control
                 // btnPayment_Click sits one level below.
                 MemberPayway memberPayway = (MemberPayway)tb.Parent.Parent;
                 //会员微信,会员支付,会员支付宝
-                if (memberPayway.cmPaymentType.paymentType == 7.ToString() ||
-                    memberPayway.cmPaymentType.paymentType == 9.ToString() ||
-                    memberPayway.cmPaymentType.paymentType == 11.ToString() ||
-                    memberPayway.cmPaymentType.paymentType == 16.ToString())
+                if (memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString() ||
+                    memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString() ||
+                    memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString() ||
+                    memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
                 {
                     if (isCardOpen)
                     {
@@ -483,10 +483,10 @@ namespace PelroRen.canyin_frontdesk.control
             //用于更改样式
             decimal selectMoney = 0;
             //会员支付微信，会员支付，会员支付宝
-            if (memberPayway.cmPaymentType.paymentType == 7.ToString()
-                || memberPayway.cmPaymentType.paymentType == 9.ToString()
-                || memberPayway.cmPaymentType.paymentType == 11.ToString()
-                || memberPayway.cmPaymentType.paymentType == 16.ToString())
+            if (memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.WX_SCANPAY).ToString()
+                || memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.ALIPAY_SCANPAY).ToString()
+                || memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.IPAYNOW_BS).ToString()
+                || memberPayway.cmPaymentType.paymentType == ((int)EnumClass.PaymentType.FUYOU_BS).ToString())
             {
                 //主动点击需要判断
                 bool isHasInfo = false;
