@@ -67,7 +67,7 @@ namespace MyPrint
                 {
                     // Type 3 is a label printer. Each POS bill type 0, 1 and 2 has its own label
                     // switch. Any other bill type keeps the label printer.
-                    if (printerSetting.Type == 3)
+                    if (printerSetting.Type == (int)NorralinPrinterSetting.PrinterType.标签打印)
                     {
                         if (bill.billType == 0)
                         {
@@ -205,7 +205,7 @@ namespace MyPrint
                         NorralinPrinterSetting printerSetting = (NorralinPrinterSetting)obj;
                         // Label printers are left out of the total because they number their
                         // labels separately.
-                        if (printerSetting.Type == 3)//标签机不计算
+                        if (printerSetting.Type == (int)NorralinPrinterSetting.PrinterType.标签打印)//标签机不计算
                         {
 
                         }
@@ -267,7 +267,7 @@ namespace MyPrint
                     // When the template for this bill type is One, only dishes whose combined
                     // remarks contain the item "打包" get a label.
                     bool isLabelTemplateOne = false;//标签机类型是否一样
-                    if (printerSetting.Type == 3)
+                    if (printerSetting.Type == (int)NorralinPrinterSetting.PrinterType.标签打印)
                     {
                         // The type switches are checked again here. A bill type outside 0 to 2
                         // leaves the label printer enabled with isLabelTemplateOne false.
@@ -429,7 +429,7 @@ namespace MyPrint
                     #endregion
                     printDocument.dishesList = dishesListTemp;
                     #region 标签机打印
-                    if (printerSetting.Type == 3)//标签打印机打印
+                    if (printerSetting.Type == (int)NorralinPrinterSetting.PrinterType.标签打印)//标签打印机打印
                     {
                         // Bills with status 3 print no labels at all.
                         if (printDocument.bill.billStatus == 3)//部分款式 退菜退单没有退钱 logo为退单

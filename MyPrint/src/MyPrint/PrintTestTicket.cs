@@ -201,7 +201,7 @@ namespace MyPrint
             BeiYangOPOS.POS_FeedLines(2);//走2行
             // Here Type 1 prints as cashier and every other value as kitchen. The driver page
             // below also names label printers.
-            string printerType = printDocument.printerSetting.Type == 1 ? "收银打印" : "后厨打印";
+            string printerType = printDocument.printerSetting.Type == (int)NorralinPrinterSetting.PrinterType.收银打印 ? "收银打印" : "后厨打印";
             printcontext = System.Text.Encoding.GetEncoding("GB18030").GetBytes(PrintDescribe.GetRemark(printerType, "12", "0", "6", "1"));
             beiYangOPOS.WriteFile(beiYangOPOS.POS_IntPtr, printcontext, Convert.ToUInt32(printcontext.Length));
             BeiYangOPOS.POS_FeedLines(4);//走4行
