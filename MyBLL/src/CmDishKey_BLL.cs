@@ -480,11 +480,11 @@ namespace MyBLL
                             // applied, so an applied id can appear twice.
                             dr["mads_id"] = dr["mads_id"] + madsId + ",";
 
-                            if (activityType == 1)
+                            if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                             {
                                 dr["is_marketing_activity_day_special"] = 1;
                             }
-                            else if (activityType == 2)
+                            else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                             {
                                 dr["is_marketing_activity_discount"] = 1;
                             }
@@ -528,13 +528,13 @@ namespace MyBLL
 
                         dr["dish_discount_type"] = activityType;
                         dr["mads_id"] = dr["mads_id"] + madsId + ",";
-                        if (activityType == 1)
+                        if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                         {
                             dr["current_unit_price"] = specialPrice;
                             dr["discount_rate"] = 100;
                             dr["is_marketing_activity_day_special"] = 1;
                         }
-                        else if (activityType == 2)
+                        else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                         {
                             // Stored rounded to two places, e.g. 40 × 85 / 100 = 34.00.
                             dr["current_unit_price"] = (Convert.ToDecimal(dr["base_unit_price"] + "") * discountValue / 100).ToString("F2");
@@ -562,11 +562,11 @@ namespace MyBLL
                         {
                             dr["mads_id"] = dr["mads_id"] + madsId + ",";
 
-                            if (activityType == 1)
+                            if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                             {
                                 dr["is_marketing_activity_day_special"] = 1;
                             }
-                            else if (activityType == 2)
+                            else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                             {
                                 dr["is_marketing_activity_discount"] = 1;
                             }
@@ -604,13 +604,13 @@ namespace MyBLL
 
                         dr["dish_discount_type"] = activityType;
                         dr["mads_id"] = dr["mads_id"] + madsId + ",";
-                        if (activityType == 1)
+                        if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                         {
                             dr["current_unit_price"] = specialPrice;
                             dr["discount_rate"] = 100;
                             dr["is_marketing_activity_day_special"] = 1;
                         }
-                        else if (activityType == 2)
+                        else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                         {
                             dr["current_unit_price"] = (Convert.ToDecimal(dr["base_unit_price"] + "") * discountValue / 100).ToString("F2");
                             dr["discount_rate"] = discountValue;
@@ -659,11 +659,11 @@ namespace MyBLL
                         dr["mads_id"] = (dr["mads_id"] + "").Replace(madsId + ",", "");
                         dr["current_unit_price"] = dr["base_unit_price"];
                         dr["marketing_activity_create_time"] = "";
-                        if (activityType == 1)
+                        if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                         {
                             dr["is_marketing_activity_day_special"] = 0;
                         }
-                        else if (activityType == 2)
+                        else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                         {
                             dr["is_marketing_activity_discount"] = 0;
                         }
@@ -684,11 +684,11 @@ namespace MyBLL
                         dr["mads_id"] = (dr["mads_id"] + "").Replace(madsId + ",", "");
                         dr["current_unit_price"] = dr["base_unit_price"];
                         dr["marketing_activity_create_time"] = "";
-                        if (activityType == 1)
+                        if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDaySpecial)
                         {
                             dr["is_marketing_activity_day_special"] = 0;
                         }
-                        else if (activityType == 2)
+                        else if (activityType == (int)MyCommon.EnumClass.DishDiscountType.marketingActivityDiscount)
                         {
                             dr["is_marketing_activity_discount"] = 0;
                         }

@@ -188,7 +188,7 @@ namespace PelroRen
                 {
                     // A discount coupon (couponType "1") rules out member discount and member
                     // price on the restored bill.
-                    if (reciveMemberInfo.couponType != 1.ToString())
+                    if (reciveMemberInfo.couponType != ((int)EnumClass.CouponType.DiscountCoupon).ToString())
                     {
                         // Member discount is checked before member price, so a card that allows
                         // both only gets the discount.
@@ -648,7 +648,7 @@ namespace PelroRen
         /// </summary>
         private void FillMemberCouponInfo(bool isInitSelectCoupon)
         {
-            if (reciveMemberInfo.couponType == 1.ToString())//折扣券
+            if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.DiscountCoupon).ToString())//折扣券
             {
                 lbDiscountCouponName.Visible = true;
                 decimal couponDiscount = 0;
@@ -696,7 +696,7 @@ namespace PelroRen
                     ComputeDiscountCoupon();
                 }
             }
-            else if (reciveMemberInfo.couponType == 0.ToString())//满减券
+            else if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.FullCoupon).ToString())//满减券
             {
                 lbDiscountCouponName.Visible = false;
                 decimal couponMoney = 0;
@@ -743,7 +743,7 @@ namespace PelroRen
                 }
                 ComputePayInfo(false);
             }
-            else if (reciveMemberInfo.couponType == 3.ToString())//赠品券
+            else if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.GiftCoupon).ToString())//赠品券
             {
                 lbDiscountCouponName.Visible = true;
                 lbDiscountCouponName.Text = "赠品券";

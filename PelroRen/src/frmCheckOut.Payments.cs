@@ -889,7 +889,7 @@ namespace PelroRen
                         // undone by giving the order screen back its original dishes.
                         CanUseCoupon(true);
                         //优惠券需要去除所有套餐和所有赠品，
-                        if (reciveMemberInfo.couponType == 3.ToString())
+                        if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.GiftCoupon).ToString())
                         {
                             if (reciveMemberInfo.hsSelectGiftDishes == null)
                             {
@@ -907,7 +907,7 @@ namespace PelroRen
                         // With the discount removed, coupons are allowed again. Gift-dish coupons
                         // are applied again to a fresh copy of the original dishes.
                         CanUseCoupon(false);
-                        if (reciveMemberInfo.couponType == 3.ToString())
+                        if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.GiftCoupon).ToString())
                         {
                             if (reciveMemberInfo.hsSelectGiftDishes == null)
                             {
@@ -951,7 +951,7 @@ namespace PelroRen
                             {
                                 // Coupon type 1 is worked out after the discount. Existing
                                 // payments are cleared first, because the payable amount changes.
-                                if (reciveMemberInfo.couponType == 1.ToString())
+                                if (reciveMemberInfo.couponType == ((int)EnumClass.CouponType.DiscountCoupon).ToString())
                                 {
                                     if (selPaymentList.Count > 0)
                                     {

@@ -232,7 +232,7 @@ namespace PelroRen
 						bool isOtherWeekday = false;
 						// activityType 1 is tied to a single weekday and is cancelled on any other
 						// day.
-						if (cmMarketingActivity.activityType == 1 && BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) != cmMarketingActivity.weekDay)
+						if (cmMarketingActivity.activityType == (int)EnumClass.DishDiscountType.marketingActivityDaySpecial && BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) != cmMarketingActivity.weekDay)
 						{
 							isOtherWeekday = true;
 						}
@@ -270,7 +270,7 @@ namespace PelroRen
 							TimeSpan tmps = DateTime.Now - tmpdtstart;
 							DateTime tmpdtend = Convert.ToDateTime(lastDay + " " + cmMarketingActivity2.endTime);
 							TimeSpan tmpe = DateTime.Now - tmpdtend;
-							if (isInDailyWindow && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity2.activityType != 1 || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity2.weekDay))
+							if (isInDailyWindow && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity2.activityType != (int)EnumClass.DishDiscountType.marketingActivityDaySpecial || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity2.weekDay))
 							{
 								bool hasDish = false;
 								CmDishKey_BLL.Instance().SetMarketingActivity(cmMarketingActivity2.dishId, cmMarketingActivity2.daId, cmMarketingActivity2.activityType, cmMarketingActivity2.madsId, cmMarketingActivity2.discount, cmMarketingActivity2.specialPrice, cmMarketingActivity2.createTime, ref hasDish);
@@ -295,7 +295,7 @@ namespace PelroRen
 							TimeSpan tmps = DateTime.Now - tmpdtstart;
 							DateTime tmpdtend = Convert.ToDateTime(lastDay + " " + cmMarketingActivity.endTime);
 							TimeSpan tmpe = DateTime.Now - tmpdtend;
-							if (isInDailyWindow && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity.activityType != 1 || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity.weekDay))
+							if (isInDailyWindow && tmpe.TotalMinutes <= 0.0 && tmps.TotalMinutes >= 0.0 && (cmMarketingActivity.activityType != (int)EnumClass.DishDiscountType.marketingActivityDaySpecial || BasicClass.Instance().Week(DateTime.Now.DayOfWeek.ToString()) == cmMarketingActivity.weekDay))
 							{
 								bool hasDish = false;
 								CmDishKey_BLL.Instance().SetMarketingActivity(cmMarketingActivity.dishId, cmMarketingActivity.daId, cmMarketingActivity.activityType, cmMarketingActivity.madsId, cmMarketingActivity.discount, cmMarketingActivity.specialPrice, cmMarketingActivity.createTime, ref hasDish);

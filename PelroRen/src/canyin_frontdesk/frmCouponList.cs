@@ -641,7 +641,7 @@ namespace PelroRen.canyin_frontdesk
                                 this.dgvCoupon.Rows[i].Cells[1].Value = item.couponName;
 
                                 //判断是否为折扣券，0：现金券 1：折扣券
-                                if (item.couponType == "1")
+                                if (item.couponType == ((int)EnumClass.CouponType.DiscountCoupon).ToString())
                                 {
                                    
                                     decimal discount = new decimal(0);

@@ -768,11 +768,11 @@ namespace PelroRen.canyin_main
                 }
                 // A type that is not "1" or "2" leaves the designer default (整单打印) checked.
                 // SetPrintInfo then saves it as "1".
-                if (norralinPrinterSetting.labelPrintEatType == 1.ToString())
+                if (norralinPrinterSetting.labelPrintEatType == ((int)EnumClass.LabelPrintType.SinglePrint).ToString())
                 {
                     rbEatSinglePrint.Checked = true;
                 }
-                else if (norralinPrinterSetting.labelPrintEatType == 2.ToString())
+                else if (norralinPrinterSetting.labelPrintEatType == ((int)EnumClass.LabelPrintType.PackagPrint).ToString())
                 {
                     rbEatPackagPrint.Checked = true;
                 }
@@ -782,11 +782,11 @@ namespace PelroRen.canyin_main
                 {
                     cbPack.Checked = true;
                 }
-                if (norralinPrinterSetting.labelPrintPackType == 1.ToString())
+                if (norralinPrinterSetting.labelPrintPackType == ((int)EnumClass.LabelPrintType.SinglePrint).ToString())
                 {
                     rbPackSinglePrint.Checked = true;
                 }
-                else if (norralinPrinterSetting.labelPrintPackType == 2.ToString())
+                else if (norralinPrinterSetting.labelPrintPackType == ((int)EnumClass.LabelPrintType.PackagPrint).ToString())
                 {
                     rbPackPackagPrint.Checked = true;
                 }
@@ -796,11 +796,11 @@ namespace PelroRen.canyin_main
                 {
                     cbDelivery.Checked = true;
                 }
-                if (norralinPrinterSetting.labelPrintDeliveryType == 1.ToString())
+                if (norralinPrinterSetting.labelPrintDeliveryType == ((int)EnumClass.LabelPrintType.SinglePrint).ToString())
                 {
                     rbDeliverySinglePrint.Checked = true;
                 }
-                else if (norralinPrinterSetting.labelPrintDeliveryType == 2.ToString())
+                else if (norralinPrinterSetting.labelPrintDeliveryType == ((int)EnumClass.LabelPrintType.PackagPrint).ToString())
                 {
                     rbDeliveryPackagPrint.Checked = true;
                 }
