@@ -56,9 +56,9 @@ namespace PelroRen
                     }
                     else
                     {
-                        // Dishes already priced by discount type 1 or 2 go back to base price
+                        // Dishes already priced by a marketing activity go back to base price
                         // first, so the coupon discount is not stacked on an earlier one.
-                        if (((int)item.discountType == 1 || (int)item.discountType == 2) && item.dishSatus == 0)
+                        if ((item.discountType == (int)EnumClass.DishDiscountType.marketingActivityDaySpecial || item.discountType == (int)EnumClass.DishDiscountType.marketingActivityDiscount) && item.dishSatus == 0)
                         {
                             item.currentTotalCost = item.baseTotalCost;
                             item.currentUnitPrice = item.baseUnitPrice;
@@ -98,7 +98,7 @@ namespace PelroRen
                 {
                     // Only status 0 or 1 counts the dish price, but the remark-dish price is added
                     // whatever the status.
-                    if (item.dishSatus == 0 || (int)item.dishSatus == 1)
+                    if (item.dishSatus == 0 || item.dishSatus == 1)
                     {
                         realTotalCost += item.currentTotalCost;
                         oriTotalCost += item.baseTotalCost;

@@ -866,7 +866,7 @@ namespace PelroRen
                             billDishes.currentTotalCost = Math.Round(billDishes.currentUnitPrice * billDishes.unitNum, 2);
                             // discountType 3 marks a member-discount line; the whole-bill discount
                             // writes 0 and member price writes 5.
-                            billDishes.discountType = 3;
+                            billDishes.discountType = (int)EnumClass.DishDiscountType.memberDiscount;
                             billDishes.discount = discountValue;
                             // Savings are base minus discounted total per dish; base 50 priced at
                             // 45 adds 5.
@@ -924,7 +924,7 @@ namespace PelroRen
                         billDishes.currentUnitPrice = decimal.Parse(billDishes.memberUnitPrice);
                         billDishes.currentTotalCost = Math.Round(billDishes.unitNum * billDishes.currentUnitPrice, 2);
                         memberPriceDiscountCost += billDishes.baseTotalCost - billDishes.currentTotalCost;
-                        billDishes.discountType = 5;
+                        billDishes.discountType = (int)EnumClass.DishDiscountType.memberPriceDiscount;
                     }
                     realTotalCost += billDishes.currentTotalCost;
                     oriTotalCost += billDishes.baseTotalCost;
