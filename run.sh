@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts the program as a user would: builds, lays out run/ (DESIGN.md "Run"), starts the cloud stand-in on
+# Starts the program as a user would: builds, lays out run/, starts the cloud stand-in on
 # 127.0.0.1:18080 and ValteFen under Mono (in Xvfb when there is no display). The program itself starts the
 # database server run/mysql/bin/mysqld.exe (MariaDB, the stand-in for the bundled MySQL).
 cd "$(dirname "$0")"

@@ -1,5 +1,5 @@
 #!/bin/bash
-# Lays out the run folder the program expects (DESIGN.md "Run"), shared by ./run.sh and the tests:
+# Lays out the run folder the program expects, shared by ./run.sh and the tests:
 #   RUN/mysql/bin/mysqld.exe   a copy of MariaDB's server (the stand-in for the bundled MySQL), configured by
 #                              RUN/mysql/my.cnf (read through MYSQL_HOME), data in RUN/mysql/data with light_store
 #   RUN/canyinBackup/          downloads; TrialData.zip made from PelroRen/TrialData/*.xml
