@@ -225,84 +225,84 @@ namespace GarbeFen
                     return;
                 }
 
-                var obj = (OnLineBill)JsonConvert.DeserializeObject(para[1], typeof(OnLineBill));
+                var onLineBill = (OnLineBill)JsonConvert.DeserializeObject(para[1], typeof(OnLineBill));
                 bool isCloudData = type == 4;//4.修改过的云订单
 
                 #region 订单信息
                 var bill = new NorralinBill();
-                bill.billNo = obj.billNo;
-                bill.isDiyBill = obj.isDiyBill;
-                bill.dataFrom = obj.dataFrom;
+                bill.billNo = onLineBill.billNo;
+                bill.isDiyBill = onLineBill.isDiyBill;
+                bill.dataFrom = onLineBill.dataFrom;
                 // int.Parse throws on a null or non-numeric billType, which drops the whole
                 // message.
-                bill.billType = int.Parse(obj.billType);
-                bill.reaName = obj.reaName;
-                bill.remarkNameArray = obj.remarkNameArray;
-                bill.name = obj.userName;
-                bill.memberPriceDiscountMoney = obj.memberPriceDiscountMoney;
-                bill.memberDiscountMoney = obj.memberDiscountMoney;
+                bill.billType = int.Parse(onLineBill.billType);
+                bill.reaName = onLineBill.reaName;
+                bill.remarkNameArray = onLineBill.remarkNameArray;
+                bill.name = onLineBill.userName;
+                bill.memberPriceDiscountMoney = onLineBill.memberPriceDiscountMoney;
+                bill.memberDiscountMoney = onLineBill.memberDiscountMoney;
                 bill.billStatus = 1;
                 if (type == 6)
                 {
                     bill.billStatus = 3;
-                    bill.payTime = obj.operationTime;//究极到店自取的状态为3  为了厨打和配送单小票显示    运行厨打（已下单）
+                    bill.payTime = onLineBill.operationTime;//究极到店自取的状态为3  为了厨打和配送单小票显示    运行厨打（已下单）
                 }
                 else if (type == 8)
                 {
                     bill.billStatus = 5; //5.代客下单支付后信息补全（已下单） 桌台单，外卖单，取餐码现金模式  为了厨打和配送单小票显示 
-                    bill.payTime = obj.operationTime; //5。代客下单支付后操作时间
+                    bill.payTime = onLineBill.operationTime; //5。代客下单支付后操作时间
                 } else if (type == 9)
                 {
                     bill.billStatus = 6; //6。取餐码小程序模式 为了厨打和配送单小票显示 
-                    bill.payTime = obj.operationTime; //6.取餐码小程序模式 操作时间
+                    bill.payTime = onLineBill.operationTime; //6.取餐码小程序模式 操作时间
                 }
                 else
                 {
-                    bill.payTime = obj.payTime;
+                    bill.payTime = onLineBill.payTime;
                 }
 
                 // Each TryParse leaves 0 when the text is null or not a number, so a bad fee
                 // counts as no fee.
                 decimal realIntegralMoney = 0;
-                decimal.TryParse(obj.realIntegralMoney, out realIntegralMoney);
+                decimal.TryParse(onLineBill.realIntegralMoney, out realIntegralMoney);
                 bill.realIntegralMoney = realIntegralMoney;//实际使用积分抵消金额
                 decimal packageCost = 0;
-                decimal.TryParse(obj.packageCost, out packageCost);
+                decimal.TryParse(onLineBill.packageCost, out packageCost);
                 bill.packageCost = packageCost;//餐盒费
                 decimal deliverCost = 0;
-                decimal.TryParse(obj.deliverCost, out deliverCost);
+                decimal.TryParse(onLineBill.deliverCost, out deliverCost);
                 bill.deliverCost = deliverCost;//配送费
                 decimal realCouponMoney = 0;
-                decimal.TryParse(obj.couponMoney, out realCouponMoney);
+                decimal.TryParse(onLineBill.couponMoney, out realCouponMoney);
                 bill.realCouponMoney = realCouponMoney;//实际卡抵消金额
 
                 // Example: paid 50, box fee 2, delivery 5, coupon 3, points 1 gives 50 - 2 - 5 + 3
                 // + 1 = 47.
-                bill.oriTotalCost = obj.realTotalCost - packageCost - deliverCost + realCouponMoney + realIntegralMoney;//订单原价
+                bill.oriTotalCost = onLineBill.realTotalCost - packageCost - deliverCost + realCouponMoney + realIntegralMoney;//订单原价
 
-                bill.payableCost = obj.realTotalCost;//订单实付价
+                bill.payableCost = onLineBill.realTotalCost;//订单实付价
 
-                bill.callNo = obj.callNo;
-                bill.number = obj.number;
-                bill.tableNo = obj.tableNo;
-                bill.takeTicketNo = obj.takeTicketNo;
-                bill.meiTuanNo = obj.meiTuanNo;
+                bill.callNo = onLineBill.callNo;
+                bill.number = onLineBill.number;
+                bill.tableNo = onLineBill.tableNo;
+                bill.takeTicketNo = onLineBill.takeTicketNo;
+                bill.meiTuanNo = onLineBill.meiTuanNo;
 
-                var billDishes = obj.billDishesList;
+                var billDishes = onLineBill.billDishesList;
                 // For Web orders, remark dishes leave the top-level list and are attached to the
                 // dish whose bdId equals their remarkDishId. This changes the deserialized items
                 // in place. A remark dish whose parent lacks isHasRemarkDish is printed nowhere.
-                if (obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString())
+                if (onLineBill.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString())
                 {
                     List<NorralinBillDishes> bdList = new List<NorralinBillDishes>();
-                    foreach (var item in obj.billDishesList)
+                    foreach (var item in onLineBill.billDishesList)
                     {
                         if ((item.isRemarkDish ?? "") == "1")//备注菜不打印
                             continue;
                         if ((item.isHasRemarkDish ?? "") == "1")//查询该菜是否有备注菜
                         {
                             item.remarkDishList = new List<NorralinBillDishes>();
-                            foreach (var r in obj.billDishesList)
+                            foreach (var r in onLineBill.billDishesList)
                             {
                                 if ((r.isRemarkDish ?? "") == "1" && item.bdId == r.remarkDishId)//备注菜
                                     item.remarkDishList.Add(r);
@@ -314,36 +314,36 @@ namespace GarbeFen
                 }
 
                 NorralinBillDelivery delivery = null;
-                var paymentList = obj.billPaymentList;
+                var paymentList = onLineBill.billPaymentList;
                 // Delivery stays null only when the source is Web or CheckOut and the bill is a
                 // table or pickup-code bill. Every other combination gets delivery details.
-                if (!(obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString() || obj.dataFrom == ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
-                   || (obj.billType != ((int)EnumClass.BillType.Eat).ToString() && obj.billType != ((int)EnumClass.BillType.Pack).ToString())) //外卖  配送订单
+                if (!(onLineBill.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString() || onLineBill.dataFrom == ((int)EnumClass.DataFrom.STORE_SYSYTEM).ToString())
+                   || (onLineBill.billType != ((int)EnumClass.BillType.Eat).ToString() && onLineBill.billType != ((int)EnumClass.BillType.Pack).ToString())) //外卖  配送订单
                 {
                     delivery = new NorralinBillDelivery();
-                    delivery.contactPerson = obj.contactPerson;
-                    delivery.contactTel = obj.contactTel;
-                    delivery.deliveryRemark = obj.remarkNameArray;
-                    delivery.cptName = obj.cptName;
-                    if (obj.billType == ((int)EnumClass.BillType.PROUCHSYSTEM).ToString())
-                        delivery.deliveryTime = obj.advanceTimeDesc;
-                    else if (obj.billType == ((int)EnumClass.BillType.Since).ToString())
-                        delivery.deliveryTime = obj.wxZtAcceptBillTime;
+                    delivery.contactPerson = onLineBill.contactPerson;
+                    delivery.contactTel = onLineBill.contactTel;
+                    delivery.deliveryRemark = onLineBill.remarkNameArray;
+                    delivery.cptName = onLineBill.cptName;
+                    if (onLineBill.billType == ((int)EnumClass.BillType.PROUCHSYSTEM).ToString())
+                        delivery.deliveryTime = onLineBill.advanceTimeDesc;
+                    else if (onLineBill.billType == ((int)EnumClass.BillType.Since).ToString())
+                        delivery.deliveryTime = onLineBill.wxZtAcceptBillTime;
                     else
                     {
                         // With no time given, the ticket shows the immediate-delivery text, and
                         // bill.timing copies it.
-                        if (string.IsNullOrEmpty(obj.deliveryTime))
+                        if (string.IsNullOrEmpty(onLineBill.deliveryTime))
                             delivery.deliveryTime = "立即送达";
                         else
-                            delivery.deliveryTime = obj.deliveryTime;
+                            delivery.deliveryTime = onLineBill.deliveryTime;
                     }
 
-                    delivery.deliveryAddress = obj.deliveryAddress;
+                    delivery.deliveryAddress = onLineBill.deliveryAddress;
 
                     bill.timing = delivery.deliveryTime;
                     int mealWay = 0;
-                    int.TryParse(obj.mealWay, out mealWay);
+                    int.TryParse(onLineBill.mealWay, out mealWay);
                     delivery.mealWay = mealWay;
                 }
 
@@ -355,10 +355,10 @@ namespace GarbeFen
 
                 // The kitchen ticket goes out only for type 1 messages from these sources that are
                 // not reservation bills.
-                if ((obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString()
-                 || obj.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString()
-                 || obj.dataFrom == ((int)EnumClass.DataFrom.SELF_SYSYTEM).ToString()) 
-                 && obj.billType != ((int)EnumClass.BillType.PROUCHSYSTEM).ToString())
+                if ((onLineBill.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString()
+                 || onLineBill.dataFrom == ((int)EnumClass.DataFrom.WX_SYSTEM).ToString()
+                 || onLineBill.dataFrom == ((int)EnumClass.DataFrom.SELF_SYSYTEM).ToString()) 
+                 && onLineBill.billType != ((int)EnumClass.BillType.PROUCHSYSTEM).ToString())
                 {
                     if (type == 1)
                     {
