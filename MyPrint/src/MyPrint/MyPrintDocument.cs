@@ -15,6 +15,11 @@ namespace MyPrint
     /// </summary>
     public class MyPrintDocument : PrintDocument
     {
+        /// <summary>
+        /// Held while a no-driver print checks and claims BeiYangOPOS.isStart, so two prints of
+        /// any kind cannot both take the port.
+        /// </summary>
+        internal static readonly object noDriverPortLock = new object();
         private NorralinBill bill_;
         /// <summary>
         /// The setter stores the caller's list itself, so items the caller adds or removes later

@@ -18,7 +18,6 @@ namespace MyPrint
     public class PrintKichen
     {
         public static PrintKichen myPrintKichen = null;
-        private static readonly object noDriverPortLock = new object();
         /// <summary>
         /// Creates the single instance on first call and returns that same one afterwards.
         /// </summary>
@@ -811,7 +810,7 @@ namespace MyPrint
         /// </summary>
         private void NoDriverPrintKichen(MyPrintDocument printDocument)
         {
-            lock (noDriverPortLock)
+            lock (MyPrintDocument.noDriverPortLock)
             {
                 while (true)
                 {

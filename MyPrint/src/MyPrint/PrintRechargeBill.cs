@@ -19,7 +19,6 @@ namespace MyPrint
         #endregion
         #region 线程变量
         private static Thread thFrontDeskTicket = null;
-        private static readonly object isStartLock = new object();
         #endregion
 
         public static PrintRechargeBill Instance()
@@ -182,7 +181,7 @@ namespace MyPrint
             // under a lock, so only one thread can take the port at a time.
             while (true)
             {
-                lock (isStartLock)
+                lock (MyPrintDocument.noDriverPortLock)
                 {
                     if (BeiYangOPOS.isStart == false)
                     {
@@ -192,7 +191,6 @@ namespace MyPrint
                 }
                 System.Threading.Thread.Sleep(100);
             }
-            BeiYangOPOS.isStart = true;
             BeiYangOPOS pos = new BeiYangOPOS();
             try
             {
