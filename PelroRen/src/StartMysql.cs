@@ -143,37 +143,24 @@ namespace PelroRen
             Process[] pp;
             Process tp;
             // Other mysqld processes running from a different path do not hold up the restart.
-            while (true)
+            pp = Process.GetProcessesByName("mysqld");
+            foreach (Process var in pp)
             {
-                pp = Process.GetProcessesByName("mysqld");
-                if (pp.Length == 0)
+                //获得进程对象，以用来操作  
+                tp = var;
+                // Reading MainModule can throw for processes the client may not access; such
+                // processes are skipped.
+                try
                 {
-                    IsExists = false;
-                    break;
-                }
-                foreach (Process var in pp)
-                {
-                    //获得进程对象，以用来操作  
-                    tp = var;
-                    // Reading MainModule can throw for processes the client may not access; such
-                    // processes are skipped.
-                    try
+                    if (tp.ProcessName.ToLower().Trim() == "mysqld" && string.Equals(tp.MainModule.FileName, MysqlPath, StringComparison.OrdinalIgnoreCase))
                     {
-                        if (tp.ProcessName.ToLower().Trim() == "mysqld" && string.Equals(tp.MainModule.FileName, MysqlPath, StringComparison.OrdinalIgnoreCase))
-                        {
-                            IsExists = true;
-                            break;
-                        }
-                    }
-                    catch (Exception)
-                    {
+                        IsExists = true;
+                        break;
                     }
                 }
-                if (IsExists)
+                catch (Exception)
                 {
-                    break;
                 }
-                break;
             }
             if (!IsExists)
             {
