@@ -648,7 +648,7 @@ namespace MyBLL
                 {
                     foreach (DataRow dr in drs)
                     {
-                        if (!("," + dr["mads_id"]).Contains("," + madsId + ","))
+                        if (!MyCommon.CharClass.ContainsId(dr["mads_id"] + "", madsId))
                         {
                             continue;
                         }
@@ -675,7 +675,7 @@ namespace MyBLL
                 {
                     foreach (DataRow dr in drs)
                     {
-                        if (!("," + dr["mads_id"]).Contains("," + madsId + ","))
+                        if (!MyCommon.CharClass.ContainsId(dr["mads_id"] + "", madsId))
                         {
                             continue;
                         }

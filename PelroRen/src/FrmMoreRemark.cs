@@ -45,14 +45,14 @@ namespace PelroRen
                     // lists, and every lookup and edit must keep the trailing comma.
                     if (item.isPrice == "1")
                     {
-                        if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
+                        if (CharClass.ContainsId(rdcIdArrayPrice, item.dishId))
                         {
                             dishRemarkList.Add(item);
                         }
                     }
                     else
                     {
-                        if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
+                        if (CharClass.ContainsId(rdcIdArray, item.cdrId))
                         {
                             dishRemarkList.Add(item);
                         }
@@ -62,7 +62,7 @@ namespace PelroRen
                 {
                     if (item.isPrice == "1")
                     {
-                        if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
+                        if (CharClass.ContainsId(rdcIdArrayPrice, item.dishId))
                         {
                             if (!justContainsDishRemark(item.cdrId))
                             {
@@ -72,7 +72,7 @@ namespace PelroRen
                     }
                     else
                     {
-                        if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
+                        if (CharClass.ContainsId(rdcIdArray, item.cdrId))
                         {
                             if (!justContainsDishRemark(item.cdrId))
                             {
@@ -290,7 +290,7 @@ namespace PelroRen
                     btnRemark.Margin = new System.Windows.Forms.Padding(0, 0, 10, 5);
                     if (item.isPrice == "1")
                     {
-                        if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
+                        if (CharClass.ContainsId(rdcIdArrayPrice, item.dishId))
                         {
                             
                             btnRemark.SetSelectedStatus();
@@ -298,7 +298,7 @@ namespace PelroRen
                     }
                     else
                     {
-                        if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
+                        if (CharClass.ContainsId(rdcIdArray, item.cdrId))
                         {
                             
                             btnRemark.SetSelectedStatus();
@@ -377,14 +377,14 @@ namespace PelroRen
                 btnRemark.Margin = new System.Windows.Forms.Padding(0, 0, 10, 5);
                 if (item.isPrice == "1")
                 {
-                    if (("," + rdcIdArrayPrice).IndexOf("," + item.dishId + ",") > -1)
+                    if (CharClass.ContainsId(rdcIdArrayPrice, item.dishId))
                     {
                         btnRemark.SetSelectedStatus();
                     }
                 }
                 else
                 {
-                    if (("," + rdcIdArray).IndexOf("," + item.cdrId + ",") > -1)
+                    if (CharClass.ContainsId(rdcIdArray, item.cdrId))
                     {
                         btnRemark.SetSelectedStatus();
                     }
@@ -435,16 +435,16 @@ namespace PelroRen
             {
                 if ((btnRemark.cmDishRemark.isPrice ?? "") == "1")
                 {
-                    if (("," + rdcIdArrayPrice).IndexOf("," + btnRemark.cmDishRemark.dishId + ",") > -1)
+                    if (CharClass.ContainsId(rdcIdArrayPrice, btnRemark.cmDishRemark.dishId))
                     {
-                        rdcIdArrayPrice = ("," + rdcIdArrayPrice).Replace("," + btnRemark.cmDishRemark.dishId + ",", ",").Substring(1);
+                        rdcIdArrayPrice = CharClass.RemoveId(rdcIdArrayPrice, btnRemark.cmDishRemark.dishId);
                     }
                 }
                 else
                 {
-                    if (("," + rdcIdArray).IndexOf("," + btnRemark.cmDishRemark.cdrId + ",") > -1)
+                    if (CharClass.ContainsId(rdcIdArray, btnRemark.cmDishRemark.cdrId))
                     {
-                        rdcIdArray = ("," + rdcIdArray).Replace("," + btnRemark.cmDishRemark.cdrId + ",", ",").Substring(1);
+                        rdcIdArray = CharClass.RemoveId(rdcIdArray, btnRemark.cmDishRemark.cdrId);
                     }
                 }
                 foreach (CmDishRemark item in dishRemarkList)
@@ -462,14 +462,14 @@ namespace PelroRen
             {
                 if ((btnRemark.cmDishRemark.isPrice ?? "") == "1")
                 {
-                    if (("," + rdcIdArrayPrice).IndexOf("," + btnRemark.cmDishRemark.dishId + ",") == -1)
+                    if (!CharClass.ContainsId(rdcIdArrayPrice, btnRemark.cmDishRemark.dishId))
                     {
                         rdcIdArrayPrice = rdcIdArrayPrice + btnRemark.cmDishRemark.dishId + ",";
                     }
                 }
                 else
                 {
-                    if (("," + rdcIdArray).IndexOf("," + btnRemark.cmDishRemark.cdrId + ",") == -1)
+                    if (!CharClass.ContainsId(rdcIdArray, btnRemark.cmDishRemark.cdrId))
                     {
                         rdcIdArray = rdcIdArray + btnRemark.cmDishRemark.cdrId + ",";
                     }

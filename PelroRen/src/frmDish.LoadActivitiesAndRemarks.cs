@@ -656,7 +656,7 @@ namespace PelroRen
 			}
 			// Id lists end every id with a comma, for example "a1,b2,". Searching for id + ","
 			// makes a repeat tap on the same remark do nothing.
-			if (("," + remarkIds).IndexOf("," + remarkId + ",") <= -1)
+			if (!CharClass.ContainsId(remarkIds, remarkId))
 			{
 				if (remarkNames != "")
 				{

@@ -8,6 +8,22 @@ namespace MyCommon
     public class CharClass
     {
         /// <summary>
+        /// 逗号结尾的 id 列表 (如 "a1,b2,") 是否含有整个 id, 不把较长 id 的尾部当作它
+        /// </summary>
+        public static bool ContainsId(string idList, string id)
+        {
+            return ("," + idList).IndexOf("," + id + ",") > -1;
+        }
+
+        /// <summary>
+        /// 从逗号结尾的 id 列表中去掉整个 id, 较长的 id 保持不变
+        /// </summary>
+        public static string RemoveId(string idList, string id)
+        {
+            return ("," + idList).Replace("," + id + ",", ",").Substring(1);
+        }
+
+        /// <summary>
         /// 按显示宽度截取字符串 (汉字等大于 255 的字符占两个), 超出长度时截断并加上后缀
         /// </summary>
         /// <param name="str">原字符串</param>

@@ -59,7 +59,7 @@ namespace PelroRen.canyin_frontdesk
                 }
                 // remarkIds is a comma-terminated id list, so each id is searched with its
                 // trailing comma; for example, "3,7," preselects remarks 3 and 7.
-                if (("," + remarkIds).IndexOf("," + cdr.cdrId + ",") > -1)
+                if (MyCommon.CharClass.ContainsId(remarkIds, cdr.cdrId))
                 {
                     SelectedRemark.Add(cdr);
                 }
@@ -269,7 +269,7 @@ namespace PelroRen.canyin_frontdesk
                     btn.Text = remark.name;
                     // Highlighting follows remarkId, so selections made on other tabs show again
                     // when their tab is reopened.
-                    if (("," + this.remarkId).IndexOf("," + remark.cdrId + ",") > -1)
+                    if (MyCommon.CharClass.ContainsId(this.remarkId.ToString(), remark.cdrId))
                     {
                         btn.BackColor = ColorTranslator.FromHtml("#2ecc5e");
                         btn.FlatAppearance.BorderColor = ColorTranslator.FromHtml("#dfdfdf");
@@ -318,7 +318,7 @@ namespace PelroRen.canyin_frontdesk
                 btn.FlatAppearance.MouseOverBackColor = ColorTranslator.FromHtml("#2ecc5e");
 
                 // This guard keeps each id in remarkId at most once, even after repeated toggles.
-                if (("," + this.remarkId).IndexOf("," + remark.cdrId + ",") == -1)
+                if (!MyCommon.CharClass.ContainsId(this.remarkId.ToString(), remark.cdrId))
                 {
                     this.remarkId.Append(remark.cdrId + ",");
                 }
@@ -333,10 +333,10 @@ namespace PelroRen.canyin_frontdesk
                 btn.FlatAppearance.MouseDownBackColor = System.Drawing.ColorTranslator.FromHtml("#fafafa");
                 btn.FlatAppearance.MouseOverBackColor = System.Drawing.ColorTranslator.FromHtml("#fafafa");
 
-                if (("," + this.remarkId).IndexOf("," + remark.cdrId + ",") > -1)
+                if (MyCommon.CharClass.ContainsId(this.remarkId.ToString(), remark.cdrId))
                 {
                     // Only the whole id is removed, not the tail of a longer id.
-                    this.remarkId = new StringBuilder(("," + this.remarkId).Replace("," + remark.cdrId + ",", ",").Substring(1));
+                    this.remarkId = new StringBuilder(MyCommon.CharClass.RemoveId(this.remarkId.ToString(), remark.cdrId));
                 }
 
                 this.SelectedRemark.Remove(remark);
