@@ -267,6 +267,11 @@ namespace MyControl
                     // "0.##" drops trailing zeros, so 100.00 shows "100" and 100.50 shows "100.5".
                     lbCouponMoney.Text = couponMoney.ToString("0.##");
                     lbCouponType.Text = "元券";
+                    // A card reused after a normal or gift coupon gets the amount layout back.
+                    lbInfo1.Visible = true;
+                    lbCouponMoney.Visible = true;
+                    lbCouponType.Location = new Point(10, 56);
+                    lbCouponType.Size = new Size(30, 60);
 
                     break;
                 case "1":
@@ -277,11 +282,16 @@ namespace MyControl
                     // becomes "8". If it does not parse, TryParse leaves 0 and the card shows "0".
                     lbCouponMoney.Text = (_discount / 10).ToString("0.#");
                     lbCouponType.Text = "折券";
+                    lbInfo1.Visible = true;
+                    lbCouponMoney.Visible = true;
+                    lbCouponType.Location = new Point(10, 56);
+                    lbCouponType.Size = new Size(30, 60);
 
                     break;
                 case "2":
                     couponType = EnumClass.CouponType.OrdinaryCoupon;
-                    // Hiding lbInfo1 also makes the spending threshold step below skip its text.
+                    // Normal and gift coupons hide the spending threshold, and the step below
+                    // skips its text.
                     lbInfo1.Visible = false;
                     lbCouponMoney.Visible = false;
                     // Normal and gift coupons have no amount, so the type label moves up and grows
@@ -304,7 +314,9 @@ namespace MyControl
             #endregion
             lbCouponName.Text = couponName;
             lbCouponCount.Text = "共" + couponCount.ToString() + "张";
-            if (lbInfo1.Visible)
+            // Decided by the type, not by lbInfo1.Visible, which reads false while the card's form
+            // is not shown.
+            if (couponType == EnumClass.CouponType.FullCoupon || couponType == EnumClass.CouponType.DiscountCoupon)
             {
                 lbInfo1.Text = string.Format("消费满{0}元可用", applyMoney.ToString("0.##"));
             }

@@ -8,7 +8,7 @@ using Xunit;
 namespace MyControl.Tests
 {
     /// <summary>
-    /// 扫码框和图片按钮: 扫码支付和选项卡切换依靠的规则
+    /// 扫码框、图片按钮和积分兑换券: 扫码支付、选项卡切换和积分兑换依靠的规则
     /// </summary>
     public class InputControlTests
     {
@@ -61,6 +61,25 @@ namespace MyControl.Tests
             Assert.Same(down, btn.Image);
             Raise(btn, "OnMouseUp", e);
             Assert.Same(up, btn.Image);
+        }
+
+        [Fact]
+        public void ExchangeCoupon_ThresholdSetBeforeShown_AmountLayoutBackOnReuse()
+        {
+            Form form = new Form();
+            BtnExchangeCoupon card = new BtnExchangeCoupon();
+            form.Controls.Add(card);
+            Func<string, Label> label = name => (Label)typeof(BtnExchangeCoupon).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(card);
+            card.SetInfo(20m, "满减券", 100m, 1, 0, 30, 10, "堂食", "0", "", "0", "", "", "0", "0");
+            Assert.Equal("消费满100元可用", label("lbInfo1").Text);
+
+            card.SetInfo(0m, "普通券", 0m, 1, 0, 30, 10, "堂食", "2", "", "0", "", "", "0", "0");
+            card.SetInfo(0m, "折扣券", 50m, 1, 0, 30, 10, "堂食", "1", "85", "0", "", "", "0", "0");
+            form.Show();
+            Assert.Equal("消费满50元可用", label("lbInfo1").Text);
+            Assert.True(label("lbInfo1").Visible && label("lbCouponMoney").Visible);
+            Assert.Equal(new Rectangle(10, 56, 30, 60), label("lbCouponType").Bounds);
+            form.Close();
         }
     }
 }
