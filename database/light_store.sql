@@ -61,7 +61,7 @@ CREATE TABLE IF NOT EXISTS cm_dish_key (                   -- MUST NOT contain a
 
 CREATE TABLE IF NOT EXISTS cm_dish_assist (                -- portions/sizes; every dish needs an is_default='1' row or CmDishKey_BLL.GetModel leaves dishId empty (CmDishKey_BLL.cs:116)
   da_id          VARCHAR(64),                             -- attr isPrimaryKey
-  dish_id        VARCHAR(64),                             -- model maps dishId to "chain_id" (slip, CmDishAssist.cs:114)
+  dish_id        VARCHAR(64),
   unit_id VARCHAR(64), unit_name VARCHAR(32),
   effect_day     DATE,
   da_name        VARCHAR(64),

@@ -111,11 +111,9 @@ namespace MyModel
         /// <summary>
         /// 菜品id
         /// </summary>
-		[TableProperty("chain_id", MySqlDbType.Varchar, false)]
+		[TableProperty("dish_id", MySqlDbType.Varchar, false)]
 		public string dishId
 		{
-			// The property is called dishId, but it maps to the chain_id column rather than a dish
-			// id column.
 			set{ _dishId=value;}
 			get{return _dishId;}
 		}
