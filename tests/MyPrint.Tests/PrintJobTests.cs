@@ -225,5 +225,13 @@ namespace MyPrint.Tests
             // the second label of the same document is drawn once, like the first
             Assert.Equal(PdfPrinter.TextShows(pages[0]), PdfPrinter.TextShows(pages[1]));
         }
+
+        [Fact]
+        public void EscPosCommands_OneBytePerParameterInGB18030()
+        {
+            System.Text.Encoding gb = System.Text.Encoding.GetEncoding("GB18030");
+            Assert.Equal(new byte[] { 28, 33, 12, 27, 33, 48 }, gb.GetBytes(POSCommand.FontSize_220("96")));
+            Assert.Equal(new byte[] { 27, 112, 0, 80, 80 }, gb.GetBytes(POSCommand.GetOpenDrawerInfo(1)));
+        }
     }
 }

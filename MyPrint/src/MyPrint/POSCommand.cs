@@ -50,7 +50,7 @@ namespace MyPrint
                     str = ((char)28) + "!" + ((char)12) + ((char)27) + "!" + ' ';
                     break;
                 case "5":
-                    str = ((char)28) + "!" + ((char)1032) + ((char)27) + "!" + ((char)4128);
+                    str = ((char)28) + "!" + ((char)12) + ((char)27) + "!" + ((char)48);
                     break;
             }
             return str;
@@ -249,11 +249,13 @@ namespace MyPrint
         /// <returns></returns>
         public static string GetOpenDrawerInfo(int OpenDrawer)
         {
-            string cmdStr = ((char)27) + "p" + ((char)1) + ((char)80) + ((char)597);
+            // Pulse on and off times alike, as in OpenDrawer, each one byte below 128 so the
+            // GB18030 text sent to the printer keeps it as a single byte.
+            string cmdStr = ((char)27) + "p" + ((char)1) + ((char)80) + ((char)80);
 
             if (OpenDrawer == 1)
             {
-                cmdStr = ((char)27) + "p" + ((char)0) + ((char)80) + ((char)597);
+                cmdStr = ((char)27) + "p" + ((char)0) + ((char)80) + ((char)80);
             }
 
             return cmdStr;
