@@ -311,8 +311,6 @@ namespace PelroRen
                 this.label3.Text = "刷卡：";
                 SetTitle(paymentName);
             }
-            // The worker thread writes to labels and buttons directly, which relies on this
-            // setting.
             Control.CheckForIllegalCrossThreadCalls = false;//线程间控制不合法
             // Character 32 is a space, used as the split character for the scanned code.
             this.cardTextBox1.SplitChar = (char)32;
@@ -332,7 +330,9 @@ namespace PelroRen
             string url = "";
             string returnStr = "";
             bool isSuceess = false;
-            lbInfo.Text = "正在获取顾客支付状态……";
+            // This runs on a worker thread: the labels and buttons are changed on the form's own
+            // thread, through Invoke.
+            this.Invoke(new Action(() => lbInfo.Text = "正在获取顾客支付状态……"));
             MyModel.WX_ScanPay model = new MyModel.WX_ScanPay();
             model.chainId = BasicClass.Instance().basicInfo.chainId;
             model.deviceNo = BasicClass.Instance().basicInfo.deviceNo;
@@ -402,7 +402,7 @@ namespace PelroRen
             }
             if (!isSuceess)
             {
-                lbInfo.Text = returnDesc;
+                this.Invoke(new Action(() => lbInfo.Text = returnDesc));
             }
             else
             {
@@ -476,10 +476,13 @@ namespace PelroRen
                 }
                 if (isSuceess)
                 {
-                    btnOK.Visible = false;
-                    BtnCancle.Visible = false;
-                    lbInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml("#ff8423");
-                    lbInfo.Text = "顾客已支付成功";
+                    this.Invoke(new Action(() =>
+                    {
+                        btnOK.Visible = false;
+                        BtnCancle.Visible = false;
+                        lbInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml("#ff8423");
+                        lbInfo.Text = "顾客已支付成功";
+                    }));
                     // The pause leaves the success message on screen before setting DialogResult
                     // closes the dialog.
                     Thread.Sleep(1500);
@@ -490,9 +493,12 @@ namespace PelroRen
                 {
                     // After a failure both buttons are enabled again, so the cashier can cancel or
                     // mark the sale as paid.
-                    btnOK.Enabled = true;
-                    BtnCancle.Enabled = true;
-                    lbInfo.Text = returnDesc;
+                    this.Invoke(new Action(() =>
+                    {
+                        btnOK.Enabled = true;
+                        BtnCancle.Enabled = true;
+                        lbInfo.Text = returnDesc;
+                    }));
                 }
             }
         }
