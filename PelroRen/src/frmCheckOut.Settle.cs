@@ -573,9 +573,11 @@ namespace PelroRen
                 {
                     paymentName = memberCardName ;
                 }
-                // Empty text removes the entry in FillPaymentList. Non-numeric text makes
-                // decimal.Parse throw.
+                // Empty text removes the entry in FillPaymentList. Text that is not a number yet,
+                // such as a lone "." or "-", counts as empty.
                 string pay = tbPaymoney.Text.Trim();
+                decimal payValue;
+                if (!decimal.TryParse(pay, out payValue)) pay = "";
                 string paymentType = cmPaymentType.paymentType;
                 FillPaymentList(cptId, paymentName, pay, paymentType);
                 //刷新应收、实收、找零金额
