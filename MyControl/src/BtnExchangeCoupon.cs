@@ -267,11 +267,6 @@ namespace MyControl
                     // "0.##" drops trailing zeros, so 100.00 shows "100" and 100.50 shows "100.5".
                     lbCouponMoney.Text = couponMoney.ToString("0.##");
                     lbCouponType.Text = "元券";
-                    // A card reused after a normal or gift coupon gets the amount layout back.
-                    lbInfo1.Visible = true;
-                    lbCouponMoney.Visible = true;
-                    lbCouponType.Location = new Point(10, 56);
-                    lbCouponType.Size = new Size(30, 60);
 
                     break;
                 case "1":
@@ -282,10 +277,6 @@ namespace MyControl
                     // becomes "8". If it does not parse, TryParse leaves 0 and the card shows "0".
                     lbCouponMoney.Text = (_discount / 10).ToString("0.#");
                     lbCouponType.Text = "折券";
-                    lbInfo1.Visible = true;
-                    lbCouponMoney.Visible = true;
-                    lbCouponType.Location = new Point(10, 56);
-                    lbCouponType.Size = new Size(30, 60);
 
                     break;
                 case "2":
@@ -318,6 +309,11 @@ namespace MyControl
             // is not shown.
             if (couponType == EnumClass.CouponType.FullCoupon || couponType == EnumClass.CouponType.DiscountCoupon)
             {
+                // A card reused after a normal or gift coupon gets the amount layout back.
+                lbInfo1.Visible = true;
+                lbCouponMoney.Visible = true;
+                lbCouponType.Location = new Point(10, 56);
+                lbCouponType.Size = new Size(30, 60);
                 lbInfo1.Text = string.Format("消费满{0}元可用", applyMoney.ToString("0.##"));
             }
             // A null isFixed counts as not fixed. Fixed dates are shown exactly as passed, with
